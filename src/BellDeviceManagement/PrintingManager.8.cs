@@ -1,0 +1,17 @@
+using System.Runtime.CompilerServices;
+
+namespace NordaLio.BellDeviceManagement
+{
+    public partial class PrintingManager
+    {
+        /// <summary>
+        /// Marked non-inlined so this helper stays a separate stack frame.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void LogPrintEvent(object e)
+        {
+            // Passes the event object with level zero to the shared logger.
+            WriteLog(DecodeString(17478), e, 0);
+        }
+    }
+}

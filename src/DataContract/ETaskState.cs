@@ -1,0 +1,20 @@
+using System.Runtime.Serialization;
+
+namespace NordaLio.DataContract
+{
+    /// <summary>
+    /// A renamed member breaks existing clients, because WCF matches enum members by name.
+    /// </summary>
+    [DataContract]
+    public enum ETaskState
+    {
+        [EnumMember]
+        PLAY,
+        [EnumMember]
+        STOP,
+        [EnumMember]
+        PAUSE,
+        [EnumMember]
+        RESUME,
+    }
+}

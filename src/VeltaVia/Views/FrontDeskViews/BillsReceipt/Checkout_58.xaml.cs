@@ -1,0 +1,29 @@
+using System.Windows;
+using System.Windows.Controls;
+using VeltaVia.Core;
+using VeltaVia.Core.Http;
+using VeltaVia.Core.Print;
+using VeltaVia.Model;
+using VeltaVia.Properties;
+using System.Runtime.CompilerServices;
+
+namespace VeltaVia.Views.FrontDeskViews.BillsReceipt
+{
+    /// <summary>
+    /// Interaction logic for Checkout_58.xaml
+    /// </summary>
+    public partial class Checkout_58 : Page
+    {
+        /// <summary>
+        /// The JIT never inlines this constructor, so it always keeps its own stack frame and stays
+        /// a separate, patchable method.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Checkout_58()
+        {
+            // All setup for the 58 mm checkout page happens in this one call, which receives the
+            // page itself.
+            InitializePage(this);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Windows.Controls;
+using VeltaVia.Core;
+using VeltaVia.Model;
+using System.Runtime.CompilerServices;
+
+namespace VeltaVia.Views.FrontDeskViews.BillsReceipt.ClockPrint
+{
+    /// <summary>
+    /// Interaction logic for ClockNetBell_58.xaml
+    /// </summary>
+    public partial class ClockNetBell_58 : Page
+    {
+        /// <summary>
+        /// The JIT never inlines this constructor; it keeps its own stack frame.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ClockNetBell_58()
+        {
+            // Sole setup step for the 58 mm clock slip page.
+            InitializePage(this);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Windows.Controls;
+using VeltaVia.Core;
+using VeltaVia.Model;
+using System.Runtime.CompilerServices;
+
+namespace VeltaVia.Views.FrontDeskViews.BillsReceipt.ClockPrint
+{
+    /// <summary>
+    /// Interaction logic for ClockNetBell_80.xaml
+    /// </summary>
+    public partial class ClockNetBell_80 : Page
+    {
+        /// <summary>
+        /// NoInlining keeps this constructor a separate method, never merged into its caller.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ClockNetBell_80()
+        {
+            // Sole setup step for the 80 mm clock slip.
+            InitializePage(this);
+        }
+    }
+}

@@ -1,0 +1,205 @@
+using System;
+using System.ServiceModel;
+using System.ServiceModel.Description;
+using ZenrarenDatabaseEntityFunction;
+using System.ServiceModel.Web;
+using TZXMCBussinessLibrary.Modules.ParameterSetting;
+using TZXMCBussinessLibrary.Modules.VendingMachineDeviceManager;
+using System.Xml;
+
+namespace NordaLio.VendingMachineDevice
+{
+    public class VendingAPI
+    {
+        static VendingMachineType vendingMachineType;
+        static Uri serviceAddress;
+        static ServiceHost serviceHost = null;
+        static bool isServiceStarted = false;
+
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void InitDeductionMachine()
+        {
+            object obj_statusenable = DeviceParamenterSetting.GetSystemParameterSettingForKey(DeviceParamenterSetting.i_enable_vending_machine);
+            string vender_name = (string)DeviceParamenterSetting.GetSystemParameterSettingForKey(DeviceParamenterSetting.i_vending_machine_manufacturer);
+            string obj_statusfacedevice = (string)DeviceParamenterSetting.GetSystemParameterSettingForKey(DeviceParamenterSetting.i_enable_face_device);
+            string facedevicetype = (string)DeviceParamenterSetting.GetSystemParameterSettingForKey(DeviceParamenterSetting.i_vending_face_device);
+
+            //判断是否启用出售机设备
+            if ((string)obj_statusenable != GetText(3372) || string.IsNullOrEmpty(vender_name))
+            {
+                //判断是否启用考勤机设备
+                if (obj_statusfacedevice != GetText(3372) || string.IsNullOrEmpty(facedevicetype))
+                {
+                    Console.WriteLine(GetText(3440));
+                    return;
+                }
+            }
+
+            int int_vendername = 0;
+            // A missing or non-numeric manufacturer setting parses as 0, so the cast yields
+            // whatever VendingMachineType has value 0, not an error.
+            int.TryParse(vender_name, out int_vendername);
+            VendingAPI.vendingMachineType = (VendingMachineType)int_vendername;
+
+            Console.WriteLine(GetText(3378) + VendingAPI.vendingMachineType.ToString());
+
+            // The service is started at most once per process; later calls still re-read settings
+            // and log the type but skip hosting. Any type other than PN13 never opens the host.
+            if (VendingAPI.vendingMachineType == VendingMachineType.PN13 && !VendingAPI.isServiceStarted)
+            {
+                SetServiceAddress();
+                InitVendingAPI();
+                VendingAPI.isServiceStarted = true;
+            }
+        }
+
+        /// <summary>
+        /// 初始化服务API
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void InitVendingAPI()
+        {
+            if (VendingAPI.vendingMachineType != VendingMachineType.PN13)
+            {
+                return;
+            }
+
+            string address = VendingAPI.serviceAddress.ToString();
+
+            WebHttpBinding jr_webhttp_setting = new WebHttpBinding();
+            // Size and reader quotas are raised to their int maximum so large request bodies are
+            // not rejected by the default WCF limits.
+            jr_webhttp_setting.MaxReceivedMessageSize = 2147483647;
+            jr_webhttp_setting.MaxBufferPoolSize = 2147483647;
+            jr_webhttp_setting.ReaderQuotas = new XmlDictionaryReaderQuotas();
+            jr_webhttp_setting.ReaderQuotas.MaxStringContentLength = int.MaxValue;
+            jr_webhttp_setting.ReaderQuotas.MaxArrayLength = int.MaxValue;
+            jr_webhttp_setting.ReaderQuotas.MaxBytesPerRead = int.MaxValue;
+            jr_webhttp_setting.ReaderQuotas.MaxDepth = int.MaxValue;
+
+            // A host from an earlier call is reused instead of rebuilt. If it is not in the Opened
+            // state it is opened again, and the face socket server is not started a second time on
+            // this path.
+            if (serviceHost != null)
+            {
+                if (serviceHost.State == CommunicationState.Opened)
+                {
+                    Console.WriteLine(GetText(3532) + address);
+                }
+                else
+                {
+                    serviceHost.Open();
+                }
+                return;
+            }
+
+            serviceHost = new ServiceHost(typeof(DraneTix.VendingMachineDevice.WebAPiService.WebAPIMainService), new Uri[] { VendingAPI.serviceAddress });
+
+            ServiceEndpoint end = serviceHost.AddServiceEndpoint(typeof(DraneTix.VendingMachineDevice.WebAPiService.IWebAPIMainService), jr_webhttp_setting, address);
+            // WebHttpBehavior is required for the endpoint to dispatch plain HTTP/REST requests to
+            // the contract's operations.
+            end.Behaviors.Add(new WebHttpBehavior());
+
+            //服务鉴权manager注册
+            serviceHost.Authorization.ServiceAuthorizationManager = new DraneTix.Common.RestFulServiceAuthorizationManager();
+
+            // The handler is attached before Open so the banner with the address prints once the
+            // host reaches the Opened state.
+            serviceHost.Opened += (sender, args) =>
+            {
+                Console.WriteLine(GetText(24126));
+                Console.WriteLine(GetText(24300));
+                Console.WriteLine(GetText(24300));
+                Console.WriteLine(GetText(24300));
+                Console.WriteLine(GetText(24300));
+                Console.WriteLine(GetText(24474) + address);
+                Console.WriteLine(GetText(24300));
+                Console.WriteLine(GetText(24300));
+                Console.WriteLine(GetText(24300));
+                Console.WriteLine(GetText(24558));
+            };
+
+            // Open throws if the address cannot be bound, in which case the face socket server
+            // below is not started and isServiceStarted stays false.
+            serviceHost.Open();
+
+            TZXMCBussinessLibrary.Modules.Modules.FaceRecognitionWebSocket.InitFaceDeviceWebsocketServer();
+        }
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void SetServiceAddress()
+        {
+            string url_handler_service_address = "";
+
+            ZenrarenDatabaseEntityFunction.VersionManager.SoftVersionType softVersion = NordaLio.StaticVariables.PublicVariables.VersionManage.CurrentSoftVersion;
+
+            // Each product edition gets its own path segment; unknown editions fall back to the
+            // same segment as SSHC.
+            switch (softVersion)
+            {
+                case ZenrarenDatabaseEntityFunction.VersionManager.SoftVersionType.SSHC:
+                    {
+                        url_handler_service_address = GetText(3628);
+                        break;
+                    }
+                case ZenrarenDatabaseEntityFunction.VersionManager.SoftVersionType.DSF:
+                    {
+                        url_handler_service_address = GetText(3642);
+                        break;
+                    }
+                case ZenrarenDatabaseEntityFunction.VersionManager.SoftVersionType.HM:
+                    {
+                        url_handler_service_address = GetText(3656);
+                        break;
+                    }
+                case ZenrarenDatabaseEntityFunction.VersionManager.SoftVersionType.ZKTE:
+                    {
+                        url_handler_service_address = GetText(3670);
+                        break;
+                    }
+                case ZenrarenDatabaseEntityFunction.VersionManager.SoftVersionType.ZTECH:
+                    {
+                        url_handler_service_address = GetText(3684);
+                        break;
+                    }
+                case ZenrarenDatabaseEntityFunction.VersionManager.SoftVersionType.NXDC:
+                    {
+                        url_handler_service_address = GetText(3698);
+                        break;
+                    }
+
+                default:
+                    {
+                        url_handler_service_address = GetText(3628);
+                        break;
+                    }
+            }
+
+            // The address is assembled as prefix plus edition segment plus suffix, replacing the
+            // default set in the static constructor.
+            VendingAPI.serviceAddress = new Uri(GetText(3712) + url_handler_service_address + GetText(3750));
+        }
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static VendingAPI()
+        {
+            // Defaults to PN13 until InitDeductionMachine reads the configured type.
+            VendingAPI.vendingMachineType = VendingMachineType.PN13;
+            VendingAPI.serviceAddress = new Uri(GetText(3776));
+            VendingAPI.serviceHost = null;
+            VendingAPI.isServiceStarted = false;
+        }
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public VendingAPI()
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static string GetText(int id)
+        {
+            return (string)ynFk3YOgVNQVLvKWGG.Q2HjVaGXd5OFsvPWHl.oEwi09GOIx(id);
+        }
+    }
+}

@@ -11,7 +11,6 @@ using ZenrarenDatabaseEntityFunction.BLL.Login;
 using ZenrarenDatabaseEntityFunction.BLL.SystemManagement;
 using ZenrarenDatabaseEntityFunction.Common;
 using NordaLio.DataDownloadHelper;
-using NordaLio.OfflinePrint;
 using NordaLio.ServerWorkManagment;
 using ZenrarenSmartBellDeviceLibrary;
 using ZenrarenSmartBellDeviceLibrary.DelegateModel;

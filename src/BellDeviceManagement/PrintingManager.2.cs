@@ -1,9 +1,6 @@
 using System;
 using System.Windows;
-using ZenrarenMem;
-using ZenrarenScsyndataLibrary.Servers.DataService;
 using LocalDataServer.Server;
-using ZenrarenDatabaseEntityFunction.StoreProcedure.PublicClass;
 using ZenrarenDatabaseEntityFunction;
 using System.Printing;
 using System.Windows.Documents;
@@ -12,20 +9,7 @@ using System.Windows.Xps;
 using System.Windows.Xps.Packaging;
 using System.Windows.Threading;
 using System.Windows.Controls;
-using ZenrarenMem.Unitity;
 using ZENRARENCommonFunction;
-using ZenrarenMem.Report;
-using NordaLio.Chaojixitong.StoreProcedure;
-using NordaLio.BellDeviceManagement.DeviceManagment;
-using NordaLio.Chaojixitong.Order;
-using MemProLocal_ZhaoHuSDKEntityFunction.StoreProcedure.ZhaoHuEntity;
-using ZhaoHuSDKEntityFunction.StoreProcedure;
-using ZhaoHuSDK.DBManager;
-using NordaLio.Server.Cilent;
-using MemProLocal_ZhaoHuSDKEntityFunction.StoreProcedure.PublicClass;
-using NordaLio.BellDeviceManagement.NormalDeviceInfo;
-using NordaLio.Data;
-using NordaLio.Data.GUIData;
 
 namespace NordaLio.BellDeviceManagement
 {
@@ -105,7 +89,7 @@ namespace NordaLio.BellDeviceManagement
             // its own name.
             string fileName = (string)yp8vAvql9b(BTZvVfSJEp(17910), pq7vpKaFXg(prestoreModel), BTZvVfSJEp(17916), ZENRARENCommonFunction.Common.TimeStampHelper.CurrentTimeStamp(ATCvxfMAjk(), true).ToString());
             // i_printer_amount.Value throws if the print count is not set on the printer row.
-            e5QvLgdDmP(PchvSntRLK(printerModel), printerModel.i_printer_amount.Value, type, empModel, prestoreModel, fileName);
+            InvokePrint(PchvSntRLK(printerModel), printerModel.i_printer_amount.Value, type, empModel, prestoreModel, fileName);
             // On success error is not empty either; it carries a message naming the printer and
             // the file, so callers cannot treat a non-empty error as failure.
             error = (string)yp8vAvql9b(BTZvVfSJEp(17922), PchvSntRLK(printerModel), BTZvVfSJEp(17954), fileName);

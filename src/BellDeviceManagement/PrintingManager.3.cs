@@ -9,7 +9,6 @@ using System.Runtime.CompilerServices;
 using System.Printing;
 using ZENRARENCommonFunction.Common;
 using ZenrarenDatabaseEntityFunction;
-using ZenrarenDatabaseEntityFunction.dal;
 using ZenrarenDatabaseEntityFunction.BLL;
 using ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement;
 using ZenrarenDatabaseEntityFunction.BLL.FrontSettingManagement;

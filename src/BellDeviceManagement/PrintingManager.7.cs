@@ -4,29 +4,17 @@ using System.Linq;
 using System.Data;
 using System.Data.OleDb;
 using ZenrarenDatabaseEntityFunction.BLL.BillsManagement;
-using ZenrarenDatabaseEntityFunction.BLL.ChargeManagement;
-using ZenrarenDatabaseEntityFunction.BLL.MemberManagement;
-using ZenrarenDatabaseEntityFunction.BLL.LoggingManagement;
-using ZenrarenDatabaseEntityFunction.BLL.SuperMartManagement;
-using TZXMCBussinessLibrary.Modules.PublicClass;
 using ZenrarenDatabaseEntityFunction;
-using TZXMCBussinessLibrary.Processing.SuperMartProcessing;
-using ZenrarenDatabaseEntityFunction.BLL.StaffTradeManagement;
-using ZenrarenDatabaseEntityFunction.BLL.RoomManageManagement;
 using ZenrarenDatabaseEntityFunction.BLL.SystemManagement;
-using TZXMCBussinessLibrary.Processing.MemberBussinessProcessing;
 using System.Windows;
 using Imaging = System.Windows.Media.Imaging;
 using System.Windows.Documents;
 using System.Printing;
-using ZENRARENCommonFunction.Common.AsyncTask;
 using ZenrarenDatabaseEntityFunction.BLL.FrontSettingManagement;
-using TZXMCBussinessLibrary.Modules.PrinterSetting;
 using ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement;
 using ZENRARENCommonFunction.Common;
 using TZXMCBussinessLibrary.Models.Model;
 using TZXMCBussinessLibrary.Modules.ParameterSetting;
-using ZenrarenDatabaseEntityFunction.BLL.CacheData;
 
 namespace NordaLio.BellDeviceManagement
 {

@@ -481,15 +481,6 @@ namespace NordaLio.BellDeviceManagement
         /// 辅助方法
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void InvokePrint(object e, int o, EPrintType s, object @as, object bs, object by)
-        {
-            oYqdW8hGhx(e, o, s, @as, bs, by);
-        }
-
-        /// <summary>
-        /// 辅助方法
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetSoftShopManagement()
         {
             return SoftShopManagement.Instance;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.ServiceModel.Configuration;
-using TzxSmartBellDeviceLibrary.Logger;
 using System.Windows;
 using System.Collections.Concurrent;
 using System.Text;

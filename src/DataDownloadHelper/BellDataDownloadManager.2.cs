@@ -3,13 +3,9 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using ZenrarenDatabaseEntityFunction;
-using ZenrarenDatabaseEntityFunction.BLL.AccessControlManagement;
 using ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement;
 using ZenrarenDatabaseEntityFunction.BLL.EmployeeManagement;
-using NordaLio.Log;
-using ZenrarenSmartAccessGateLib.HTTPCmd;
 using ZenrarenSmartBellDeviceLibrary;
-using ZenrarenSmartBellDeviceLibrary.Managers;
 
 namespace NordaLio.DataDownloadHelper
 {

@@ -4,15 +4,12 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Data;
 using NordaLio.DataContract;
-using TZXMCBussinessLibrary.Modules.BussinessManager;
 using ZenrarenDatabaseEntityFunction;
 using ZenrarenSmartBellDeviceLibrary.Model;
 using ZenrarenSmartBellDeviceLibrary.Model.JieXinDa;
 using ZenrarenSmartBellDeviceLibrary;
-using NordaLio.DataContract.TempModels;
 using TZXMCBussinessLibrary.Modules.BellDeviceMsgManager;
 using System.Threading.Tasks;
-using TZXMCBussinessLibrary.LogPrintHelper;
 
 namespace NordaLio.DataDownloadHelper
 {

@@ -9,19 +9,16 @@ using ZenrarenDatabaseEntityFunction;
 using ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement;
 using ZenrarenDatabaseEntityFunction.BLL.BillsManagement;
 using ZenrarenDatabaseEntityFunction.BLL.EmployeeManagement;
-using ZenrarenDatabaseEntityFunction.BLL.ServerDataManagement;
 using ZENRARENCommonFunction.Common;
 using ZENRARENCommonFunction.lanmetec.Logging;
 using NordaLio.ConstantsManage;
 using NordaLio.DataDownloadHelper.JingLongScreen;
-using NordaLio.DataDownloadHelper.LANTATRA.XRest;
 using NordaLio.Manager;
 using NordaLio.StaticVariables;
 using ZenrarenSmartBellDeviceLibrary;
 using ZenrarenSmartBellDeviceLibrary.JieXinDaDevice;
 using TZXMCBussinessLibrary.BaseData.RevisionsManagement;
 using TZXMCBussinessLibrary.Modules.BellDeviceMsgManager;
-using TZXMCBussinessLibrary.Modules.JingLongBellDeviceMsgManager;
 using BellPublicVariables = ZenrarenSmartBellDeviceLibrary.StaticVariables.PublicVariables;
 
 namespace NordaLio.DataDownloadHelper

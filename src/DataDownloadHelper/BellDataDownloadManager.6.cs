@@ -4,8 +4,6 @@ using ZenrarenDatabaseEntityFunction;
 using ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement;
 using ZenrarenDatabaseEntityFunction.BLL.EmployeeManagement;
 using ZenrarenDatabaseEntityFunction.BLL.GoodsManagement;
-using NordaLio.InterfaceLib;
-using ZenrarenSmartAccessGateLib.GateBakeLib;
 using ZenrarenSmartBellDeviceLibrary;
 
 namespace NordaLio.DataDownloadHelper

@@ -11,7 +11,6 @@ using ZenrarenSmartBellDeviceLibrary.Model.JieXinDa;
 using ZenrarenDatabaseEntityFunction.BLL.BillsManagement;
 using ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement;
 using ZENRARENCommonFunction.Log;
-using ZenrarenDatabaseEntityFunction.BLL.Role;
 
 
 namespace NordaLio.DataDownloadHelper {
@@ -20,47 +19,6 @@ namespace NordaLio.DataDownloadHelper {
     /// </summary>
     public partial class BellDataDownloadManager
     {
-
-        #region 初始化铃铛下载版本
-
-        /// <summary>
-        /// 初始化铃铛下载类
-        /// </summary>
-        public static void InitBellVersion(ZENRARENBellDeviceManufacturerEnum manufacturerType)
-        {
-            string strBellIP = string.Empty;
-            uint nBellType = 0;
-            
-            foreach (var equs in ZENRARENBellDeviceManager.lstEqusInfo)
-            {
-                try
-                {
-                    // Only devices whose model lookup succeeds and whose manufacturer matches the
-                    // filter (or All) get the progress callback; the others keep their current
-                    // callback.
-                    uint result = ZENRARENBellDeviceManager.GetBellTypeModel(equs.m_nEquType, out strBellIP, out nBellType);
-
-                    if (result == ZENRARENBellDeviceManager.ZENRAREN_BELL_SUCCESS &&
-                        (manufacturerType == ZENRARENBellDeviceManufacturerEnum.All || manufacturerType == equs.DeviceManufacturerType))
-                    {
-                        equs.message_callback = INote0;
-                    }
-                }
-                catch (Exception ex)
-                {
-
-                    // An exception on one device is logged and the loop continues with the next
-                    // device.
-                    LogHelper.WriteInfoLog(GetLogType(), ex.ToString());
-                }
-            }
-
-            //铃铛品牌捷信达
-            JXDBellBusinessManager.message_callback = INote0;
-
-            
-        }
-        #endregion
 
         #region 传递进度和日志给主窗口显示
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using ZenrarenSmartAccessGateLib;
-using TZXMCBussinessLibrary.Modules.OutsideDevice;
 
 namespace NordaLio.LightDeviceManagement
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using Newtonsoft.Json;
-using TZXMCBussinessLibrary.BossAssistant.Data;
 
 using TZXCommonFunction.Common;
 

@@ -1,7 +1,4 @@
 using System.Windows.Controls;
-using VeltaVia.Core;
-using VeltaVia.Model;
-using VeltaVia.Properties;
 using System.Runtime.CompilerServices;
 
 namespace VeltaVia.Views.FrontDeskViews.BillsReceipt

@@ -1,10 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using VeltaVia.Core;
-using VeltaVia.Core.Http;
-using VeltaVia.Core.Print;
-using VeltaVia.Model;
-using VeltaVia.Properties;
 using System.Runtime.CompilerServices;
 
 namespace VeltaVia.Views.FrontDeskViews.BillsReceipt

@@ -1,6 +1,4 @@
 using System.Windows.Controls;
-using VeltaVia.Core;
-using VeltaVia.Model;
 using System.Runtime.CompilerServices;
 
 namespace VeltaVia.Views.FrontDeskViews.BillsReceipt.ClockPrint

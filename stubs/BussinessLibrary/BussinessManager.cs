@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace BussinessLibrary.BussinessManager
+{
+    public static class GlobalParas
+    {
+        public static object MsgPrintError { get; set; }
+    }
+}

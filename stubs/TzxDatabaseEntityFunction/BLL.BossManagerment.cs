@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace TzxDatabaseEntityFunction.BLL.BossManagerment
+{
+    public class BossManager
+    {
+        public List<TzxDatabaseEntityFunction.boss_data_status> GetBossStatusModelList() { throw new NotImplementedException("BossManager.GetBossStatusModelList"); }
+    }
+}

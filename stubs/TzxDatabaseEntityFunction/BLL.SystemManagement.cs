@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace TzxDatabaseEntityFunction.BLL.SystemManagement
+{
+    public class TZXPaymentManager
+    {
+        public List<TzxDatabaseEntityFunction.tzx_pay_other> getOtherModel(string p0) { throw new NotImplementedException("TZXPaymentManager.getOtherModel"); }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace TzxDatabaseEntityFunction.Common
+{
+    public static class EnvironmentHelper
+    {
+        public static TzxDatabaseEntityFunction.Common.EnvironmentType CurrentEnvironment { get; set; }
+    }
+
+    public enum EnvironmentType
+    {
+        Local, Production, Test
+    }
+}

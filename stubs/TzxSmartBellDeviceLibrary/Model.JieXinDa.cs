@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace TzxSmartBellDeviceLibrary.Model.JieXinDa
+{
+    public static class JXDBellBusinessManager
+    {
+        public static Action<string> message_callback;
+    }
+}

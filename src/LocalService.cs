@@ -11,6 +11,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using ZENRARENCommonFunction.Common;
 using ZENRARENCommonFunction.Log;
+using LogHelper = ZENRARENCommonFunction.Log.LogHelper;
 using TZXMCBossAssistantLibrary;
 using TZXMCBussinessLibrary.Common;
 using TZXMCBussinessLibrary.Modules.WebManager;
@@ -174,6 +175,10 @@ namespace NordaLio
         /// <summary> 注销服务端的客户端链接  /// </summary>
         public void ClearAllStation()
         {
+            lock (NordaLio.ClientManagment.ClientConnectionService.Clients)
+            {
+                NordaLio.ClientManagment.ClientConnectionService.Clients.Clear();
+            }
         }
 
         /// <summary> 登录服务器 /// </summary>
@@ -440,7 +445,7 @@ namespace NordaLio
 
         public string GetTime()
         {
-            return "";
+            return GetNetDateTime();
         }
 
         public void GetShopInfo()
@@ -477,7 +482,7 @@ namespace NordaLio
             string dateTime = string.Empty;
             try
             {
-                request = WebRequest.Create("http://time.example");
+                request = WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["TimeServerAddress"] ?? "http://time.example");
                 request.Timeout = 200;
                 request.Credentials = CredentialCache.DefaultCredentials;
                 response = request.GetResponse();

@@ -8,10 +8,10 @@ using ZENRARENCommonFunction.Log;
 using NordaLio.DataContract;
 using System.Threading;
 using static ZENRARENCommonFunction.Common.APIService;
-using static NordaLio.ABCManagement.ABCService;
 using NordaLio.SiteManagment;
 using System.Threading.Tasks;
 using ZENRARENCommonFunction.Common;
+using LogHelper = ZENRARENCommonFunction.Log.LogHelper;
 
 namespace NordaLio.ClientManagment;
 public class ClientConnectionService

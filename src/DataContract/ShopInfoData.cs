@@ -111,6 +111,90 @@ namespace NordaLio.DataContract
         public bool HardwareIsMatch { get; set; }
 
         /// <summary>
+        /// 门店联系手机
+        /// </summary>
+        [DataMember]
+        public string ShopContactMobileNumber { get; set; }
+
+        /// <summary>
+        /// 门店详细地址
+        /// </summary>
+        [DataMember]
+        public string ShopDetailsAddress { get; set; }
+
+        /// <summary>
+        /// 代理商手机
+        /// </summary>
+        [DataMember]
+        public string AgentMobileNumber { get; set; }
+
+        /// <summary>
+        /// 代理商电话
+        /// </summary>
+        [DataMember]
+        public string AgentTelphone { get; set; }
+
+        /// <summary>
+        /// 门店备注
+        /// </summary>
+        [DataMember]
+        public string ShopRemark { get; set; }
+
+        /// <summary>
+        /// 门店主键(绑定失败时为错误信息)
+        /// </summary>
+        [DataMember]
+        public string shopPK { get; set; }
+
+        /// <summary>
+        /// 软件版本
+        /// </summary>
+        [DataMember]
+        public ESoftRegisterState SoftVersion { get; set; }
+
+        /// <summary>
+        /// 硬件是否匹配
+        /// </summary>
+        [DataMember]
+        public bool IsEquipmentMatched { get; set; }
+
+        /// <summary>
+        /// 是否验证硬件
+        /// </summary>
+        [DataMember]
+        public int IsNeedCkEquipment { get; set; }
+
+        /// <summary>
+        /// 是否开通免费设备
+        /// </summary>
+        [DataMember]
+        public int IsOpenFreeDevice { get; set; }
+
+        [DataMember]
+        public string ResponseDate { get; set; }
+
+        [DataMember]
+        public string DataPublicProtectCode { get; set; }
+
+        [DataMember]
+        public string VersionNo { get; set; }
+
+        [DataMember]
+        public string E1MsClient { get; set; }
+
+        [DataMember]
+        public string E1ProvideClient { get; set; }
+
+        [DataMember]
+        public string ShopRunningStatus { get; set; }
+
+        [DataMember]
+        public string RwLoginMark { get; set; }
+
+        [DataMember]
+        public string AccessGateConfigDataPack { get; set; }
+
+        /// <summary>
         /// 构造对象
         /// </summary>
         public ShopInfoData()

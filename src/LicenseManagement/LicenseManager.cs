@@ -16,6 +16,7 @@ using NordaLio.ShopManagement;
 using NordaLio.StaticVariables;
 using ZENRARENCommonFunction.Common;
 using ZENRARENCommonFunction.Log;
+using LogHelper = ZENRARENCommonFunction.Log.LogHelper;
 
 namespace NordaLio.LicenseManagement
 {
@@ -25,6 +26,15 @@ namespace NordaLio.LicenseManagement
         static DateTime LastDeleteSysLogTime;
         static DateTime LastDeleteWebUploadTime;
         private static bool isStateCorrect;
+        public static LicenseManager Instance { get; } = new LicenseManager();
+
+        /// <summary>
+        /// 保存当前的授权状态
+        /// </summary>
+        public void SaveLicenseData()
+        {
+            ConfigManager.SetSoftLicensStatus(PublicVariables.CurrentLicenseData != null && PublicVariables.CurrentLicenseData.LicenseStatus == ELicenseStatus.Normal ? "1" : "0");
+        }
 
         #region 获取授权信息
         #region 将授权状态转换成授权信息类

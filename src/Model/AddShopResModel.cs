@@ -15,5 +15,9 @@ namespace NordaLio.Model
         public string scode { get; set; }
 
         public string ccode { get; set; }
+
+        public string Token { get; set; }
+
+        public string ShopId { get; set; }
     }
 }

@@ -139,6 +139,56 @@ namespace NordaLio.Model
         /// 会员服务
         /// </summary>
         public string useMember { get; set; }
+        public string ResponseDate { get; set; }
+        /// <summary>
+        /// 商铺状态(-1停用)
+        /// </summary>
+        public string ShopStatus { get; set; }
+        public string SoftVersion { get; set; }
+        public string BossStats { get; set; }
+        public string CloudFlag { get; set; }
+        public string IsNeedDataCloudBackup { get; set; }
+        public string IsNeedCkEquipment { get; set; }
+        public string IsOpenFreeDevice { get; set; }
+        public string DataPublicKeyCode { get; set; }
+        public string VersionNo { get; set; }
+        public string E1Client { get; set; }
+        public string ShopRunningStatus { get; set; }
+        public string RwLoginMark { get; set; }
+        public int Model { get; set; }
+        public string ShopSessionId { get; set; }
+        /// <summary>
+        /// 代理商信息
+        /// </summary>
+        public ShopAgentData agentData { get; set; }
+        /// <summary>
+        /// 授权设备信息
+        /// </summary>
+        public ShopEquipmentData equipmentdata { get; set; }
+        /// <summary>
+        /// 免费设备数据
+        /// </summary>
+        public ShopFreeDeviceData freedevicedata { get; set; }
+    }
+
+    public class ShopAgentData
+    {
+        public string telphone { get; set; }
+        public string company { get; set; }
+        public string agentname { get; set; }
+    }
+
+    public class ShopEquipmentData
+    {
+        public string cpucode { get; set; }
+        public string diskcode { get; set; }
+        public string maccode { get; set; }
+    }
+
+    public class ShopFreeDeviceData
+    {
+        public object belldata { get; set; }
+        public object gatedata { get; set; }
     }
 
     /// <summary>

@@ -15,5 +15,8 @@ namespace NordaLio.Model {
         public String regDays { get; set; }
         public String bindStatus { get; set; }
         public String bindTime { get; set; }
+        public String state { get; set; }
+        public String code { get; set; }
+        public String message { get; set; }
     }
 }

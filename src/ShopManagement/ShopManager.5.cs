@@ -27,6 +27,7 @@ namespace NordaLio.ShopManagement
             OaZszAYZXR = false;
             fKxBr3N3iA = false;
         }
+#if TZX_BUILD
 
         /// <summary>
         /// Pulls the shop's payment settings from the cloud by shop name and copies them into the
@@ -225,6 +226,7 @@ namespace NordaLio.ShopManagement
                 OnWebFwStatusChanged();
             }
         }
+#endif
 
         /// <summary>
         /// Sets the address and path for the current environment. An environment not listed keeps
@@ -257,6 +259,7 @@ namespace NordaLio.ShopManagement
                     break;
             }
         }
+#if TZX_BUILD
 
         /// <summary>
         /// Runs startup once. It fetches and saves the shop token, then starts the web service
@@ -303,7 +306,7 @@ namespace NordaLio.ShopManagement
             if (!NordaLio.StaticVariables.PublicVariables.HasOpenWebCloud && !NordaLio.StaticVariables.PublicVariables.HasOpenBossData) return;
             // Startup continues only when the license's SoftVersion equals the enum default. Any
             // other version returns here without setting the started flag.
-            if (NordaLio.StaticVariables.PublicVariables.CurrentLicenseData.SoftVersion != default(TzxDatabaseEntityFunction.SoftVersion)) return;
+            if (NordaLio.StaticVariables.PublicVariables.CurrentLicenseData.SoftVersion != default(ESoftRegisterState)) return;
 
             StartWebServiceModule("");
             RegisterShopService(GetWebServiceHost(), ShopInfo.s_shop_name);
@@ -315,5 +318,6 @@ namespace NordaLio.ShopManagement
             // that returns early.
             TZXMCBussinessLibrary.Modules.ClockTelegraph.ClockTelegraphOperation.ItemListDataDalegateMothod = NordaLio.BellDeviceManagement.BellDeviceManager.PrintingManagerDelegate;
         }
+#endif
     }
 }

@@ -21,6 +21,11 @@ namespace NordaLio.ShopManagement
         public static string ZENRAREN_HTTP_API_PROTOCOL = "http";
         public static string ZENRAREN_HTTP_API_ADDRESS = "shopapi.example";
         public static string ZENRAREN_HTTP_API_PATH = "MCGLBossApi/api";
+        public static string TZX_HTTP_API_PROTOCOL;
+        public static string TZX_HTTP_API_ADDRESS;
+        public static string TZX_HTTP_API_PATH;
+        private static bool OaZszAYZXR;
+        private static bool fKxBr3N3iA;
         #endregion
 
         #region 获取网络商店信息
@@ -154,7 +159,7 @@ namespace NordaLio.ShopManagement
                 if (jsonObj != null && jsonObj["State"].ToString() == "1")
                 {
                     string resultJson = jsonObj["Result"].ToString();
-                    reShopData = GetLocalShopInfo(shopId, resultJson);
+                    reShopData = ConvertToShopDataInfo(shopId, resultJson);
 
                     if (PublicVariables.CurrentShopRegPK != 0)
                     {
@@ -166,7 +171,7 @@ namespace NordaLio.ShopManagement
                 }
                 else if (resJson.Contains("502 Bad Gateway"))
                 {
-                    reShopData = GetLocalShopInfo(shopId, regJson);
+                    reShopData = ConvertToShopDataInfo(shopId, regJson);
                     ZENRAREN.Util.Log.LogUtility.WriteLine(Logger.Info, "GetShopDataForWebApi Bad Gateway:" + resJson);
                 }
                 else
@@ -182,7 +187,7 @@ namespace NordaLio.ShopManagement
             }
             catch (Exception ex)
             {
-                reShopData = GetLocalShopInfo(shopId, regJson);
+                reShopData = ConvertToShopDataInfo(shopId, regJson);
                 ZENRAREN.Util.Log.LogUtility.WriteLine(Logger.Error, "GetShopInfo Error:" + ex.Message);
             }
             return reShopData;
@@ -276,5 +281,30 @@ namespace NordaLio.ShopManagement
         }
         #endregion
 
+        #region 本地商铺注册数据
+        /// <summary>
+        /// 设置商铺的授权版本
+        /// </summary>
+        private static void SetShopStateForUpgradeThanWebApi(ShopInfoData shopData, ESoftRegisterState softState)
+        {
+            shopData.ESoftRegister = softState;
+        }
+
+        /// <summary>
+        /// 加密商铺注册数据
+        /// </summary>
+        public static string EncryptShopRegData(string regJson)
+        {
+            return ZENRARENCommonFunction.Common.CEncoder.Encode(regJson);
+        }
+
+        /// <summary>
+        /// 保存商铺注册数据到本地数据库
+        /// </summary>
+        public static void SaveShopRegData(string shopId, string regJson)
+        {
+            NordaLio.DataManagement.LocalDbHelper.SaveShopRegCode(shopId, EncryptShopRegData(regJson));
+        }
+        #endregion
     }
 }

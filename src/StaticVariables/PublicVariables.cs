@@ -35,5 +35,51 @@ namespace NordaLio.StaticVariables
         public static Dictionary<int, List<NordaLio.DataContract.ServerStaffWorkModel>> CurrentServerWorkUserDic = new Dictionary<int, List<DataContract.ServerStaffWorkModel>>();
         public static bool IsNeedDataCloudBackup = false;
         public static WrapPanel ContextBellControls=null;
+        /// <summary>
+        /// 商铺注册状态(1已注册)
+        /// </summary>
+        public static string ShopRegisterState = "";
+        /// <summary>
+        /// 软件是否在运行
+        /// </summary>
+        public static bool SoftwareRuningState = true;
+        public static ScreenTypeInfo ScreenType = new ScreenTypeInfo();
+        public static EventLibLog EvenLibLog = new EventLibLog();
+        public static ConstVariableInfo ConstVariables = new ConstVariableInfo();
+
+        /// <summary>
+        /// 当前界面的版本信息
+        /// </summary>
+        public class ScreenTypeInfo
+        {
+            public ZenrarenDatabaseEntityFunction.VersionManager.SoftVersionType ShopVersion
+            {
+                get { return VersionManage.CurrentSoftVersion; }
+            }
+        }
+
+        /// <summary>
+        /// 事件日志
+        /// </summary>
+        public class EventLibLog
+        {
+            public void WriteToLog(object logName, string message)
+            {
+                ZENRARENCommonFunction.Log.LogHelper.WriteInfoLog(typeof(PublicVariables), logName + ":" + message);
+            }
+
+            public void WriteToLog(object logName, string message, Exception ex)
+            {
+                ZENRARENCommonFunction.Log.LogHelper.WriteErrorLog(typeof(PublicVariables), logName + ":" + message, ex);
+            }
+        }
+
+        /// <summary>
+        /// 常量
+        /// </summary>
+        public class ConstVariableInfo
+        {
+            public string DefaultLogName = "LocalService";
+        }
     }
 }

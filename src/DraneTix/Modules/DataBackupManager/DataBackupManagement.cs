@@ -9,6 +9,7 @@ using Newtonsoft.Json.Linq;
 using ZENRARENCommonFunction.Common;
 using ZENRARENCommonFunction.Core;
 using ZENRARENCommonFunction.Log;
+using LogHelper = ZENRARENCommonFunction.Log.LogHelper;
 using ZenrarenDatabaseEntityFunction.BLL.App;
 using ZenrarenDatabaseEntityFunction.BLL.SystemManagement;
 using ZenrarenDatabaseEntityFunction.Common;

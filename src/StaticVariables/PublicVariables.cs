@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Controls;
 using NordaLio.DataContract;
 
 namespace NordaLio.StaticVariables
@@ -34,7 +33,6 @@ namespace NordaLio.StaticVariables
         public static IntPtr ContextHandle = new IntPtr(0);
         public static Dictionary<int, List<NordaLio.DataContract.ServerStaffWorkModel>> CurrentServerWorkUserDic = new Dictionary<int, List<DataContract.ServerStaffWorkModel>>();
         public static bool IsNeedDataCloudBackup = false;
-        public static WrapPanel ContextBellControls=null;
         /// <summary>
         /// 商铺注册状态(1已注册)
         /// </summary>

@@ -32,7 +32,7 @@ namespace NordaLio.BellDeviceManagement
             // The serve state is kept in a static field because FillReportPage reads it later to
             // pick the rotation tier text; a second print starting before this one is filled would
             // overwrite it.
-            xndN4A8IX1 = countNum.Value;
+            printJobCount = countNum.Value;
 
             //打印的类型
             EPrintType type = EPrintType.Report_58;
@@ -44,24 +44,24 @@ namespace NordaLio.BellDeviceManagement
 
             // The room lookup may replace roomModel through ref; a result of 0 means no room was
             // resolved, and that id is then used to find the printer settings.
-            int roomResult = XVgvOYgGML(prestoreModel, ref roomModel);
+            int roomResult = GetRoomRegionPk(prestoreModel, ref roomModel);
             if (roomResult == 0)
             {
-                error = (string)BTZvVfSJEp(18696);
+                error = (string)GetString(18696);
                 return;
             }
 
-            string localKey = (string)zkivubukqt();
-            string printerKey = (string)pFivwCwaqD(RiFvtQFbd5(), localKey);
+            string localKey = (string)GetMacAddress();
+            string printerKey = (string)GetSiteNoByMac(GetClientSiteManager(), localKey);
             // From here on localKey holds the derived printer key, not the raw local value.
             localKey = printerKey;
 
             // The printer row is looked up by room id and the local key, with 3 as the fixed last
             // argument.
-            base_hand_type_parameter printerModel = (base_hand_type_parameter)ssKvURf9dA(LHyv4p1QTh(), roomResult, localKey, 3);
+            base_hand_type_parameter printerModel = (base_hand_type_parameter)GetHandTypeParameterModel(GetHandManager(), roomResult, localKey, 3);
             if (printerModel == null)
             {
-                error = (string)yp8vAvql9b(BTZvVfSJEp(17728), printerKey, BTZvVfSJEp(17770), roomResult.ToString());
+                error = (string)ConcatFour(GetString(17728), printerKey, GetString(17770), roomResult.ToString());
                 return;
             }
 
@@ -73,9 +73,9 @@ namespace NordaLio.BellDeviceManagement
             }
 
             // A printer setting whose name is empty is rejected before any layout is chosen.
-            if (tFAvgPvGNk(PchvSntRLK(printerModel)))
+            if (IsNullOrEmptyString(GetPrinterName(printerModel)))
             {
-                error = (string)BTZvVfSJEp(17824);
+                error = (string)GetString(17824);
                 return;
             }
 
@@ -87,33 +87,39 @@ namespace NordaLio.BellDeviceManagement
 
             // The file name joins an order value with the current time stamp, so each print gets
             // its own name.
-            string fileName = (string)yp8vAvql9b(BTZvVfSJEp(17910), pq7vpKaFXg(prestoreModel), BTZvVfSJEp(17916), ZENRARENCommonFunction.Common.TimeStampHelper.CurrentTimeStamp(ATCvxfMAjk(), true).ToString());
+            string fileName = (string)ConcatFour(GetString(17910), GetPrestoreRoomName(prestoreModel), GetString(17916), ZENRARENCommonFunction.Common.TimeStampHelper.CurrentTimeStamp(GetNow(), true).ToString());
             // i_printer_amount.Value throws if the print count is not set on the printer row.
-            InvokePrint(PchvSntRLK(printerModel), printerModel.i_printer_amount.Value, type, empModel, prestoreModel, fileName);
+            InvokePrint(GetPrinterName(printerModel), printerModel.i_printer_amount.Value, type, empModel, prestoreModel, fileName);
             // On success error is not empty either; it carries a message naming the printer and
             // the file, so callers cannot treat a non-empty error as failure.
-            error = (string)yp8vAvql9b(BTZvVfSJEp(17922), PchvSntRLK(printerModel), BTZvVfSJEp(17954), fileName);
+            error = (string)ConcatFour(GetString(17922), GetPrinterName(printerModel), GetString(17954), fileName);
         }
 
         /// <summary>
-        /// Parameters are passed as object and cast back inside the proxy, so the caller must pass
+        /// Parameters are passed as object and cast back here, so the caller must pass
         /// a string printer name, an emp_staff_info, a bill_prestore_item and a string file name,
         /// or the casts throw.
         /// </summary>
         private static void InvokePrint(object printerNo, int printCounts, EPrintType type, object none, object none2, object fileTemp)
         {
-            var proxy = new dpZVp4SUZ2bBKPdaATg();
-            proxy.fr1OfiGwMA = (string)printerNo;
-            proxy.RAFO3u4t51 = printCounts;
-            proxy.lRROslbYRs = type;
-            proxy.SRuOmUyLbR = (emp_staff_info)none;
-            proxy.SaiOMJ8uUM = (bill_prestore_item)none2;
-            proxy.synOK1NEHC = (string)fileTemp;
+            string printerName = (string)printerNo;
+            emp_staff_info empModel = (emp_staff_info)none;
+            bill_prestore_item prestoreModel = (bill_prestore_item)none2;
+            string fileName = (string)fileTemp;
             // WPF documents and pages must be built on the UI thread, so the print runs there
             // synchronously at background priority; this call blocks until it finishes.
             Application.Current.Dispatcher.Invoke(
          DispatcherPriority.Background,
-         new Action(proxy.xUROXuhBkn));
+         new Action(() =>
+         {
+             FixedDocument doc = new FixedDocument();
+             doc.DocumentPaginator.PageSize = new Size(type == EPrintType.Report_80 ? 302.3622047244095 : 219.21259842519686, 5000d);
+             FillReportPage(printerName, ref doc, type, empModel, prestoreModel);
+             for (int i = 0; i < printCounts; i++)
+             {
+                 PrintDocumentByDevice(new PrintDialog(), doc.DocumentPaginator, printerName, fileName);
+             }
+         }));
 
         }
 
@@ -147,58 +153,58 @@ namespace NordaLio.BellDeviceManagement
 
             sys_shop_reg_info shopInfo = LocalDataManager.LocalDataService.ShopRegInfo.Get();
 
-            Oh4v33Khcq(fixedPage1, d8avjJJUYm(printerNo));
+            SetMargin(fixedPage1, GetThickness(printerNo));
             #endregion
 
             #region 设置页面值
             TextBlock tbRoomcard = fixedPage1.FindName("roomNum") as TextBlock;//房号
             if (tbRoomcard != null)
             {
-                yN2vaNLkon(tbRoomcard, pq7vpKaFXg(none2));
+                SetTextBlockText(tbRoomcard, GetPrestoreRoomName(none2));
             }
 
-            // Each block like this reads a local report switch; when it matches the shared flag
-            // value the matching section is hidden from the ticket.
-            if (Qlgv6KND5V(L4DvTobJPc(LocalDataManager.LocalDataService.LocalReports, i_emp_print_billNo, ""), BTZvVfSJEp(1230)))
+            // Each block like this reads a front-office print setting; when it matches the shared
+            // flag value the matching section is hidden from the ticket.
+            if (StringEquals(GetParameterValueByKey(GetFrontOfficeParameterSettingManager(), i_emp_print_billNo, ""), GetString(1230)))
             {
-                WrapPanel wrapBillno = fixedPage1.FindName((string)BTZvVfSJEp(19114)) as WrapPanel;
+                WrapPanel wrapBillno = fixedPage1.FindName((string)GetString(19114)) as WrapPanel;
                 if (wrapBillno != null)
                 {
-                    WhevEaGY9I(wrapBillno, Visibility.Collapsed);
+                    SetVisibility(wrapBillno, Visibility.Collapsed);
                 }
             }
 
-            TextBlock tbBillno = fixedPage1.FindName((string)BTZvVfSJEp(19134)) as TextBlock;//账单号
+            TextBlock tbBillno = fixedPage1.FindName((string)GetString(19134)) as TextBlock;//账单号
             if (tbBillno != null)
             {
-                yN2vaNLkon(tbBillno, lqSvkLq1p1(none2));
+                SetTextBlockText(tbBillno, GetPrestoreBillsNo(none2));
             }
 
-            if (Qlgv6KND5V(L4DvTobJPc(LocalDataManager.LocalDataService.LocalReports, i_emp_print_roomNo, ""), BTZvVfSJEp(1230)))
+            if (StringEquals(GetParameterValueByKey(GetFrontOfficeParameterSettingManager(), i_emp_print_roomNo, ""), GetString(1230)))
             {
-                WrapPanel wrapRoom = fixedPage1.FindName((string)BTZvVfSJEp(19160)) as WrapPanel;
+                WrapPanel wrapRoom = fixedPage1.FindName((string)GetString(19160)) as WrapPanel;
                 if (wrapRoom != null)
                 {
-                    WhevEaGY9I(wrapRoom, Visibility.Collapsed);
+                    SetVisibility(wrapRoom, Visibility.Collapsed);
                 }
             }
 
             // The hand card row is shown only when the order has a hand card or card number, and
             // the report switch can still hide it afterwards.
-            if (!tFAvgPvGNk(r6gvoGZJfk(none2)))
+            if (!IsNullOrEmptyString(GetPrestoreSpNo(none2)))
             {
                 WrapPanel wrapNumber = fixedPage1.FindName("wrapNumber") as WrapPanel;//手牌或卡号
                 if (wrapNumber != null)
                 {
-                    WhevEaGY9I(wrapNumber, Visibility.Visible);
+                    SetVisibility(wrapNumber, Visibility.Visible);
                     TextBlock tbHandcard = fixedPage1.FindName("handOrCardNum") as TextBlock;//手牌或卡号
                     if (tbHandcard != null)
                     {
-                        yN2vaNLkon(tbHandcard, r6gvoGZJfk(none2));
+                        SetTextBlockText(tbHandcard, GetPrestoreSpNo(none2));
                     }
-                    if (Qlgv6KND5V(L4DvTobJPc(LocalDataManager.LocalDataService.LocalReports, i_emp_print_handNo, ""), BTZvVfSJEp(1230)))
+                    if (StringEquals(GetParameterValueByKey(GetFrontOfficeParameterSettingManager(), i_emp_print_handNo, ""), GetString(1230)))
                     {
-                        WhevEaGY9I(wrapNumber, Visibility.Collapsed);
+                        SetVisibility(wrapNumber, Visibility.Collapsed);
                     }
                 }
             }
@@ -206,57 +212,57 @@ namespace NordaLio.BellDeviceManagement
             TextBlock tbWaiterName = fixedPage1.FindName("waiterName") as TextBlock;//服务员工
             if (tbWaiterName != null)
             {
-                yN2vaNLkon(tbWaiterName, yp8vAvql9b("姓名：", bIivnnHOw1(none), "\r\n编号：", TqwvJw44Ev(none))); //服务员工
+                SetTextBlockText(tbWaiterName, ConcatFour("姓名：", GetStaffName(none), "\r\n编号：", GetStaffNo(none))); //服务员工
             }
 
-            TextBlock tbOrderTime = fixedPage1.FindName((string)BTZvVfSJEp(18550)) as TextBlock;//下单时间
+            TextBlock tbOrderTime = fixedPage1.FindName((string)GetString(18550)) as TextBlock;//下单时间
             if (tbOrderTime != null)
             {
-                yN2vaNLkon(tbOrderTime, model.t_place_order_time.ToString());
+                SetTextBlockText(tbOrderTime, model.t_place_order_time.ToString());
             }
 
             TextBlock tbCheckinTime = fixedPage1.FindName("checkTime") as TextBlock;//入钟时间
             if (tbCheckinTime != null)
             {
-                yN2vaNLkon(tbCheckinTime, zi9vKOeMb6(none2)); //入钟时间
+                SetTextBlockText(tbCheckinTime, GetPrestoreCheckinTime(none2)); //入钟时间
             }
 
             TextBlock tbMemo = fixedPage1.FindName("memo") as TextBlock;
             if (tbMemo != null)
             {
-                yN2vaNLkon(tbMemo, model.f_amount.ToString());
+                SetTextBlockText(tbMemo, model.f_amount.ToString());
             }
 
             TextBlock tbBillMoney = fixedPage1.FindName("billMoney") as TextBlock;//服务费
             if (tbBillMoney != null)
             {
-                yN2vaNLkon(tbBillMoney, model.f_total_money.ToString());
+                SetTextBlockText(tbBillMoney, model.f_total_money.ToString());
             }
 
-            TextBlock tbServeState = fixedPage1.FindName((string)BTZvVfSJEp(19278)) as TextBlock;//轮牌档位
+            TextBlock tbServeState = fixedPage1.FindName((string)GetString(19278)) as TextBlock;//轮牌档位
             if (tbServeState != null)
             {
                 // Only states 0 to 5 have a label; any other value leaves the tier text as the
                 // template has it.
-                switch (xndN4A8IX1)
+                switch (printJobCount)
                 {
                     case 0:
-                        yN2vaNLkon(tbServeState, BTZvVfSJEp(19296));
+                        SetTextBlockText(tbServeState, GetString(19296));
                         break;
                     case 1:
-                        yN2vaNLkon(tbServeState, BTZvVfSJEp(19304));
+                        SetTextBlockText(tbServeState, GetString(19304));
                         break;
                     case 2:
-                        yN2vaNLkon(tbServeState, BTZvVfSJEp(19312));
+                        SetTextBlockText(tbServeState, GetString(19312));
                         break;
                     case 3:
-                        yN2vaNLkon(tbServeState, BTZvVfSJEp(19320));
+                        SetTextBlockText(tbServeState, GetString(19320));
                         break;
                     case 4:
-                        yN2vaNLkon(tbServeState, BTZvVfSJEp(19328));
+                        SetTextBlockText(tbServeState, GetString(19328));
                         break;
                     case 5:
-                        yN2vaNLkon(tbServeState, BTZvVfSJEp(19342));
+                        SetTextBlockText(tbServeState, GetString(19342));
                         break;
                 }
             }
@@ -266,8 +272,8 @@ namespace NordaLio.BellDeviceManagement
             var checkinDatetime = model.t_place_order_time;
             if (checkinDatetime.HasValue)
             {
-                var dateNow = ATCvxfMAjk();
-                System.TimeSpan ts1 = QMGvl2rDJe(dateNow, model.t_place_order_time.Value);
+                var dateNow = GetNow();
+                System.TimeSpan ts1 = SubtractDates(dateNow, model.t_place_order_time.Value);
                 // The cast to int drops partial minutes, so 59.9 minutes prints as 59.
                 remainMinute = (int)ts1.TotalMinutes;
             }
@@ -275,13 +281,13 @@ namespace NordaLio.BellDeviceManagement
             TextBlock tbLastMinute = fixedPage1.FindName("remainMinute") as TextBlock;//离入钟时间
             if (tbLastMinute != null)
             {
-                yN2vaNLkon(tbLastMinute, BbvvW2BJqZ(remainMinute.ToString(), "分钟")); //离组分钟数
+                SetTextBlockText(tbLastMinute, ConcatTwo(remainMinute.ToString(), "分钟")); //离组分钟数
             }
 
             TextBlock tbTime = fixedPage1.FindName("currenttime") as TextBlock;//当前打印时间
             if (tbTime != null)
             {
-                yN2vaNLkon(tbTime, ATCvxfMAjk().ToString());
+                SetTextBlockText(tbTime, GetNow().ToString());
             }
 
             WrapPanel wrapPhoneNumber = fixedPage1.FindName("wrapPhoneNumber") as WrapPanel;//前台电话
@@ -291,29 +297,29 @@ namespace NordaLio.BellDeviceManagement
             // phone hides only that row.
             if (shopInfo != null)
             {
-                if (tFAvgPvGNk(SEcvzTQKMU(shopInfo)))
+                if (IsNullOrEmptyString(GetShopAddress(shopInfo)))
                 {
                     // Unlike the null shop branch, these rows are collapsed without a null check.
-                    WhevEaGY9I(wrapAddress, Visibility.Collapsed);
+                    SetVisibility(wrapAddress, Visibility.Collapsed);
                 }
                 else
                 {
-                    TextBlock tbAddress = fixedPage1.FindName((string)BTZvVfSJEp(19452)) as TextBlock;
+                    TextBlock tbAddress = fixedPage1.FindName((string)GetString(19452)) as TextBlock;
                     if (tbAddress != null)
                     {
-                        yN2vaNLkon(tbAddress, SEcvzTQKMU(shopInfo));
+                        SetTextBlockText(tbAddress, GetShopAddress(shopInfo));
                     }
                 }
-                if (tFAvgPvGNk(meWNr9SbPH(shopInfo)))
+                if (IsNullOrEmptyString(GetShopTelephone(shopInfo)))
                 {
-                    WhevEaGY9I(wrapPhoneNumber, Visibility.Collapsed);
+                    SetVisibility(wrapPhoneNumber, Visibility.Collapsed);
                 }
                 else
                 {
-                    TextBlock tbPhoneNumber = fixedPage1.FindName((string)BTZvVfSJEp(19476)) as TextBlock;
+                    TextBlock tbPhoneNumber = fixedPage1.FindName((string)GetString(19476)) as TextBlock;
                     if (tbPhoneNumber != null)
                     {
-                        yN2vaNLkon(tbPhoneNumber, meWNr9SbPH(shopInfo));
+                        SetTextBlockText(tbPhoneNumber, GetShopTelephone(shopInfo));
                     }
                 }
             }
@@ -321,31 +327,31 @@ namespace NordaLio.BellDeviceManagement
             {
                 if (wrapPhoneNumber != null)
                 {
-                    WhevEaGY9I(wrapPhoneNumber, Visibility.Collapsed);
+                    SetVisibility(wrapPhoneNumber, Visibility.Collapsed);
                 }
                 if (wrapAddress != null)
                 {
-                    WhevEaGY9I(wrapAddress, Visibility.Collapsed);
+                    SetVisibility(wrapAddress, Visibility.Collapsed);
                 }
             }
 
             // The report switches are applied after the shop data, so they can hide a row that was
             // just filled.
-            if (Qlgv6KND5V(L4DvTobJPc(LocalDataManager.LocalDataService.LocalReports, i_emp_print_tel, ""), BTZvVfSJEp(1230)))
+            if (StringEquals(GetParameterValueByKey(GetFrontOfficeParameterSettingManager(), i_emp_print_tel, ""), GetString(1230)))
             {
-                WhevEaGY9I(wrapPhoneNumber, Visibility.Collapsed);
+                SetVisibility(wrapPhoneNumber, Visibility.Collapsed);
             }
-            if (Qlgv6KND5V(L4DvTobJPc(LocalDataManager.LocalDataService.LocalReports, i_emp_print_adress, ""), BTZvVfSJEp(1230)))
+            if (StringEquals(GetParameterValueByKey(GetFrontOfficeParameterSettingManager(), i_emp_print_adress, ""), GetString(1230)))
             {
-                WhevEaGY9I(wrapAddress, Visibility.Collapsed);
+                SetVisibility(wrapAddress, Visibility.Collapsed);
             }
 
             #endregion
             // The page is wrapped in a PageContent and appended, so each call adds one more page
             // to the caller's document.
             PageContent pageContent = new PageContent();
-            r03v01nMna(pageContent, fixedPage1);
-            hDqvMG96tK(wIavhv0GWK(doc), pageContent);
+            AddChild(pageContent, fixedPage1);
+            AddPageContent(GetPages(doc), pageContent);
         }
     }
 }

@@ -37,7 +37,7 @@ namespace NordaLio.BellDeviceManagement
             }
             // Room data comes from the first prestore item only, and roomModel may be replaced
             // through ref; a result of 0 means no extension room could be resolved.
-            roomId = SelectGuestRoomData(prestoreList.FirstOrDefault(), ref roomModel);
+            roomId = GetRoomRegionPk(prestoreList.FirstOrDefault(), ref roomModel);
             if (roomId == 0)
             {
                 error = "缺少分机房间号，无法打印";
@@ -145,6 +145,10 @@ namespace NordaLio.BellDeviceManagement
                     printQueue = parameter.printerName;
                     paginator.PageSize = new System.Windows.Size(72, 1122.205);
                 }
+                for (int i = 0; i < parameter.printCount; i++)
+                {
+                    PrintDocumentByDevice(new PrintDialog(), paginator, printQueue, parameter.billType);
+                }
 
                 #endregion
             }));
@@ -174,8 +178,8 @@ namespace NordaLio.BellDeviceManagement
 
             if (page != null)
             {
-                // The margin comes from the stored settings for this printer name.
-                page.Margin = GetPrintSetMargin(printerName);
+                // The margin comes from the BlankLine setting.
+                page.Margin = GetThickness(printerName);
                 //运营商名称
                 sys_shop_reg_info shopModel = null;
                 TextBlock shopName = page.FindName("page_shopName") as TextBlock;

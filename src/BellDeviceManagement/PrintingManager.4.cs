@@ -30,7 +30,7 @@ namespace NordaLio.BellDeviceManagement
             }
             // The bed area is taken from the first dish only; roomModel is passed by ref, so the
             // call may replace the caller's room.
-            building = GetBuilding(PrestoreList.FirstOrDefault(), ref roomModel);
+            building = GetRoomRegionPk(PrestoreList.FirstOrDefault(), ref roomModel);
             if (building == 0)
             {
                 error = "打印有误：床区未知，无法获取对应的打印设备进行打印！";

@@ -120,7 +120,7 @@ namespace NordaLio.BellDeviceManagement
         {
             error = "";
             //获取该订单的账单信息
-            var blList = BillsReceiptManager.BillsReceiptSplit(ddno, preList);
+            var blList = BuildBillsReceiptModels(ddno, preList);
             if (blList == null || blList.Count == 0)
             {
                 error = "点单号：" + ddno + "无匹配账单数据";

@@ -11,7 +11,7 @@ namespace NordaLio.BellDeviceManagement
         private static void LogPrintEvent(object e)
         {
             // Passes the event object with level zero to the shared logger.
-            WriteLog(DecodeString(17478), e, 0);
+            TZXMCBussinessLibrary.Modules.LogManager.SystemLogger.InsertLoggerToSystem((string)GetString(17478), (string)e, 0);
         }
     }
 }

@@ -12,6 +12,7 @@ using ZENRARENCommonFunction.Common;
 using ZenrarenDatabaseEntityFunction;
 using ZenrarenDatabaseEntityFunction.BLL;
 using ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement;
+using ZenrarenDatabaseEntityFunction.BLL.BillsManagement;
 using ZenrarenDatabaseEntityFunction.BLL.FrontSettingManagement;
 using ZenrarenDatabaseEntityFunction.BLL.SystemManagement;
 using TZXMCBussinessLibrary.Models.Model;
@@ -43,7 +44,7 @@ namespace NordaLio.BellDeviceManagement
                 {
                     message,
                     (string)GetString(21980),
-                    (string)oG6Niw6wGX(o),
+                    (string)GetRoomName(o),
                     (string)GetString(22012),
                     o.i_czqy_pk.ToString()
                 });
@@ -56,13 +57,13 @@ namespace NordaLio.BellDeviceManagement
             // the wristband and the room stay as passed. The result is then 0, because a room
             // without an area skips the final room check.
             message = (string)ConcatFour(message, GetString(22026), GetPrestoreBillsNo(e), GetString(22046));
-            bill_order_data billOrder = (bill_order_data)g0QNDdMbbY(T6mNHeGeD7(), GetPrestoreBillsNo(e));
+            bill_order_data billOrder = (bill_order_data)GetBillOrderDataModel(GetBillsManager(), GetPrestoreBillsNo(e));
             if (billOrder != null)
             {
                 message = (string)ConcatFour(message, GetString(22062), GetPrestoreBillsNo(e), GetString(22080));
                 // A wristband is first looked up by the order's own number. When this finds one,
                 // the room-number lookup below is skipped.
-                handInfo = (base_hand_info)JTuNVpsHaR(GetHandManager(), GetOrderNo(billOrder));
+                handInfo = (base_hand_info)GetBillNoHandModel(GetHandManager(), GetOrderNo(billOrder));
                 if (handInfo != null)
                 {
                     message = (string)ConcatTwo(message, GetString(22122));
@@ -70,10 +71,10 @@ namespace NordaLio.BellDeviceManagement
                     // The room is replaced only when the order has a positive room key or a
                     // non-empty room text. Because the room is a ref parameter, the caller sees
                     // the new room, including null if that lookup finds nothing.
-                    if ((roomPk.HasValue && roomPk.Value > 0) || !IsNullOrEmptyString(Do5N5wtqtC(billOrder)))
+                    if ((roomPk.HasValue && roomPk.Value > 0) || !IsNullOrEmptyString(GetOrderRoomNo(billOrder)))
                     {
-                        message = (string)DiENCjqeqx(message, GetString(22146), Do5N5wtqtC(billOrder));
-                        o = (base_room_Info)yl0N3pOvcT(quhNjxy1I3(), Do5N5wtqtC(billOrder));
+                        message = (string)ConcatThree(message, GetString(22146), GetOrderRoomNo(billOrder));
+                        o = (base_room_Info)GetRoomByNo(GetRoomInfoManager(), GetOrderRoomNo(billOrder));
                     }
                 }
                 else
@@ -81,7 +82,7 @@ namespace NordaLio.BellDeviceManagement
                     // With no wristband found by order number, the room is looked up by the
                     // prepaid bill number instead. The result overwrites the caller's room even
                     // when it is null.
-                    o = (base_room_Info)uV5N0hcGIZ(quhNjxy1I3(), GetPrestoreBillsNo(e));
+                    o = (base_room_Info)GetRoomByDDNo(GetRoomInfoManager(), GetPrestoreBillsNo(e));
                     if (o != null)
                     {
                         message = (string)ConcatTwo(message, GetString(22176));
@@ -98,21 +99,21 @@ namespace NordaLio.BellDeviceManagement
                             // the key is absent or finds nothing.
                             if (handPk.HasValue)
                             {
-                                handInfo = (base_hand_info)uOsNhdQd0J(GetHandManager(), handPk.Value);
+                                handInfo = (base_hand_info)GetHandModel(GetHandManager(), handPk.Value);
                             }
                             if (handInfo == null)
                             {
-                                handInfo = (base_hand_info)tZfNMVLV8S(GetHandManager(), GetOrderHandNo(billOrder));
+                                handInfo = (base_hand_info)GetHandModelByNo(GetHandManager(), GetOrderHandNo(billOrder));
                             }
                         }
 
                         // The order's room is tried only after the bill-number room lookup came
                         // back null.
                         int? roomPk = billOrder.i_room_pk;
-                        if ((roomPk.HasValue && roomPk.Value > 0) || !IsNullOrEmptyString(Do5N5wtqtC(billOrder)))
+                        if ((roomPk.HasValue && roomPk.Value > 0) || !IsNullOrEmptyString(GetOrderRoomNo(billOrder)))
                         {
                             message = (string)ConcatTwo(message, GetString(22224));
-                            o = (base_room_Info)yl0N3pOvcT(quhNjxy1I3(), Do5N5wtqtC(billOrder));
+                            o = (base_room_Info)GetRoomByNo(GetRoomInfoManager(), GetOrderRoomNo(billOrder));
                         }
                     }
                 }
@@ -123,15 +124,15 @@ namespace NordaLio.BellDeviceManagement
             // room area return 3.
             if (handInfo != null)
             {
-                regionPk = CR9NuwhRcQ(handInfo);
-                message = (string)DiENCjqeqx(message, GetString(22248), regionPk.ToString());
+                regionPk = GetHandRoomAreaPk(handInfo);
+                message = (string)ConcatThree(message, GetString(22248), regionPk.ToString());
             }
 
             // The room area wins whenever the room resolved above has one.
             if (o != null && o.i_czqy_pk.HasValue)
             {
                 regionPk = o.i_czqy_pk.Value;
-                message = (string)DiENCjqeqx(message, GetString(22272), regionPk.ToString());
+                message = (string)ConcatThree(message, GetString(22272), regionPk.ToString());
             }
 
             return regionPk;
@@ -144,10 +145,6 @@ namespace NordaLio.BellDeviceManagement
         /// </summary>
         public PrintingManager()
         {
-            // Both calls run before any instance member is used, and the second one receives the
-            // new instance.
-            HS7NtMQsGI();
-            tSlNwDrqVQ(this);
         }
         #endregion
 
@@ -159,7 +156,6 @@ namespace NordaLio.BellDeviceManagement
         {
             // Runs once per application domain, before the first use of the type. It fills the
             // print label strings shared by all instances, so changing one affects every printout.
-            HS7NtMQsGI();
             i_xf_print_billNo = (string)GetString(22296);
             i_xf_print_roomNo = (string)GetString(22334);
             i_xf_print_handNo = (string)GetString(22372);
@@ -182,7 +178,7 @@ namespace NordaLio.BellDeviceManagement
             i_emp_work_shopTel = (string)GetString(23024);
             i_emp_work_shopAddress = (string)GetString(23064);
             // This runs after all label strings are set.
-            xndN4A8IX1 = 1;
+            printJobCount = 1;
         }
         #endregion
 
@@ -337,7 +333,7 @@ namespace NordaLio.BellDeviceManagement
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Thickness GetThickness(object e)
         {
-            return TQ6vZmKiw9(e);
+            return TakeTopSpacePrintex();
         }
 
         /// <summary>
@@ -640,15 +636,6 @@ namespace NordaLio.BellDeviceManagement
         /// 辅助方法
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object RelayCall(object e)
-        {
-            return kLyvQBwxlK(e);
-        }
-
-        /// <summary>
-        /// 辅助方法
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetPrintQueue(object e, object o)
         {
             ((PrintDialog)e).PrintQueue = (PrintQueue)o;
@@ -681,7 +668,7 @@ namespace NordaLio.BellDeviceManagement
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void WriteMessage(object e)
         {
-            UgVvG1C1LR(e);
+            LogPrintEvent(e);
         }
 
         /// <summary>
@@ -765,6 +752,125 @@ namespace NordaLio.BellDeviceManagement
         internal static object GetOrderMark(object e)
         {
             return ((bill_order_data)e).v_mark;
+        }
+
+        /// <summary>
+        /// 辅助方法
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetRoomName(object e)
+        {
+            return ((base_room_Info)e).v_name;
+        }
+
+        /// <summary>
+        /// 辅助方法
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetBillsManager()
+        {
+            return BillsManager.Instance;
+        }
+
+        /// <summary>
+        /// 辅助方法
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetBillOrderDataModel(object e, object o)
+        {
+            return ((BillsManager)e).GetBillOrderDataModel((string)o);
+        }
+
+        /// <summary>
+        /// 辅助方法
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetBillNoHandModel(object e, object o)
+        {
+            return ((HandManager)e).GetBillNoHandModel((string)o);
+        }
+
+        /// <summary>
+        /// 辅助方法
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetHandModel(object e, int o)
+        {
+            return ((HandManager)e).GetHandModel(o);
+        }
+
+        /// <summary>
+        /// 辅助方法
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetHandModelByNo(object e, object o)
+        {
+            return ((HandManager)e).GetHandModelByNo((string)o);
+        }
+
+        /// <summary>
+        /// 辅助方法
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int GetHandRoomAreaPk(object e)
+        {
+            // A wristband without an area gives 0, the same as no area found.
+            return ((base_hand_info)e).i_room_area_pk.GetValueOrDefault();
+        }
+
+        /// <summary>
+        /// 辅助方法
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetRoomInfoManager()
+        {
+            return RoomInfoManager.Instance;
+        }
+
+        /// <summary>
+        /// 辅助方法
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetRoomByNo(object e, object o)
+        {
+            return ((RoomInfoManager)e).getCzzlLbModelByNo((string)o);
+        }
+
+        /// <summary>
+        /// 辅助方法
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetRoomByDDNo(object e, object o)
+        {
+            return ((RoomInfoManager)e).getCzzlLbModelByDDNo((string)o);
+        }
+
+        /// <summary>
+        /// 辅助方法
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetOrderRoomNo(object e)
+        {
+            return ((bill_order_data)e).v_room_no;
+        }
+
+        /// <summary>
+        /// 辅助方法
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object ConcatThree(object e, object o, object s)
+        {
+            return string.Concat((string)e, (string)o, (string)s);
+        }
+
+        /// <summary>
+        /// 辅助方法
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetPrestoreCheckinTime(object e)
+        {
+            // The check-in time of a slip is the item's order time.
+            return ((bill_prestore_item)e).t_place_order_time.ToString();
         }
         #endregion
     }

@@ -51,9 +51,16 @@ namespace NordaLio.BellDeviceManagement
         #endregion
 
         /// <summary>
-        /// The count of print jobs, kept for the class as a whole.
+        /// The serve state of the staff member on the last change-staff slip; FillReportPage
+        /// reads it for the rotation tier text.
         /// </summary>
         private static int printJobCount;
+
+        /// <summary>
+        /// 报钟联模板（58mm / 80mm）
+        /// </summary>
+        private static string pathBellReport58 = "BellDeviceManagement/PrintingTemplate/BellReport58.xaml";
+        private static string pathBellReport80 = "BellDeviceManagement/PrintingTemplate/BellReport80.xaml";
 
 
         /// <summary>
@@ -142,7 +149,7 @@ namespace NordaLio.BellDeviceManagement
             for (int i = 0; i < printCount; i++)
             {
                 System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background,
-                    new PrintDocumentHandler(PrintReportDocument), printDialog,
+                    new PrintStart(PrintDocumentByDevice), printDialog,
                     ((IDocumentPaginatorSource)docViver.Document).DocumentPaginator, printName, "BellReport");
             }
         }
@@ -162,7 +169,7 @@ namespace NordaLio.BellDeviceManagement
             FixedPage fixdPage = Application.LoadComponent(uri) as FixedPage;
             if (fixdPage != null)
             {
-                fixdPage.Margin = GetPageMargin(printName);
+                fixdPage.Margin = GetThickness(printName);
 
                 PageContent page = new PageContent();
                 ((IAddChild)page).AddChild(fixdPage);
@@ -195,9 +202,9 @@ namespace NordaLio.BellDeviceManagement
                 error = "报钟项目为空";
                 return;
             }
-            // GetHandNo takes the room model by ref and may replace it. A result of 0 is treated
-            // as an invalid wristband and stops printing.
-            hand_no = GetHandNo(prestoreItemModelList.FirstOrDefault(), ref roomModel);
+            // GetRoomRegionPk takes the room model by ref and may replace it. A result of 0 is
+            // treated as an invalid wristband and stops printing.
+            hand_no = GetRoomRegionPk(prestoreItemModelList.FirstOrDefault(), ref roomModel);
             if (hand_no == 0)
             {
                 error = "手牌号无效";
@@ -223,7 +230,7 @@ namespace NordaLio.BellDeviceManagement
                 return;
             }
             // 如果是打印机类型配置不是打印机 则结束
-            if (printer_model.i_printer_type != (int)EPrintType.Printer)
+            if (printer_model.i_printer_type != 1)
             {
                 error = "手牌类型设置的不是打印机";
                 return;
@@ -243,11 +250,11 @@ namespace NordaLio.BellDeviceManagement
 
             EPrintType printType;
             string billsno;
-            printType = ZenrarenDatabaseEntityFunction.EPrintType.Report_58; //58mm报钟联
+            printType = EPrintType.Report_58; //58mm报钟联
             // The slip is 58 mm unless the configured page selection equals Report_80.
             if (printer_model.i_printer_selsect_page == ((int)EPrintType.Report_80))
             {
-                printType = ZenrarenDatabaseEntityFunction.EPrintType.Report_80; //80报钟联
+                printType = EPrintType.Report_80; //80报钟联
             }
             // The bill number has the form "BZ_" + the first item's bill number + "_" + the
             // current timestamp. For a bill "A1" this gives "BZ_A1_<timestamp>", so repeated
@@ -282,6 +289,36 @@ namespace NordaLio.BellDeviceManagement
             }));
         }
 
+        /// <summary>
+        /// 加载报钟联并打印
+        /// </summary>
+        /// <param name="printName">打印机名称</param>
+        /// <param name="printType">类型  58报钟联  80报钟联</param>
+        /// <param name="moreList">报钟项目</param>
+        /// <param name="status">员工状态</param>
+        /// <param name="billsno">单据号，作为打印任务名称</param>
+        /// <param name="printCount">打印份数</param>
+        private static void Load_Report_Clock(string printName, EPrintType printType, List<bill_prestore_item> moreList, string status, string billsno, int printCount)
+        {
+            FixedDocument doc = new FixedDocument();
+            System.Windows.Controls.PrintDialog printDialog = new System.Windows.Controls.PrintDialog();
+            if (printType == EPrintType.Report_80)
+            {
+                doc.DocumentPaginator.PageSize = new Size(302.3622047244095, 5000d);
+            }
+            else
+            {
+                doc.DocumentPaginator.PageSize = new Size(219.21259842519686, 5000d);
+            }
+            SetContent2Clock(printName, ref doc, printType, moreList, billsno);//设置内容
+
+            for (int i = 0; i < printCount; i++)
+            {
+                System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background,
+                    new PrintStart(PrintDocumentByDevice), printDialog, doc.DocumentPaginator, printName, billsno);
+            }
+        }
+
 
         /// <summary>
         /// 加载打印文档流--时钟报钟联
@@ -308,7 +345,7 @@ namespace NordaLio.BellDeviceManagement
             {
                 // The margin depends on the target printer name, so the same template can be
                 // offset for each printer.
-                fixdPage.Margin = GetPageMargin(printName);
+                fixdPage.Margin = GetThickness(printName);
 
                 //消费数据 
                 TextBlock textBlockCashierName = fixdPage.FindName("textBlock_OperateName") as TextBlock; // 操作人

@@ -1,14 +1,11 @@
+// Stand-in for the print part of the maker's shop business layer: the goods-type print settings lookup, and the text
+// lines of a goods-type receipt (58 mm and 80 mm rolls).
 using System;
 using System.Collections.Generic;
 using System.Data;
 
 namespace TZXMCBussinessLibrary.BLL.Print
 {
-    public static class BillsReceiptManager
-    {
-        public static List<TZXMCBussinessLibrary.Models.Model.BillsReceiptModel> BillsReceiptSplit(string p0, List<ZenrarenDatabaseEntityFunction.bill_prestore_item> p1) { throw new NotImplementedException("BillsReceiptManager.BillsReceiptSplit"); }
-    }
-
     public class GoodTypePrintManagement
     {
         public static TZXMCBussinessLibrary.BLL.Print.GoodTypePrintManagement Instance { get; set; } = new GoodTypePrintManagement();
@@ -25,7 +22,51 @@ namespace TZXMCBussinessLibrary.BLL.Print
 
     public static class PrintMannagement
     {
-        public static void Report58_T5(TZXMCBussinessLibrary.Models.Model.BillsReceiptModel p0, string p1, ref List<string> p2) { throw new NotImplementedException("PrintMannagement.Report58_T5"); }
-        public static void Report80_T5(TZXMCBussinessLibrary.Models.Model.BillsReceiptModel p0, string p1, ref List<string> p2) { throw new NotImplementedException("PrintMannagement.Report80_T5"); }
+        /// <summary>Lines of a goods-type receipt for a 58 mm roll (32 characters).</summary>
+        public static void Report58_T5(TZXMCBussinessLibrary.Models.Model.BillsReceiptModel receipt, string printText, ref List<string> lines)
+        {
+            AddReceiptLines(receipt, printText, 32, lines);
+        }
+
+        /// <summary>Lines of a goods-type receipt for an 80 mm roll (48 characters).</summary>
+        public static void Report80_T5(TZXMCBussinessLibrary.Models.Model.BillsReceiptModel receipt, string printText, ref List<string> lines)
+        {
+            AddReceiptLines(receipt, printText, 48, lines);
+        }
+
+        private static void AddReceiptLines(TZXMCBussinessLibrary.Models.Model.BillsReceiptModel receipt, string printText, int width, List<string> lines)
+        {
+            string rule = new string('-', width);
+            if (receipt.ComplanyInfo != null && !string.IsNullOrEmpty(receipt.ComplanyInfo.v_company))
+            {
+                lines.Add(receipt.ComplanyInfo.v_company);
+            }
+            lines.Add(printText);
+            if (receipt.BillOrder != null)
+            {
+                lines.Add("单号：" + receipt.BillOrder.v_no);
+                lines.Add("房间：" + receipt.BillOrder.v_room_name);
+            }
+            lines.Add("类别：" + receipt.goodTypeNo);
+            lines.Add(rule);
+            foreach (List<TZXMCBussinessLibrary.Models.Model.BillsReceiptItemModel> items in new[] { receipt.BillServerOrderItems, receipt.BillGoodsOrderItems, receipt.BillPackageOrderItems })
+            {
+                if (items == null)
+                {
+                    continue;
+                }
+                foreach (TZXMCBussinessLibrary.Models.Model.BillsReceiptItemModel item in items)
+                {
+                    string count = "x" + item.v_item_number.ToString("0.##");
+                    string money = item.v_moneyTotal.ToString("0.00");
+                    lines.Add(item.PrestoreItem == null ? "" : item.PrestoreItem.v_item_name);
+                    lines.Add(count.PadRight(Math.Max(width - money.Length, count.Length + 1)) + money);
+                }
+            }
+            lines.Add(rule);
+            lines.Add("数量：" + (receipt.GoodsNumber + receipt.ServerNumber).ToString("0.##"));
+            lines.Add("金额：" + (receipt.GoodsMoney + receipt.ServerMoney).ToString("0.00"));
+            lines.Add("打印时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+        }
     }
 }

@@ -16,6 +16,7 @@ namespace TZXMCBussinessLibrary.Modules.ParameterSetting
     public static class WorkParamenterSetting
     {
         public static int? i_good_type_print { get; set; }
+        public static int? i_salesman_name_no_print { get; set; }
         public static string v_row_clock_type { get; set; }
         public static string GetSystemParameterSettingForKey(string p0) { throw new NotImplementedException("WorkParamenterSetting.GetSystemParameterSettingForKey"); }
         public static string GetSystemParameterSettingForKeyFromDB(int? p0, string p1) { throw new NotImplementedException("WorkParamenterSetting.GetSystemParameterSettingForKeyFromDB"); }

@@ -29,6 +29,12 @@ namespace ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement
         public string v_value { get; set; }
     }
 
+    public class CompanyManager
+    {
+        public static ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement.CompanyManager Instance { get; set; } = new CompanyManager();
+        public List<ZenrarenDatabaseEntityFunction.sys_comp_info> getGsxxLBList() { throw new NotImplementedException("CompanyManager.getGsxxLBList"); }
+    }
+
     public class DepartmentManager
     {
         public DepartmentManager() { }
@@ -40,6 +46,9 @@ namespace ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement
     public class HandManager
     {
         public static ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement.HandManager Instance { get; set; } = new HandManager();
+        public ZenrarenDatabaseEntityFunction.base_hand_info GetBillNoHandModel(string p0) { throw new NotImplementedException("HandManager.GetBillNoHandModel"); }
+        public ZenrarenDatabaseEntityFunction.base_hand_info GetHandModel(int? p0) { throw new NotImplementedException("HandManager.GetHandModel"); }
+        public ZenrarenDatabaseEntityFunction.base_hand_info GetHandModelByNo(string p0) { throw new NotImplementedException("HandManager.GetHandModelByNo"); }
         public ZenrarenDatabaseEntityFunction.base_hand_type_parameter GetMACHandTypeParameterModel(int p0, string p1, int p2) { throw new NotImplementedException("HandManager.GetMACHandTypeParameterModel"); }
     }
 
@@ -54,6 +63,8 @@ namespace ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement
         public RoomInfoManager() { }
         public static ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement.RoomInfoManager Instance { get; set; } = new RoomInfoManager();
         public List<ZenrarenDatabaseEntityFunction.base_room_Info> GetAllRoomInfoFromDatabase() { throw new NotImplementedException("RoomInfoManager.GetAllRoomInfoFromDatabase"); }
+        public ZenrarenDatabaseEntityFunction.base_room_Info getCzzlLbModelByDDNo(string p0) { throw new NotImplementedException("RoomInfoManager.getCzzlLbModelByDDNo"); }
+        public ZenrarenDatabaseEntityFunction.base_room_Info getCzzlLbModelByNo(string p0) { throw new NotImplementedException("RoomInfoManager.getCzzlLbModelByNo"); }
         public ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement.RoomInfoManager_GetRoomAreaModel_Result GetRoomAreaModel(int p0) { throw new NotImplementedException("RoomInfoManager.GetRoomAreaModel"); }
         public List<ZenrarenDatabaseEntityFunction.base_room_Info> GetRoomInfoListByStatus() { throw new NotImplementedException("RoomInfoManager.GetRoomInfoListByStatus"); }
         public ZenrarenDatabaseEntityFunction.base_room_Info GetRoomInfoModel(int p0) { throw new NotImplementedException("RoomInfoManager.GetRoomInfoModel"); }

@@ -85,6 +85,7 @@ namespace ZenrarenDatabaseEntityFunction
 
     public class base_hand_info
     {
+        public int? i_room_area_pk { get; set; }
     }
 
     public class base_hand_type_parameter
@@ -170,12 +171,14 @@ namespace ZenrarenDatabaseEntityFunction
         public string v_mark { get; set; }
         public string v_no { get; set; }
         public string v_room_name { get; set; }
+        public string v_room_no { get; set; }
     }
 
     public class bill_prestore_item
     {
         public decimal? f_amount { get; set; }
         public decimal? f_total_money { get; set; }
+        public int i_end_guest_id { get; set; }
         public int i_item_classify { get; set; }
         public string i_item_list_type { get; set; }
         public int? i_item_pk { get; set; }
@@ -234,6 +237,8 @@ namespace ZenrarenDatabaseEntityFunction
     public class sys_comp_info
     {
         public string v_company { get; set; }
+        public string v_company_address { get; set; }
+        public string v_company_tel { get; set; }
     }
 
     public class sys_connection

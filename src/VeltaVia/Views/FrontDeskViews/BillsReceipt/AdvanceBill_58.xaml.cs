@@ -17,5 +17,13 @@ namespace VeltaVia.Views.FrontDeskViews.BillsReceipt
             // Sole setup step for the 58 mm advance bill, passing this page.
             InitializePage(this);
         }
+
+        /// <summary>
+        /// Loads the page's XAML into it.
+        /// </summary>
+        private void InitializePage(AdvanceBill_58 page)
+        {
+            page.InitializeComponent();
+        }
     }
 }

@@ -18,5 +18,13 @@ namespace VeltaVia.Views.FrontDeskViews.BillsReceipt
             // Sole setup step for the 80 mm advance bill page.
             InitializePage(this);
         }
+
+        /// <summary>
+        /// Loads the page's XAML into it.
+        /// </summary>
+        private void InitializePage(AdvanceBill_80 page)
+        {
+            page.InitializeComponent();
+        }
     }
 }

@@ -20,5 +20,13 @@ namespace VeltaVia.Views.FrontDeskViews.BillsReceipt
             // page itself.
             InitializePage(this);
         }
+
+        /// <summary>
+        /// Loads the page's XAML into it.
+        /// </summary>
+        private void InitializePage(Checkout_58 page)
+        {
+            page.InitializeComponent();
+        }
     }
 }

@@ -19,5 +19,13 @@ namespace VeltaVia.Views.FrontDeskViews.BillsReceipt
             // The only setup step for the 80 mm checkout page, with this instance passed in.
             InitializePage(this);
         }
+
+        /// <summary>
+        /// Loads the page's XAML into it.
+        /// </summary>
+        private void InitializePage(Checkout_80 page)
+        {
+            page.InitializeComponent();
+        }
     }
 }

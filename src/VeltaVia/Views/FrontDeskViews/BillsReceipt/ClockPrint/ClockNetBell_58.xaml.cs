@@ -17,5 +17,13 @@ namespace VeltaVia.Views.FrontDeskViews.BillsReceipt.ClockPrint
             // Sole setup step for the 58 mm clock slip page.
             InitializePage(this);
         }
+
+        /// <summary>
+        /// Loads the page's XAML into it.
+        /// </summary>
+        private void InitializePage(ClockNetBell_58 page)
+        {
+            page.InitializeComponent();
+        }
     }
 }

@@ -17,5 +17,13 @@ namespace VeltaVia.Views.FrontDeskViews.BillsReceipt.ClockPrint
             // Sole setup step for the 80 mm clock slip.
             InitializePage(this);
         }
+
+        /// <summary>
+        /// Loads the page's XAML into it.
+        /// </summary>
+        private void InitializePage(ClockNetBell_80 page)
+        {
+            page.InitializeComponent();
+        }
     }
 }

@@ -1,3 +1,4 @@
+// Stand-in for the maker's older JieXinDa bell support: its message callback.
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,3 +1,4 @@
+// Stand-in for the maker's older bell library settings (plain static values).
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,16 +1,62 @@
+// Stand-in for the maker's older bell library (TzxSmartBellDeviceLibrary): its devices and download session are the
+// Zenraren ones; texts and sounds sent to a device are kept per device number, and a send succeeds only for a device
+// made known through JieXinDaBellManager.JieXinDaBellManage.AddDeviceFromOnline(address).
 using System;
 using System.Collections.Generic;
-using System.Data;
+using System.Linq;
+using TzxSmartBellDeviceLibrary.StaticVariables;
+using ZenrarenSmartBellDeviceLibrary.JieXinDaDevice;
 
 namespace TzxSmartBellDeviceLibrary
 {
     public static class BellBusinessManager
     {
-        public static bool SendMsgToBell(string p0, int p1, string p2, int p3) { throw new NotImplementedException("BellBusinessManager.SendMsgToBell"); }
-        public static void SendSoundToBell(string p0, int p1, string p2, int p3) { throw new NotImplementedException("BellBusinessManager.SendSoundToBell"); }
-        public static void StartListen(TzxSmartBellDeviceLibrary.TZXBellDeviceManufacturerEnum p0) { throw new NotImplementedException("BellBusinessManager.StartListen"); }
+        /// <summary>Texts sent, per device number.</summary>
+        public static Dictionary<int, List<string>> SentTexts { get; } = new Dictionary<int, List<string>>();
+        /// <summary>Sounds sent, per device number.</summary>
+        public static Dictionary<int, List<string>> SentSounds { get; } = new Dictionary<int, List<string>>();
+        public static bool IsListening { get; private set; }
+        public static TZXBellDeviceManufacturerEnum ListenManufacturer { get; private set; }
+
+        public static bool SendMsgToBell(string ipAddress, int deviceNo, string content, int timeout)
+        {
+            return Keep(SentTexts, ipAddress, deviceNo, content);
+        }
+
+        public static bool SendSoundToBell(string ipAddress, int deviceNo, string content, int timeout)
+        {
+            return Keep(SentSounds, ipAddress, deviceNo, content);
+        }
+
+        public static void StartListen(TZXBellDeviceManufacturerEnum manufacturer)
+        {
+            ListenManufacturer = manufacturer;
+            IsListening = true;
+        }
+
+        private static bool Keep(Dictionary<int, List<string>> sent, string ipAddress, int deviceNo, string content)
+        {
+            lock (sent)
+            {
+                List<string> list;
+                if (!sent.TryGetValue(deviceNo, out list))
+                {
+                    list = new List<string>();
+                    sent[deviceNo] = list;
+                }
+                list.Add(content);
+            }
+            Dictionary<string, DateTime> online = JieXinDaBellManager.JieXinDaBellManage.OnlineDevicesDic;
+            lock (online)
+            {
+                return ipAddress != null && online.ContainsKey(ipAddress);
+            }
+        }
     }
 
+    /// <summary>
+    /// Broadcast target ids for the welcome and recommendation broadcasts.
+    /// </summary>
     public class Config
     {
         public Config() { }
@@ -18,22 +64,42 @@ namespace TzxSmartBellDeviceLibrary
         public string CartooonBoardCast_uniondoorid { get; set; }
     }
 
-    public class Equ
+    public class Equ : ZenrarenSmartBellDeviceLibrary.Equ
     {
         public Equ() { }
-        public string EquIP { get; set; }
+        public string EquIP { get => Ipaddr; set => Ipaddr = value; }
         public string EquName { get; set; }
-        public int EquNo { get; set; }
+        public int EquNo { get => m_nEquNo; set => m_nEquNo = value; }
         public int EquType { get; set; }
-        public string m_nEquName { get; set; }
-        public int m_nEquNo { get; set; }
-        public int m_nEquType { get; set; }
-        public string m_strEquIP { get; set; }
+        public string m_nEquName { get => EquName; set => EquName = value; }
+        public int m_nEquType { get => EquType; set => EquType = value; }
     }
 
-    public class Equs
+    /// <summary>
+    /// A download session of this library. JXD bells report through the static JXDBellBusinessManager callback, other
+    /// brands through the session's own message_callback.
+    /// </summary>
+    public class Equs : ZenrarenSmartBellDeviceLibrary.Equs
     {
         public Equs() { }
+
+        protected override void Report(string message)
+        {
+            if (PublicVariables.TZXBellDeviceManufacturer != TZXBellDeviceManufacturerEnum.JXDBell)
+            {
+                base.Report(message);
+                return;
+            }
+            Action<string> callback = Model.JieXinDa.JXDBellBusinessManager.message_callback;
+            if (callback == null)
+            {
+                return;
+            }
+            foreach (Action<string> handler in callback.GetInvocationList().Distinct())
+            {
+                handler(message);
+            }
+        }
     }
 
     public enum TZXBellDeviceManufacturerEnum
@@ -48,16 +114,28 @@ namespace TzxSmartBellDeviceLibrary
         public bool bIF8DLWelcom { get; set; }
     }
 
+    /// <summary>
+    /// The library's view of the shop data it needs, read through the shop's data layer.
+    /// </summary>
     public static class TzxBusFacade
     {
-        public static TzxSmartBellDeviceLibrary.TzxBusFacade_EmployeeManager_Result EmployeeManager { get; set; }
-        public static TzxSmartBellDeviceLibrary.TzxBusFacade_PrestoreManager_Result PrestoreManager { get; set; }
-        public static TzxSmartBellDeviceLibrary.TzxBusFacade_RoomInfoManager_Result RoomInfoManager { get; set; }
+        public static TzxSmartBellDeviceLibrary.TzxBusFacade_EmployeeManager_Result EmployeeManager { get; set; } = new TzxBusFacade_EmployeeManager_Result();
+        public static TzxSmartBellDeviceLibrary.TzxBusFacade_PrestoreManager_Result PrestoreManager { get; set; } = new TzxBusFacade_PrestoreManager_Result();
+        public static TzxSmartBellDeviceLibrary.TzxBusFacade_RoomInfoManager_Result RoomInfoManager { get; set; } = new TzxBusFacade_RoomInfoManager_Result();
     }
 
     public class TzxBusFacade_EmployeeManager_Result
     {
-        public TzxSmartBellDeviceLibrary.TzxBusFacade_EmployeeManager_Result_GetModel_Result GetModel(string p0) { throw new NotImplementedException("TzxBusFacade_EmployeeManager_Result.GetModel"); }
+        /// <summary>The staff member with this number, or null.</summary>
+        public TzxSmartBellDeviceLibrary.TzxBusFacade_EmployeeManager_Result_GetModel_Result GetModel(string staffNo)
+        {
+            var staff = TzxDatabaseEntityFunction.BLL.EmployeeManagement.EmployeeManager.Instance.GetEmployeeInfoModelList()?.FirstOrDefault(e => e.v_no == staffNo);
+            if (staff == null)
+            {
+                return null;
+            }
+            return new TzxBusFacade_EmployeeManager_Result_GetModel_Result { i_type = staff.i_type, v_employee_voice = staff.v_no };
+        }
     }
 
     public class TzxBusFacade_EmployeeManager_Result_GetModel_Result
@@ -68,7 +146,24 @@ namespace TzxSmartBellDeviceLibrary
 
     public class TzxBusFacade_PrestoreManager_Result
     {
-        public TzxSmartBellDeviceLibrary.TzxBusFacade_PrestoreManager_Result_GetModel_Result GetModel(string p0) { throw new NotImplementedException("TzxBusFacade_PrestoreManager_Result.GetModel"); }
+        /// <summary>The open service item of the staff member with this number, or null.</summary>
+        public TzxSmartBellDeviceLibrary.TzxBusFacade_PrestoreManager_Result_GetModel_Result GetModel(string staffNo)
+        {
+            var rooms = TzxDatabaseEntityFunction.BLL.BaseDataManagement.RoomInfoManager.Instance.GetRoomInfoModelList();
+            if (rooms == null)
+            {
+                return null;
+            }
+            foreach (var room in rooms)
+            {
+                var items = TzxDatabaseEntityFunction.BLL.BillsManagement.BillsManager.Instance.GetoomHandPrestoreItemModelList(room.pk, false);
+                if (items != null && items.Any(i => i.v_item_id == staffNo))
+                {
+                    return new TzxBusFacade_PrestoreManager_Result_GetModel_Result { bell_number = room.v_no };
+                }
+            }
+            return null;
+        }
     }
 
     public class TzxBusFacade_PrestoreManager_Result_GetModel_Result
@@ -78,7 +173,16 @@ namespace TzxSmartBellDeviceLibrary
 
     public class TzxBusFacade_RoomInfoManager_Result
     {
-        public TzxSmartBellDeviceLibrary.TzxBusFacade_RoomInfoManager_Result_GetRoomModel_Result GetRoomModel(int p0) { throw new NotImplementedException("TzxBusFacade_RoomInfoManager_Result.GetRoomModel"); }
+        /// <summary>The room with this key, or null; its bell number is the room number.</summary>
+        public TzxSmartBellDeviceLibrary.TzxBusFacade_RoomInfoManager_Result_GetRoomModel_Result GetRoomModel(int roomPk)
+        {
+            var room = TzxDatabaseEntityFunction.BLL.BaseDataManagement.RoomInfoManager.Instance.GetRoomInfoModelList()?.FirstOrDefault(r => r.pk != null && Convert.ToInt32(r.pk) == roomPk);
+            if (room == null)
+            {
+                return null;
+            }
+            return new TzxBusFacade_RoomInfoManager_Result_GetRoomModel_Result { bell_number = room.v_no, i_status = room.i_status };
+        }
     }
 
     public class TzxBusFacade_RoomInfoManager_Result_GetRoomModel_Result

@@ -45,8 +45,11 @@ namespace ZenrarenDatabaseEntityFunction
 
     public class base_bzq_info
     {
+        public int pk { get; set; }
         public string Bzqmac { get; set; }
         public object fjbh { get; set; }
+        public string v_id { get; set; }
+        public string v_ip_address { get; set; }
     }
 
     public class base_bzq_parameter_setting

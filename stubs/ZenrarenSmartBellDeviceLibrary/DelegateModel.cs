@@ -1,3 +1,4 @@
+// Stand-in for the maker's bell library callback models (plain data a device request carries).
 using System;
 using System.Collections.Generic;
 using System.Data;

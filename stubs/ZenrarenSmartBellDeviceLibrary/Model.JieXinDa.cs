@@ -1,3 +1,4 @@
+// Stand-in for the maker's JieXinDa bell support: message callbacks, task counters, device file log.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -6,7 +7,11 @@ namespace ZenrarenSmartBellDeviceLibrary.Model.JieXinDa
 {
     public static class DbManager
     {
-        public static void AppendToFile(string p0, object p1) { throw new NotImplementedException("DbManager.AppendToFile"); }
+        /// <summary>Appends a line to a text file in the program directory.</summary>
+        public static void AppendToFile(string fileName, object content)
+        {
+            System.IO.File.AppendAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName), content + Environment.NewLine);
+        }
     }
 
     public class JXDBellBusinessManager
@@ -15,7 +20,8 @@ namespace ZenrarenSmartBellDeviceLibrary.Model.JieXinDa
         public static Action<string> message_callback;
         public static int taskcount { get; set; }
         public static int TaskTotalCount { get; set; }
-        public bool IsJXDBell(uint p0) { throw new NotImplementedException("JXDBellBusinessManager.IsJXDBell"); }
+        /// <summary>Whether the bell type is a JieXinDa bell; no JieXinDa bell is known.</summary>
+        public bool IsJXDBell(uint bellType) { return false; }
     }
 
     public static class MessageSendHelper

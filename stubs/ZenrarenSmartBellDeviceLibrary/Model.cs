@@ -1,3 +1,4 @@
+// Stand-in for the maker's bell library models (plain data).
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,3 +1,4 @@
+// Stand-in for the maker's bell library settings (plain static values).
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,13 @@
+// Stand-in for the maker's ZenrarenSmartBellDeviceLibrary (bell / clock-controller devices): keeps the callbacks the
+// service registers and what it pushes or sends to each device; a device answers as online only after it was made
+// known through JieXinDaBellManager.JieXinDaBellManage.AddDeviceFromOnline(address).
 using System;
+using System.Collections;
 using System.Collections.Generic;
-using System.Data;
+using System.Linq;
+using System.Net;
+using ZenrarenSmartBellDeviceLibrary.JieXinDaDevice;
+using BellPublicVariables = ZenrarenSmartBellDeviceLibrary.StaticVariables.PublicVariables;
 
 namespace ZenrarenSmartBellDeviceLibrary
 {
@@ -9,6 +16,9 @@ namespace ZenrarenSmartBellDeviceLibrary
         public static List<ZenrarenSmartBellDeviceLibrary.Equ> BellEquList { get; set; }
     }
 
+    /// <summary>
+    /// The data tables a download carries (or a device was sent).
+    /// </summary>
     public class Config
     {
         public ZenrarenSmartBellDeviceLibrary.Group[] IF8DlDictionaryDepartment { get; set; }
@@ -22,26 +32,73 @@ namespace ZenrarenSmartBellDeviceLibrary
         public string IF8DlWelcom { get; set; }
     }
 
+    /// <summary>
+    /// One bell device: its address and number, and what the service set on it.
+    /// </summary>
     public class Equ
     {
         public Equ() { }
         public string Ipaddr { get; set; }
+        public string m_strEquIP { get => Ipaddr; set => Ipaddr = value; }
+        public int m_nEquNo { get; set; }
+        public DateTime m_dLastRevUpdateTime { get; set; }
         public DateTime LastOnlineTime { get; set; }
-        public string m_strEquIP { get; set; }
-        public static explicit operator Equ(ZenrarenDatabaseEntityFunction.base_bzq_info info) { throw new NotImplementedException("Equ.explicit operator"); }
-        public int getid() { throw new NotImplementedException("Equ.getid"); }
-        public object GetIpv4Address() { throw new NotImplementedException("Equ.GetIpv4Address"); }
-        public void SetDateTime(DateTime p0) { throw new NotImplementedException("Equ.SetDateTime"); }
-        public void setid(object p0) { throw new NotImplementedException("Equ.setid"); }
-        public void setipv4Address(object p0) { throw new NotImplementedException("Equ.setipv4Address"); }
-        public void setLocalPort(object p0) { throw new NotImplementedException("Equ.setLocalPort"); }
-        public void setstate(uint p0) { throw new NotImplementedException("Equ.setstate"); }
+        public int LocalPort { get; set; }
+        public uint State { get; set; }
+        /// <summary>Device configuration to go with the next download (null: none).</summary>
+        public ZenrarenSmartBellDeviceLibrary.IF8Config IF8Config { get; set; }
+        /// <summary>Last clock time sent to the device.</summary>
+        public DateTime? DateTimeSent { get; private set; }
+
+        public static explicit operator Equ(ZenrarenDatabaseEntityFunction.base_bzq_info info)
+        {
+            Equ equ = new Equ();
+            equ.Ipaddr = info.v_ip_address;
+            int number;
+            int.TryParse(info.v_id, out number);
+            equ.m_nEquNo = number;
+            return equ;
+        }
+
+        public int getid() { return m_nEquNo; }
+        public void setid(object id) { m_nEquNo = Convert.ToInt32(id); }
+        public object GetIpv4Address()
+        {
+            IPAddress address;
+            return IPAddress.TryParse(Ipaddr, out address) ? address : IPAddress.Any;
+        }
+        public void setipv4Address(object address) { Ipaddr = address?.ToString(); }
+        public void setLocalPort(object port) { LocalPort = Convert.ToInt32(port); }
+        public void setstate(uint state) { State = state; }
+        public void SetDateTime(DateTime time) { DateTimeSent = time; }
     }
 
+    /// <summary>
+    /// A download session: the tables and tasks to send, the devices to send them to, and the progress of the last
+    /// download. Download() keeps, per device number, what was sent (SentData).
+    /// </summary>
     public class Equs
     {
-        public Equs() { }
-        public ZenrarenSmartBellDeviceLibrary.Config Config { get; set; }
+        private TzxSmartBellDeviceLibrary.Config boardCastConfig;
+        private TzxSmartBellDeviceLibrary.TaskList boardCastTasks;
+        private IPAddress currentAddress = IPAddress.Any;
+        private int totalDevices;
+        private int doneDevices;
+        private bool taskTreadContonl;
+
+        public Equs()
+        {
+            Configdata = new Config();
+            IF8Config = new IF8Config();
+            TaskList = new TaskList();
+            Data = new Equs_Data_Result(this);
+            EquList = new List<Equ>();
+        }
+
+        /// <summary>What each device number was sent by downloads, kept for reading back.</summary>
+        public static Dictionary<int, SentDeviceData> SentData { get; } = new Dictionary<int, SentDeviceData>();
+
+        public ZenrarenSmartBellDeviceLibrary.Config Config { get => Configdata; set => Configdata = value; }
         public ZenrarenSmartBellDeviceLibrary.Config Configdata;
         public ZenrarenSmartBellDeviceLibrary.Equs_Data_Result Data { get; set; }
         public ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManufacturerEnum DeviceManufacturerType { get; set; }
@@ -51,18 +108,136 @@ namespace ZenrarenSmartBellDeviceLibrary
         public uint m_nEquType { get; set; }
         public string m_strEquIP { get; set; }
         public Action<string> message_callback;
-        public ZenrarenSmartBellDeviceLibrary.TaskList Task { get; set; }
+        public ZenrarenSmartBellDeviceLibrary.TaskList Task { get => TaskList; set => TaskList = value; }
         public int Taskcount { get; set; }
         public ZenrarenSmartBellDeviceLibrary.TaskList TaskList { get; set; }
-        public bool TaskTreadContonl { get; set; }
+        public bool LogState { get; private set; }
+
+        /// <summary>
+        /// Set to true when the service prepares a new download: the last download no longer counts as completed.
+        /// </summary>
+        public bool TaskTreadContonl
+        {
+            get => taskTreadContonl;
+            set
+            {
+                taskTreadContonl = value;
+                if (value)
+                {
+                    BellPublicVariables.HasDownloadCompleted = false;
+                }
+            }
+        }
         public int TotalTaskCount { get; set; }
-        public void BoardCast(TzxSmartBellDeviceLibrary.TaskList p0) { throw new NotImplementedException("Equs.BoardCast"); }
-        public void DlData() { throw new NotImplementedException("Equs.DlData"); }
-        public object GetIpv4Address() { throw new NotImplementedException("Equs.GetIpv4Address"); }
-        public int ok_nrDev() { throw new NotImplementedException("Equs.ok_nrDev"); }
-        public void SetConfig(TzxSmartBellDeviceLibrary.Config p0) { throw new NotImplementedException("Equs.SetConfig"); }
-        public void SetLogState(bool p0) { throw new NotImplementedException("Equs.SetLogState"); }
-        public int sum_nrDev() { throw new NotImplementedException("Equs.sum_nrDev"); }
+
+        public void BoardCast(TzxSmartBellDeviceLibrary.TaskList tasks) { boardCastTasks = tasks; }
+        public void SetConfig(TzxSmartBellDeviceLibrary.Config config) { boardCastConfig = config; }
+        public void SetLogState(bool state) { LogState = state; }
+        public object GetIpv4Address() { return currentAddress; }
+        public int ok_nrDev() { return doneDevices; }
+        public int sum_nrDev() { return totalDevices; }
+
+        /// <summary>
+        /// Sends the flagged tables, the broadcast and each device's own configuration to every device in EquList.
+        /// What is sent is kept per device; a device counts as done only when it is online.
+        /// </summary>
+        public void DlData()
+        {
+            BellPublicVariables.IsDownloadIngData = true;
+            BellPublicVariables.HasDownloadCompleted = false;
+            List<Equ> equs = EquList.Cast<Equ>().ToList();
+            totalDevices = equs.Count;
+            TotalTaskCount = equs.Count;
+            doneDevices = 0;
+            Taskcount = 0;
+            foreach (Equ equ in equs)
+            {
+                currentAddress = (IPAddress)equ.GetIpv4Address();
+                SentDeviceData sent;
+                lock (SentData)
+                {
+                    if (!SentData.TryGetValue(equ.getid(), out sent))
+                    {
+                        sent = new SentDeviceData();
+                        SentData[equ.getid()] = sent;
+                    }
+                }
+                sent.IPAddress = equ.Ipaddr;
+                if (TaskList.bIF8DLMoShiMain || TaskList.bIF8DLMoShiSub)
+                {
+                    sent.Data.IF8DlMoshis = Configdata.IF8DlMoshis;
+                }
+                if (TaskList.bIF8DLShangPinMain || TaskList.bIF8DLShangPinSub)
+                {
+                    sent.Data.IF8DlShangPins = Configdata.IF8DlShangPins;
+                }
+                if (TaskList.bIF8DLRoomName)
+                {
+                    sent.Data.IF8DlRoomName = Configdata.IF8DlRoomName;
+                    sent.Data.IF8DlRoomType = Configdata.IF8DlRoomType;
+                }
+                if (TaskList.bIF8DLJiShiType)
+                {
+                    sent.Data.IF8DlJishiType = Configdata.IF8DlJishiType;
+                }
+                if (boardCastTasks != null && boardCastTasks.bIF8DLWelcom)
+                {
+                    sent.Data.IF8DlWelcom = boardCastConfig?.BoardCast_uniondoorid;
+                }
+                if (boardCastTasks != null && boardCastTasks.bIF8DLPoPosal)
+                {
+                    sent.Data.IF8DlPoposal = boardCastConfig?.CartooonBoardCast_uniondoorid;
+                }
+                if (equ.IF8Config != null)
+                {
+                    sent.IF8Config = equ.IF8Config;
+                }
+                sent.DownloadCount++;
+                if (BellDevices.IsOnline(equ.Ipaddr))
+                {
+                    doneDevices++;
+                    Taskcount++;
+                    Report("[" + equ.getid() + "]" + equ.Ipaddr + " downloaded;");
+                }
+                else
+                {
+                    Report("[" + equ.getid() + "]" + equ.Ipaddr + " no device;");
+                }
+            }
+            TaskList.Clear();
+            boardCastTasks = null;
+            currentAddress = IPAddress.Any;
+            BellPublicVariables.IsDownloadIngData = false;
+            BellPublicVariables.HasDownloadCompleted = true;
+        }
+
+        /// <summary>
+        /// Reports a download message to each distinct subscriber of message_callback.
+        /// </summary>
+        protected virtual void Report(string message)
+        {
+            Action<string> callback = message_callback;
+            if (callback == null)
+            {
+                return;
+            }
+            foreach (Action<string> handler in callback.GetInvocationList().Distinct())
+            {
+                handler(message);
+            }
+        }
+
+        /// <summary>
+        /// What one device was sent.
+        /// </summary>
+        public class SentDeviceData
+        {
+            public string IPAddress { get; set; }
+            public Config Data { get; } = new Config();
+            public IF8Config IF8Config { get; set; }
+            public int DownloadCount { get; set; }
+        }
+
         public class ProgressInfo
         {
             public ProgressInfo() { }
@@ -75,11 +250,17 @@ namespace ZenrarenSmartBellDeviceLibrary
         }
     }
 
+    /// <summary>
+    /// Sets the room, room type and staff tables of its download session.
+    /// </summary>
     public class Equs_Data_Result
     {
-        public void SetGroups(ZenrarenSmartBellDeviceLibrary.Group[] p0) { throw new NotImplementedException("Equs_Data_Result.SetGroups"); }
-        public void SetITypes(ZenrarenSmartBellDeviceLibrary.Group[] p0) { throw new NotImplementedException("Equs_Data_Result.SetITypes"); }
-        public void SetRoomTypes(ZenrarenSmartBellDeviceLibrary.Group[] p0) { throw new NotImplementedException("Equs_Data_Result.SetRoomTypes"); }
+        private readonly Equs owner;
+
+        public Equs_Data_Result(Equs owner) { this.owner = owner; }
+        public void SetGroups(ZenrarenSmartBellDeviceLibrary.Group[] groups) { owner.Configdata.IF8DlRoomName = groups; }
+        public void SetITypes(ZenrarenSmartBellDeviceLibrary.Group[] groups) { owner.Configdata.IF8DlJishiType = groups; }
+        public void SetRoomTypes(ZenrarenSmartBellDeviceLibrary.Group[] groups) { owner.Configdata.IF8DlRoomType = groups; }
     }
 
     public class Group
@@ -343,6 +524,9 @@ namespace ZenrarenSmartBellDeviceLibrary
         public string Name { get; set; }
     }
 
+    /// <summary>
+    /// Which tables the next download carries.
+    /// </summary>
     public class TaskList
     {
         public TaskList() { }
@@ -352,61 +536,176 @@ namespace ZenrarenSmartBellDeviceLibrary
         public bool bIF8DLRoomName { get; set; }
         public bool bIF8DLShangPinMain { get; set; }
         public bool bIF8DLShangPinSub { get; set; }
-        public void Clear() { throw new NotImplementedException("TaskList.Clear"); }
-        public void Reset() { throw new NotImplementedException("TaskList.Reset"); }
+        public void Clear()
+        {
+            bIF8DLJiShiType = false;
+            bIF8DLMoShiMain = false;
+            bIF8DLMoShiSub = false;
+            bIF8DLRoomName = false;
+            bIF8DLShangPinMain = false;
+            bIF8DLShangPinSub = false;
+        }
+        public void Reset() { Clear(); }
     }
 
+    /// <summary>
+    /// Devices known to the library (made known by address), shared by the device stand-ins.
+    /// </summary>
+    internal static class BellDevices
+    {
+        internal static bool IsOnline(string address)
+        {
+            Dictionary<string, DateTime> online = JieXinDaBellManager.JieXinDaBellManage.OnlineDevicesDic;
+            lock (online)
+            {
+                return address != null && online.ContainsKey(address);
+            }
+        }
+    }
+
+    /// <summary>
+    /// A message the service sent to a device.
+    /// </summary>
+    public class SentMessage
+    {
+        public string IPAddress { get; set; }
+        public int DeviceNo { get; set; }
+        public string Content { get; set; }
+        public bool IsSound { get; set; }
+    }
+
+    /// <summary>
+    /// The bell library: started and stopped by the service, keeps each callback the service registers (a caller plays
+    /// a device by invoking them) and the texts and sounds sent to devices.
+    /// </summary>
     public static class ZENRARENBellDeviceManager
     {
-        public static readonly object lockHelper;
-        public static List<ZenrarenSmartBellDeviceLibrary.Equs> lstEqusInfo { get; set; }
-        public static uint ZENRAREN_BELL_SUCCESS { get; set; }
-        public static uint GetBellTypeModel(uint p0, out string p1, out uint p2) { p1 = default; p2 = default; throw new NotImplementedException("ZENRARENBellDeviceManager.GetBellTypeModel"); }
-        public static string GetBellTypeModel(uint p0, string p1) { throw new NotImplementedException("ZENRARENBellDeviceManager.GetBellTypeModel"); }
-        public static string GetDeviceErrorInfo(uint p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.GetDeviceErrorInfo"); }
-        public static void InitBellDevice(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManufacturerEnum p0, int p1, object p2) { throw new NotImplementedException("ZENRARENBellDeviceManager.InitBellDevice"); }
-        public static void SendSoundMsg(string p0, int p1, string p2, int p3) { throw new NotImplementedException("ZENRARENBellDeviceManager.SendSoundMsg"); }
-        public static bool SendSoundMsg(string p0, int p1, string p2) { throw new NotImplementedException("ZENRARENBellDeviceManager.SendSoundMsg"); }
-        public static bool SendTextMsg(string p0, int p1, string p2, int p3) { throw new NotImplementedException("ZENRARENBellDeviceManager.SendTextMsg"); }
-        public static bool SendTextMsg(string p0, int p1, string p2) { throw new NotImplementedException("ZENRARENBellDeviceManager.SendTextMsg"); }
-        public static void SetBellDeviceBackGoodsDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceBackGoodsDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceBackGoodsDelegate"); }
-        public static void SetBellDeviceBackRoomDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceBackRoomDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceBackRoomDelegate"); }
-        public static void SetBellDeviceBackTechnicianDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceBackTechnicianDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceBackTechnicianDelegate"); }
-        public static void SetBellDeviceChangeModeDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceChangeModeDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceChangeModeDelegate"); }
-        public static void SetBellDeviceChangeRoomDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceChangeRoomDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceChangeRoomDelegate"); }
-        public static void SetBellDeviceChangeTechnicianDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceChangeTechnicianDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceChangeTechnicianDelegate"); }
-        public static void SetBellDeviceCleanDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceCleanDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceCleanDelegate"); }
-        public static void SetBellDeviceDispatchingDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceDispatchingDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceDispatchingDelegate"); }
-        public static void SetBellDeviceDownBellDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceDownBellDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceDownBellDelegate"); }
-        public static void SetBellDeviceGoodsBillDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceGoodsBillDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceGoodsBillDelegate"); }
-        public static void SetBellDeviceOpenRoomDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceOpenRoomDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceOpenRoomDelegate"); }
-        public static void SetBellDeviceOperationClockDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceOperationClockDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceOperationClockDelegate"); }
-        public static void SetBellDevicePayBillNotificationDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDevicePayBillNotificationDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDevicePayBillNotificationDelegate"); }
-        public static void SetBellDeviceQueryCardTypeInfoDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceQueryCardTypeInfoDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceQueryCardTypeInfoDelegate"); }
-        public static void SetBellDeviceQueryComingSoonDownBellDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceQueryComingSoonDownBellDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceQueryComingSoonDownBellDelegate"); }
-        public static void SetBellDeviceQueryConsumptionDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceQueryConsumptionDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceQueryConsumptionDelegate"); }
-        public static void SetBellDeviceQueryDispatchedTechDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceQueryDispatchedTechDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceQueryDispatchedTechDelegate"); }
-        public static void SetBellDeviceQueryGoodsDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceQueryGoodsDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceQueryGoodsDelegate"); }
-        public static void SetBellDeviceQueryReservationTechDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceQueryReservationTechDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceQueryReservationTechDelegate"); }
-        public static void SetBellDeviceQueryRoomStatusDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceQueryRoomStatusDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceQueryRoomStatusDelegate"); }
-        public static void SetBellDeviceQueryShoupaiGroupDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceQueryShoupaiGroupDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceQueryShoupaiGroupDelegate"); }
-        public static void SetBellDeviceQueryUpperBellDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceQueryUpperBellDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceQueryUpperBellDelegate"); }
-        public static void SetBellDeviceQueryVIPInfoDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceQueryVIPInfoDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceQueryVIPInfoDelegate"); }
-        public static void SetBellDeviceServiceCallDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceServiceCallDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceServiceCallDelegate"); }
-        public static void SetBellDeviceTechnicianStatusDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceTechnicianStatusDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceTechnicianStatusDelegate"); }
-        public static void SetBellDeviceToCallDeviceDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceToCallDeviceDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceToCallDeviceDelegate"); }
-        public static void SetBellDeviceUpdateTimeDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellDeviceUpdateTimeDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellDeviceUpdateTimeDelegate"); }
-        public static void SetBellFirstTechDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellFirstTechDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellFirstTechDelegate"); }
-        public static void SetBellFloorDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellFloorDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellFloorDelegate"); }
-        public static void SetBellFunctionDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellFunctionDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellFunctionDelegate"); }
-        public static void SetBellMainScreenDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellMainScreenDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellMainScreenDelegate"); }
-        public static void SetBellMessageDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellMessageDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellMessageDelegate"); }
-        public static void SetBellRoomManagerDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellRoomManagerDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellRoomManagerDelegate"); }
-        public static void SetBellSortTechDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.BellSortTechDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetBellSortTechDelegate"); }
-        public static void SetDeviceStartStatusDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.DeviceStartStatusDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetDeviceStartStatusDelegate"); }
-        public static void SetDownloadDataBellDelegate(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManager.DownloadDataBellDelegate p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetDownloadDataBellDelegate"); }
-        public static void SetJXDBellMsgMode(bool p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.SetJXDBellMsgMode"); }
-        public static void UnInitBellDevice(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManufacturerEnum p0) { throw new NotImplementedException("ZENRARENBellDeviceManager.UnInitBellDevice"); }
+        public static readonly object lockHelper = new object();
+        public static List<ZenrarenSmartBellDeviceLibrary.Equs> lstEqusInfo { get; set; } = new List<Equs>();
+        public static uint ZENRAREN_BELL_SUCCESS { get; set; } = 0;
+        /// <summary>Error code for a device the library does not know.</summary>
+        public const uint NoDevice = 1;
+
+        public static bool IsInitialised { get; private set; }
+        public static ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManufacturerEnum Manufacturer { get; private set; }
+        public static int Port { get; private set; }
+        public static object Context { get; private set; }
+        public static bool JXDBellMsgMode { get; private set; }
+        public static List<SentMessage> SentMessages { get; } = new List<SentMessage>();
+
+        public static void InitBellDevice(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManufacturerEnum manufacturer, int port, object context)
+        {
+            Manufacturer = manufacturer;
+            Port = port;
+            Context = context;
+            IsInitialised = true;
+        }
+
+        public static void UnInitBellDevice(ZenrarenSmartBellDeviceLibrary.ZENRARENBellDeviceManufacturerEnum manufacturer)
+        {
+            IsInitialised = false;
+        }
+
+        public static void SetJXDBellMsgMode(bool dbMode) { JXDBellMsgMode = dbMode; }
+
+        public static uint GetBellTypeModel(uint equType, out string ipAddress, out uint bellType)
+        {
+            ipAddress = "";
+            bellType = 0;
+            return NoDevice;
+        }
+
+        public static string GetBellTypeModel(uint equType, string cardNo) { return ""; }
+
+        public static string GetDeviceErrorInfo(uint equType) { return IsInitialised ? "" : "not started"; }
+
+        public static void SendSoundMsg(string ipAddress, int deviceNo, string content, int timeout) { Send(ipAddress, deviceNo, content, true); }
+        public static bool SendSoundMsg(string ipAddress, int deviceNo, string content) { return Send(ipAddress, deviceNo, content, true); }
+        public static bool SendTextMsg(string ipAddress, int deviceNo, string content, int timeout) { return Send(ipAddress, deviceNo, content, false); }
+        public static bool SendTextMsg(string ipAddress, int deviceNo, string content) { return Send(ipAddress, deviceNo, content, false); }
+
+        private static bool Send(string ipAddress, int deviceNo, string content, bool isSound)
+        {
+            lock (SentMessages)
+            {
+                SentMessages.Add(new SentMessage { IPAddress = ipAddress, DeviceNo = deviceNo, Content = content, IsSound = isSound });
+            }
+            return BellDevices.IsOnline(ipAddress);
+        }
+
+        public static BellDeviceBackGoodsDelegate BellDeviceBackGoods { get; private set; }
+        public static void SetBellDeviceBackGoodsDelegate(BellDeviceBackGoodsDelegate handler) { BellDeviceBackGoods = handler; }
+        public static BellDeviceBackRoomDelegate BellDeviceBackRoom { get; private set; }
+        public static void SetBellDeviceBackRoomDelegate(BellDeviceBackRoomDelegate handler) { BellDeviceBackRoom = handler; }
+        public static BellDeviceBackTechnicianDelegate BellDeviceBackTechnician { get; private set; }
+        public static void SetBellDeviceBackTechnicianDelegate(BellDeviceBackTechnicianDelegate handler) { BellDeviceBackTechnician = handler; }
+        public static BellDeviceChangeModeDelegate BellDeviceChangeMode { get; private set; }
+        public static void SetBellDeviceChangeModeDelegate(BellDeviceChangeModeDelegate handler) { BellDeviceChangeMode = handler; }
+        public static BellDeviceChangeRoomDelegate BellDeviceChangeRoom { get; private set; }
+        public static void SetBellDeviceChangeRoomDelegate(BellDeviceChangeRoomDelegate handler) { BellDeviceChangeRoom = handler; }
+        public static BellDeviceChangeTechnicianDelegate BellDeviceChangeTechnician { get; private set; }
+        public static void SetBellDeviceChangeTechnicianDelegate(BellDeviceChangeTechnicianDelegate handler) { BellDeviceChangeTechnician = handler; }
+        public static BellDeviceCleanDelegate BellDeviceClean { get; private set; }
+        public static void SetBellDeviceCleanDelegate(BellDeviceCleanDelegate handler) { BellDeviceClean = handler; }
+        public static BellDeviceDispatchingDelegate BellDeviceDispatching { get; private set; }
+        public static void SetBellDeviceDispatchingDelegate(BellDeviceDispatchingDelegate handler) { BellDeviceDispatching = handler; }
+        public static BellDeviceDownBellDelegate BellDeviceDownBell { get; private set; }
+        public static void SetBellDeviceDownBellDelegate(BellDeviceDownBellDelegate handler) { BellDeviceDownBell = handler; }
+        public static BellDeviceGoodsBillDelegate BellDeviceGoodsBill { get; private set; }
+        public static void SetBellDeviceGoodsBillDelegate(BellDeviceGoodsBillDelegate handler) { BellDeviceGoodsBill = handler; }
+        public static BellDeviceOpenRoomDelegate BellDeviceOpenRoom { get; private set; }
+        public static void SetBellDeviceOpenRoomDelegate(BellDeviceOpenRoomDelegate handler) { BellDeviceOpenRoom = handler; }
+        public static BellDeviceOperationClockDelegate BellDeviceOperationClock { get; private set; }
+        public static void SetBellDeviceOperationClockDelegate(BellDeviceOperationClockDelegate handler) { BellDeviceOperationClock = handler; }
+        public static BellDevicePayBillNotificationDelegate BellDevicePayBillNotification { get; private set; }
+        public static void SetBellDevicePayBillNotificationDelegate(BellDevicePayBillNotificationDelegate handler) { BellDevicePayBillNotification = handler; }
+        public static BellDeviceQueryCardTypeInfoDelegate BellDeviceQueryCardTypeInfo { get; private set; }
+        public static void SetBellDeviceQueryCardTypeInfoDelegate(BellDeviceQueryCardTypeInfoDelegate handler) { BellDeviceQueryCardTypeInfo = handler; }
+        public static BellDeviceQueryComingSoonDownBellDelegate BellDeviceQueryComingSoonDownBell { get; private set; }
+        public static void SetBellDeviceQueryComingSoonDownBellDelegate(BellDeviceQueryComingSoonDownBellDelegate handler) { BellDeviceQueryComingSoonDownBell = handler; }
+        public static BellDeviceQueryConsumptionDelegate BellDeviceQueryConsumption { get; private set; }
+        public static void SetBellDeviceQueryConsumptionDelegate(BellDeviceQueryConsumptionDelegate handler) { BellDeviceQueryConsumption = handler; }
+        public static BellDeviceQueryDispatchedTechDelegate BellDeviceQueryDispatchedTech { get; private set; }
+        public static void SetBellDeviceQueryDispatchedTechDelegate(BellDeviceQueryDispatchedTechDelegate handler) { BellDeviceQueryDispatchedTech = handler; }
+        public static BellDeviceQueryGoodsDelegate BellDeviceQueryGoods { get; private set; }
+        public static void SetBellDeviceQueryGoodsDelegate(BellDeviceQueryGoodsDelegate handler) { BellDeviceQueryGoods = handler; }
+        public static BellDeviceQueryReservationTechDelegate BellDeviceQueryReservationTech { get; private set; }
+        public static void SetBellDeviceQueryReservationTechDelegate(BellDeviceQueryReservationTechDelegate handler) { BellDeviceQueryReservationTech = handler; }
+        public static BellDeviceQueryRoomStatusDelegate BellDeviceQueryRoomStatus { get; private set; }
+        public static void SetBellDeviceQueryRoomStatusDelegate(BellDeviceQueryRoomStatusDelegate handler) { BellDeviceQueryRoomStatus = handler; }
+        public static BellDeviceQueryShoupaiGroupDelegate BellDeviceQueryShoupaiGroup { get; private set; }
+        public static void SetBellDeviceQueryShoupaiGroupDelegate(BellDeviceQueryShoupaiGroupDelegate handler) { BellDeviceQueryShoupaiGroup = handler; }
+        public static BellDeviceQueryUpperBellDelegate BellDeviceQueryUpperBell { get; private set; }
+        public static void SetBellDeviceQueryUpperBellDelegate(BellDeviceQueryUpperBellDelegate handler) { BellDeviceQueryUpperBell = handler; }
+        public static BellDeviceQueryVIPInfoDelegate BellDeviceQueryVIPInfo { get; private set; }
+        public static void SetBellDeviceQueryVIPInfoDelegate(BellDeviceQueryVIPInfoDelegate handler) { BellDeviceQueryVIPInfo = handler; }
+        public static BellDeviceServiceCallDelegate BellDeviceServiceCall { get; private set; }
+        public static void SetBellDeviceServiceCallDelegate(BellDeviceServiceCallDelegate handler) { BellDeviceServiceCall = handler; }
+        public static BellDeviceTechnicianStatusDelegate BellDeviceTechnicianStatus { get; private set; }
+        public static void SetBellDeviceTechnicianStatusDelegate(BellDeviceTechnicianStatusDelegate handler) { BellDeviceTechnicianStatus = handler; }
+        public static BellDeviceToCallDeviceDelegate BellDeviceToCallDevice { get; private set; }
+        public static void SetBellDeviceToCallDeviceDelegate(BellDeviceToCallDeviceDelegate handler) { BellDeviceToCallDevice = handler; }
+        public static BellDeviceUpdateTimeDelegate BellDeviceUpdateTime { get; private set; }
+        public static void SetBellDeviceUpdateTimeDelegate(BellDeviceUpdateTimeDelegate handler) { BellDeviceUpdateTime = handler; }
+        public static BellFirstTechDelegate BellFirstTech { get; private set; }
+        public static void SetBellFirstTechDelegate(BellFirstTechDelegate handler) { BellFirstTech = handler; }
+        public static BellFloorDelegate BellFloor { get; private set; }
+        public static void SetBellFloorDelegate(BellFloorDelegate handler) { BellFloor = handler; }
+        public static BellFunctionDelegate BellFunction { get; private set; }
+        public static void SetBellFunctionDelegate(BellFunctionDelegate handler) { BellFunction = handler; }
+        public static BellMainScreenDelegate BellMainScreen { get; private set; }
+        public static void SetBellMainScreenDelegate(BellMainScreenDelegate handler) { BellMainScreen = handler; }
+        public static BellMessageDelegate BellMessage { get; private set; }
+        public static void SetBellMessageDelegate(BellMessageDelegate handler) { BellMessage = handler; }
+        public static BellRoomManagerDelegate BellRoomManager { get; private set; }
+        public static void SetBellRoomManagerDelegate(BellRoomManagerDelegate handler) { BellRoomManager = handler; }
+        public static BellSortTechDelegate BellSortTech { get; private set; }
+        public static void SetBellSortTechDelegate(BellSortTechDelegate handler) { BellSortTech = handler; }
+        public static DeviceStartStatusDelegate DeviceStartStatus { get; private set; }
+        public static void SetDeviceStartStatusDelegate(DeviceStartStatusDelegate handler) { DeviceStartStatus = handler; }
+        public static DownloadDataBellDelegate DownloadDataBell { get; private set; }
+        public static void SetDownloadDataBellDelegate(DownloadDataBellDelegate handler) { DownloadDataBell = handler; }
+
         public delegate int BellDeviceBackGoodsDelegate(object e);
         public delegate int BellDeviceBackRoomDelegate(object e, out string o);
         public delegate int BellDeviceBackTechnicianDelegate(object e);
@@ -450,7 +749,12 @@ namespace ZenrarenSmartBellDeviceLibrary
             public string strComment { get; set; }
             public string strSound { get; set; }
             public string strVoice { get; set; }
-            public void TextToEmpInfo(ZenrarenDatabaseEntityFunction.emp_staff_info p0, ZenrarenDatabaseEntityFunction.bill_prestore_item p1) { throw new NotImplementedException("EmpInfo.TextToEmpInfo"); }
+            public void TextToEmpInfo(ZenrarenDatabaseEntityFunction.emp_staff_info staff, ZenrarenDatabaseEntityFunction.bill_prestore_item item)
+            {
+                strComment = staff.v_no + " " + staff.v_name;
+                strSound = staff.v_no;
+                strVoice = item.v_item_name;
+            }
         }
     }
 

@@ -918,6 +918,7 @@ namespace NordaLio
                 NordaLio.BellDeviceManagement.BellDeviceManager.InitBellDevice();
                 LogHelper.WriteInfoLog(this.GetType(), "钟控机初始化完成.");
             }
+            result = NordaLio.BellDeviceManagement.BellDeviceManager.HasInitBellDevice;
             return result;
 
         }

@@ -1228,6 +1228,19 @@ namespace NordaLio.BellDeviceManagement
             HasInitBellDevice = false;
         }
 
+        /// <summary>
+        /// 免费铃铛设备数据（商铺云端信息开通免费设备时下发）
+        /// </summary>
+        public static object FreeBellDeviceData;
+
+        /// <summary>
+        /// 保存免费铃铛设备数据
+        /// </summary>
+        public static void SetFreeBellDeviceData(object bellData)
+        {
+            FreeBellDeviceData = bellData;
+        }
+
         #region [[铃铛设备检查]]
 
         public static void BellDeviceOnlineCheckThread()

@@ -23,7 +23,7 @@ namespace NordaLio.DataDownloadHelper
         {
             // Reset the shared device record before any group array is rebuilt, so nothing from an
             // earlier sync remains.
-            BkK9NNmvJc.Clear();
+            logBuilder.Clear();
 
             // Only a one-click push clears the pending task flags; a scheduled run keeps flags
             // already set by other syncs in the same batch.
@@ -106,7 +106,7 @@ namespace NordaLio.DataDownloadHelper
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SyncStaff(bool isAllTask = false)
         {
-            BkK9NNmvJc.Clear();
+            logBuilder.Clear();
 
             if (!isAllTask)
             {

@@ -23,10 +23,7 @@ namespace NordaLio.DataDownloadHelper
         {
             try
             {
-                // The device list and Cequs must be built before the background download reads
-                // them.
-                SetBellDeviceAllEqu();
-                BkK9NNmvJc = new StringBuilder();
+                logBuilder = new StringBuilder();
                 //开始下载 联网门铃设备 数据
                 MethodInvoker method = new MethodInvoker(BellDataThreadMethod);
                 // BeginInvoke runs the download on a thread-pool thread, so this method returns at
@@ -47,11 +44,11 @@ namespace NordaLio.DataDownloadHelper
             {
                 PublicVariables.IsDownloadIngData = true;
 
-                BkK9NNmvJc.Clear();
+                logBuilder.Clear();
 
-                // The bell list is shared by reference, not copied, so later changes to tAr917Upup
-                // are seen by Cequs.
-                Cequs.EquList = tAr917Upup;
+                // The bell list is shared by reference, not copied, so later changes to
+                // pendingEquList are seen by Cequs.
+                Cequs.EquList = pendingEquList;
 
                 // With no bells the download is skipped, but listening still starts below.
                 if (Cequs.EquList.Count > 0)
@@ -72,7 +69,7 @@ namespace NordaLio.DataDownloadHelper
         /// </summary>
         public static void SyncWelcome()
         {
-            BkK9NNmvJc.Clear();
+            logBuilder.Clear();
             Config conf = new Config();
 
             var m_paramSetting = ClockTelegraphManager.Instance.GetParameterSetting("uniondoorid", "BOARDCAST");
@@ -92,9 +89,9 @@ namespace NordaLio.DataDownloadHelper
 
             // The assignment is made under the list's lock, the same lock used when the list is
             // filled.
-            lock (tAr917Upup)
+            lock (pendingEquList)
             {
-                Cequs.EquList = tAr917Upup;
+                Cequs.EquList = pendingEquList;
             }
         }
         #endregion
@@ -105,7 +102,7 @@ namespace NordaLio.DataDownloadHelper
         /// </summary>
         public static void SyncRecommend()
         {
-            BkK9NNmvJc.Clear();
+            logBuilder.Clear();
             Config conf = new Config();
 
             var m_paramSetting = ClockTelegraphManager.Instance.GetParameterSetting("uniondoorid", "BOARDCAST");
@@ -120,9 +117,9 @@ namespace NordaLio.DataDownloadHelper
             tasklist.bIF8DLPoPosal = true;
             Cequs.BoardCast(tasklist);
 
-            lock (tAr917Upup)
+            lock (pendingEquList)
             {
-                Cequs.EquList = tAr917Upup;
+                Cequs.EquList = pendingEquList;
             }
         } 
         #endregion
@@ -134,17 +131,17 @@ namespace NordaLio.DataDownloadHelper
         {
             if (Cequs != null)
                 Cequs.TaskTreadContonl = true;
-            BkK9NNmvJc.Clear();
+            logBuilder.Clear();
 
-            if (tAr917Upup == null)
+            if (pendingEquList == null)
             {
-                tAr917Upup = new List<Equ>();
+                pendingEquList = new List<Equ>();
             }
             else						
             {	
-                lock (tAr917Upup)
+                lock (pendingEquList)
                 {
-                    tAr917Upup.Clear();
+                    pendingEquList.Clear();
                 }
             }
 
@@ -167,15 +164,15 @@ namespace NordaLio.DataDownloadHelper
                     equ.EquIP = item.v_ip_address;
                     equ.EquType = 1;//床头有人按铃
 
-                    lock (tAr917Upup)
+                    lock (pendingEquList)
                     {
-                        tAr917Upup.Add(equ);
+                        pendingEquList.Add(equ);
                     }
                 }
             }
 
             // 不指定编号则根据品牌设置主体
-            if (tAr917Upup != null && tAr917Upup.Count > 0)
+            if (pendingEquList != null && pendingEquList.Count > 0)
             {
                 // JXD bells report through the static JXDBellBusinessManager event. Every other
                 // brand reports through the Cequs instance.
@@ -200,7 +197,7 @@ namespace NordaLio.DataDownloadHelper
         {
             if (Cequs != null)
                 Cequs.TaskTreadContonl = true;
-            BkK9NNmvJc.Clear();
+            logBuilder.Clear();
             // An empty or null list returns before the device list is cleared, so the previous
             // devices stay in place.
             if (deviceNos == null || deviceNos.Count == 0)
@@ -208,10 +205,10 @@ namespace NordaLio.DataDownloadHelper
                 return;
             }
 
-            if (tAr917Upup == null)
-                tAr917Upup = new List<Equ>();
+            if (pendingEquList == null)
+                pendingEquList = new List<Equ>();
             else
-                tAr917Upup.Clear();
+                pendingEquList.Clear();
 
             if (Cequs == null)
                 Cequs = new Equs();
@@ -235,13 +232,13 @@ namespace NordaLio.DataDownloadHelper
                     equ.m_strEquIP = ibell.v_ip_address;
                     equ.m_nEquType = 1;//床头有人按铃
 
-                    tAr917Upup.Add(equ);
+                    pendingEquList.Add(equ);
                     strBuilder.Append("门铃编号:" + ibell.v_id + "  ,");
                 }
             }
 
             // 不指定编号则根据品牌设置主体
-            if (tAr917Upup != null && tAr917Upup.Count > 0)
+            if (pendingEquList != null && pendingEquList.Count > 0)
             {
                 switch (PublicVariables.TZXBellDeviceManufacturer)
                 {
@@ -258,6 +255,14 @@ namespace NordaLio.DataDownloadHelper
             }
 
             TZXCommonFunction.Log.LogHelper.WriteInfoLog(typeof(BellDataDownloadManager), "设置门铃设备 : " + strBuilder.ToString());
+        }
+
+        /// <summary>
+        /// 门铃设备下载消息回调，记入下载日志
+        /// </summary>
+        private static void BellBusinessManager_message_callback(string strMessage)
+        {
+            logBuilder.Append(strMessage);
         }
 
         /// <summary>
@@ -346,7 +351,7 @@ namespace NordaLio.DataDownloadHelper
                 }
             }
 
-            BellBusinessManager.SendSoundToBell(bell_device.v_ip_address, nDeviceNo, cotentStr, 6000);
+            result = BellBusinessManager.SendSoundToBell(bell_device.v_ip_address, nDeviceNo, cotentStr, 6000);
 
             return result;
         }

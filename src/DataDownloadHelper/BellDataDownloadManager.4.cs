@@ -40,7 +40,7 @@ namespace NordaLio.DataDownloadHelper
                             totalquipment = JXDBellBusinessManager.TaskTotalCount;
                             finishquipment = JXDBellBusinessManager.taskcount;
                         }
-                        returnModel.DownloadContent = BkK9NNmvJc.ToString();
+                        returnModel.DownloadContent = logBuilder.ToString();
                         if (totalquipment == 0)
                         {
                             tempProcess1 = 0;
@@ -78,7 +78,7 @@ namespace NordaLio.DataDownloadHelper
                     }
                     else
                     {
-                        returnModel.DownloadContent = BkK9NNmvJc.ToString();
+                        returnModel.DownloadContent = logBuilder.ToString();
                         if (ZenrarenSmartBellDeviceLibrary.StaticVariables.PublicVariables.DownloadDataDBMode)
                         {
                             returnModel.DownloadCompleted = false;
@@ -216,9 +216,9 @@ namespace NordaLio.DataDownloadHelper
             tempstr = "[" + o.Reply_Code.ToString() + "]" + o.Reply_Info;
             // Skips appending only when the whole buffer already equals this reply, so repeated
             // replies after other text are still appended.
-            if (tempstr != BkK9NNmvJc.ToString())
+            if (tempstr != logBuilder.ToString())
             {
-                BkK9NNmvJc.Append(tempstr);
+                logBuilder.Append(tempstr);
             }
             if (o.Reply_Code == return_Type.SUCCESS)
             {
@@ -286,14 +286,14 @@ namespace NordaLio.DataDownloadHelper
         public static bool UpdateBellDeviceDateTime(string ipAddress, int deviceId)
         {
             bool isOk = false;
-            var equiplist = JWj9cpegYc;
+            var equiplist = equList;
             // Locks the shared device list so the lookup does not run while another thread holding
             // the same lock changes it.
             lock (equiplist)
             {
                 // Matches on both address text and id; the first match wins if duplicates exist,
                 // and false is returned when none match.
-                var equ = JWj9cpegYc.FirstOrDefault(p => p.GetIpv4Address().ToString() == ipAddress && p.getid() == deviceId);
+                var equ = equList.FirstOrDefault(p => p.GetIpv4Address().ToString() == ipAddress && p.getid() == deviceId);
                 if (equ != null)
                 {
                     // Sends the local clock of this machine, not UTC.
@@ -302,6 +302,66 @@ namespace NordaLio.DataDownloadHelper
                 }
             }
             return isOk;
+        }
+
+        /// <summary>
+        /// 检查铃铛在线状态：按铃铛库的在线设备表刷新设备列表中各设备的最后在线时间
+        /// </summary>
+        private static async Task CheckBellOnlineStatusAsync(ZENRARENBellDeviceManufacturerEnum bellType)
+        {
+            await Task.Run(() =>
+            {
+                Dictionary<string, DateTime> dic = ZenrarenSmartBellDeviceLibrary.JieXinDaDevice.JieXinDaBellManager.JieXinDaBellManage.OnlineDevicesDic;
+                lock (equList)
+                {
+                    foreach (Equ equ in equList)
+                    {
+                        DateTime onlineTime;
+                        if (equ.Ipaddr != null && dic.TryGetValue(equ.Ipaddr, out onlineTime) && onlineTime > equ.LastOnlineTime)
+                        {
+                            equ.LastOnlineTime = onlineTime;
+                        }
+                    }
+                }
+            });
+        }
+
+        /// <summary>
+        /// 读取铃铛参数表中编号为 code 的记录
+        /// </summary>
+        private static object DataBaseHelper(string tableName, Object code, string keyName)
+        {
+            if (bzqParameterSettings == null)
+            {
+                bzqParameterSettings = ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement.ClockTelegraphManager.Instance.GetFirbzqAllInfo();
+            }
+            return bzqParameterSettings?.FirstOrDefault(p => p.v_id == Convert.ToString(code));
+        }
+
+        private static string GetDeviceIpAddress(Object device)
+        {
+            return ((base_bzq_info)device).v_ip_address;
+        }
+
+        /// <summary>
+        /// 铃铛设备端口（铃铛参数 i_bzq_port）
+        /// </summary>
+        private static int GetDevicePort(string ipAddress)
+        {
+            int port = 0;
+            var portSettingModel = ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement.ClockTelegraphManager.Instance.GetjccsModelByKey("i_bzq_port", "25");
+            if (portSettingModel != null)
+            {
+                int.TryParse(portSettingModel.v_value, out port);
+            }
+            return port;
+        }
+
+        private static int GetDeviceId(Object device)
+        {
+            int deviceId = 0;
+            int.TryParse(((base_bzq_info)device).v_id, out deviceId);
+            return deviceId;
         }
     }
 }

@@ -27,10 +27,10 @@ namespace NordaLio.DataDownloadHelper
     {
         static BellDataDownloadManager()
         {
-            JWj9cpegYc = new List<Equ>();
-            BkK9NNmvJc = new StringBuilder();
-            B3t9ijsFhR = new Dictionary<string, string>();
-            wDw9HS7KgD = new Dictionary<string, string>();
+            equList = new List<Equ>();
+            logBuilder = new StringBuilder();
+            downloadRecords = new Dictionary<string, string>();
+            imageDownloadRecords = new Dictionary<string, string>();
         }
 
         /// <summary>
@@ -50,16 +50,16 @@ namespace NordaLio.DataDownloadHelper
 
             // Clearing and refilling run under one lock, so code that locks the same list never
             // sees it half rebuilt.
-            lock (JWj9cpegYc)
+            lock (equList)
             {
-                JWj9cpegYc.Clear();
+                equList.Clear();
                 foreach (base_bzq_info info in bzq_Models)
                 {
                     Equ equ = (Equ)info;
                     // Every reloaded device is stamped as seen now, so right after a reload each
                     // listed bell counts as online for the next 20 seconds.
                     equ.LastOnlineTime = DateTime.Now;
-                    JWj9cpegYc.Add(equ);
+                    equList.Add(equ);
                 }
             }
         }
@@ -77,7 +77,7 @@ namespace NordaLio.DataDownloadHelper
             {
                 // Matching is by IP address only, and the first entry found wins if two devices
                 // share an address.
-                Equ equ = JWj9cpegYc.FirstOrDefault(p => p.Ipaddr == ipAddress);
+                Equ equ = equList.FirstOrDefault(p => p.Ipaddr == ipAddress);
                 if (equ == null)
                 {
                     return false;
@@ -278,13 +278,13 @@ namespace NordaLio.DataDownloadHelper
                     }
                     // Each staff number found is removed from both dictionaries, and a missing key
                     // is simply skipped.
-                    if (B3t9ijsFhR.ContainsKey(modelstaff.dec_staff_no))
+                    if (downloadRecords.ContainsKey(modelstaff.dec_staff_no))
                     {
-                        B3t9ijsFhR.Remove(modelstaff.dec_staff_no);
+                        downloadRecords.Remove(modelstaff.dec_staff_no);
                     }
-                    if (wDw9HS7KgD.ContainsKey(modelstaff.dec_staff_no))
+                    if (imageDownloadRecords.ContainsKey(modelstaff.dec_staff_no))
                     {
-                        wDw9HS7KgD.Remove(modelstaff.dec_staff_no);
+                        imageDownloadRecords.Remove(modelstaff.dec_staff_no);
                     }
                 }
             }
@@ -324,19 +324,19 @@ namespace NordaLio.DataDownloadHelper
                 {
                     return;
                 }
-                if (B3t9ijsFhR != null || B3t9ijsFhR.Count > 0)
+                if (downloadRecords != null || downloadRecords.Count > 0)
                 {
                     // Keys are copied to an array first, because entries are removed from the
                     // dictionary inside the loop.
-                    string[] keys = B3t9ijsFhR.Keys.ToArray();
+                    string[] keys = downloadRecords.Keys.ToArray();
 
                     foreach (string key in keys)
                     {
-                        if (B3t9ijsFhR.ContainsKey(key) == false)
+                        if (downloadRecords.ContainsKey(key) == false)
                         {
                             continue;
                         }
-                        string timeString = B3t9ijsFhR[key];
+                        string timeString = downloadRecords[key];
 
                         // A successful check keeps the entry for the next pass.
                         if (AlarmClockManager.AlarmClockCheck((MsgTemplateType)BellConstantsManage.MessageCodes["床头铃铛普通闹铃"], key, timeString, resetSwitch, gzDescriptionData, singleDevicesList))
@@ -351,20 +351,20 @@ namespace NordaLio.DataDownloadHelper
                             continue;
                         }
 
-                        B3t9ijsFhR.Remove(key);
+                        downloadRecords.Remove(key);
                     }
                 }
 
-                if (wDw9HS7KgD != null || wDw9HS7KgD.Count > 0)
+                if (imageDownloadRecords != null || imageDownloadRecords.Count > 0)
                 {
-                    string[] keys = wDw9HS7KgD.Keys.ToArray();
+                    string[] keys = imageDownloadRecords.Keys.ToArray();
                     foreach (string key in keys)
                     {
-                        if (wDw9HS7KgD.ContainsKey(key) == false)
+                        if (imageDownloadRecords.ContainsKey(key) == false)
                         {
                             continue;
                         }
-                        string timeString = wDw9HS7KgD[key];
+                        string timeString = imageDownloadRecords[key];
                         if (AlarmClockManager.AlarmClockCheck((MsgTemplateType)BellConstantsManage.MessageCodes["床头铃铛续费提醒"], key, timeString, resetSwitch, gzDescriptionData, singleDevicesList))
                         {
                             ZENRARENJsonLogger.Debug($"合计闹钟数量：");
@@ -372,10 +372,26 @@ namespace NordaLio.DataDownloadHelper
                         }
                         // Renewal reminders get no retry; a failed check removes the entry at
                         // once.
-                        wDw9HS7KgD.Remove(key);
+                        imageDownloadRecords.Remove(key);
                     }
                 }
             });
+        }
+
+        /// <summary>
+        /// 移除超出登记范围的设备：不在铃铛设备列表中的设备不参与闹钟
+        /// </summary>
+        private static void removeExceedLimitEqu()
+        {
+            List<Equ> tagDevices = BellEquDataHelper.BellEquList;
+            if (tagDevices == null)
+            {
+                return;
+            }
+            lock (equList)
+            {
+                tagDevices.RemoveAll(t => !equList.Any(e => e.Ipaddr == t.Ipaddr));
+            }
         }
         #endregion
 
@@ -390,7 +406,7 @@ namespace NordaLio.DataDownloadHelper
             // "123-…".
             string prefix = empNo + "-";
             // ToList takes a snapshot, so removing entries while looping over it is allowed.
-            IEnumerable<KeyValuePair<string, string>> list = B3t9ijsFhR.Where(m => m.Key.StartsWith(prefix)).ToList();
+            IEnumerable<KeyValuePair<string, string>> list = downloadRecords.Where(m => m.Key.StartsWith(prefix)).ToList();
             if (list != null)
             {
                 foreach (KeyValuePair<string, string> pair in list)
@@ -399,10 +415,10 @@ namespace NordaLio.DataDownloadHelper
                     {
                         continue;
                     }
-                    B3t9ijsFhR.Remove(pair.Key);
+                    downloadRecords.Remove(pair.Key);
                 }
             }
-            IEnumerable<KeyValuePair<string, string>> list2 = wDw9HS7KgD.Where(m => m.Key.StartsWith(prefix)).ToList();
+            IEnumerable<KeyValuePair<string, string>> list2 = imageDownloadRecords.Where(m => m.Key.StartsWith(prefix)).ToList();
             if (list2 != null)
             {
                 foreach (KeyValuePair<string, string> pair in list2)
@@ -411,7 +427,7 @@ namespace NordaLio.DataDownloadHelper
                     {
                         continue;
                     }
-                    wDw9HS7KgD.Remove(pair.Key);
+                    imageDownloadRecords.Remove(pair.Key);
                 }
             }
         }

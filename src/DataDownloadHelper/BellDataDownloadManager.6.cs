@@ -20,6 +20,22 @@ namespace NordaLio.DataDownloadHelper
         Equs Configdata = new Equs();
 
         /// <summary>
+        /// 同步配置参数：为每台选定的门铃设备按其地址生成配置，随下次下载发给该设备
+        /// </summary>
+        public static void SyncConfig()
+        {
+            logBuilder.Clear();
+            Cequs.TaskList.Reset();
+            foreach (var equ in pendingEquList)
+            {
+                BellDataDownloadManager manager = new BellDataDownloadManager();
+                manager.Configdata.IF8Config.IPAddress = equ.EquIP;
+                manager.DownLoadBellData();
+                equ.IF8Config = manager.Configdata.IF8Config;
+            }
+        }
+
+        /// <summary>
         /// 门铃数据下载
         /// </summary>
         public void DownLoadBellData()

@@ -20,6 +20,52 @@ namespace NordaLio.DataDownloadHelper {
     public partial class BellDataDownloadManager
     {
 
+        #region 日志与同步设置
+        private static Type GetLogType()
+        {
+            return typeof(BellDataDownloadManager);
+        }
+
+        /// <summary>
+        /// 日志中的本机节点名称
+        /// </summary>
+        private static string GetNodeText()
+        {
+            return "[" + Environment.MachineName + "]";
+        }
+
+        private static void WriteErrorLog(string message)
+        {
+            LogHelper.WriteErrorLog(GetLogType(), message, null);
+        }
+
+        /// <summary>
+        /// 铃铛同步房态模式（程序配置“铃铛同步房态模式”，未配置为0）
+        /// </summary>
+        private static int GetBellSyncMode()
+        {
+            int mode = 0;
+            int.TryParse(NordaLio.Manager.ConfigKeyValueManager.GetValue("铃铛同步房态模式"), out mode);
+            return mode;
+        }
+
+        /// <summary>
+        /// 配置了同步房态模式时允许同步房态
+        /// </summary>
+        private static bool CanSyncRoomState()
+        {
+            return GetBellSyncMode() > 0;
+        }
+
+        /// <summary>
+        /// 铃铛设备已初始化时才能下载房态
+        /// </summary>
+        private static bool CanDownloadRoomState()
+        {
+            return NordaLio.BellDeviceManagement.BellDeviceManager.HasInitBellDevice;
+        }
+        #endregion
+
         #region 传递进度和日志给主窗口显示
         /// <summary>
         /// 传递进度信息

@@ -16,7 +16,7 @@ namespace NordaLio.DataDownloadHelper
         #region 成员变量
         private static List<Equ> equList;//设备类表，包含ip和硬件id
 
-        private static List<Equ> pendingEquList;
+        private static List<TzxSmartBellDeviceLibrary.Equ> pendingEquList;
         
         public static Equs Cequs;
         

@@ -35,5 +35,6 @@ namespace NordaLio.StaticVariables
         public static Dictionary<int, List<NordaLio.DataContract.ServerStaffWorkModel>> CurrentServerWorkUserDic = new Dictionary<int, List<DataContract.ServerStaffWorkModel>>();
         public static bool IsNeedDataCloudBackup = false;
         public static WrapPanel ContextBellControls=null;
+        public static bool SoftwareRuningState = true;
     }
 }

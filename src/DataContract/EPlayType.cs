@@ -12,5 +12,7 @@ namespace NordaLio.DataContract
         TEXT,
         [EnumMember]
         MP3,
+        [EnumMember]
+        RTPLAY,
     }
 }

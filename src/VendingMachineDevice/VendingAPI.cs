@@ -94,9 +94,9 @@ namespace NordaLio.VendingMachineDevice
                 return;
             }
 
-            serviceHost = new ServiceHost(typeof(DraneTix.VendingMachineDevice.WebAPiService.WebAPIMainService), new Uri[] { VendingAPI.serviceAddress });
+            serviceHost = new ServiceHost(typeof(NordaLio.VendingMachineDevice.JieLeApi.VendingService), new Uri[] { VendingAPI.serviceAddress });
 
-            ServiceEndpoint end = serviceHost.AddServiceEndpoint(typeof(DraneTix.VendingMachineDevice.WebAPiService.IWebAPIMainService), jr_webhttp_setting, address);
+            ServiceEndpoint end = serviceHost.AddServiceEndpoint(typeof(NordaLio.VendingMachineDevice.JieLeApi.IVendingService), jr_webhttp_setting, address);
             // WebHttpBehavior is required for the endpoint to dispatch plain HTTP/REST requests to
             // the contract's operations.
             end.Behaviors.Add(new WebHttpBehavior());

@@ -1,11 +1,10 @@
-using System;
-using System.Collections.Generic;
-using System.Data;
+// Stand-in for the maker's NowOrderUtility: reads appSettings of the running program's config.
+using System.Configuration;
 
 namespace NowOrderUtility
 {
     public static class AppConfigHelper
     {
-        public static string ReadStringValue(string p0) { throw new NotImplementedException("AppConfigHelper.ReadStringValue"); }
+        public static string ReadStringValue(string key) { return ConfigurationManager.AppSettings[key]; }
     }
 }

@@ -1,19 +1,19 @@
-using System;
+// Stand-in for the maker's TZXCommonFunction.Common: machine identity (as ZENRARENCommonFunction reads it) and JSON through Newtonsoft.
 using System.Collections.Generic;
-using System.Data;
+using Newtonsoft.Json;
 
 namespace TZXCommonFunction.Common
 {
     public static class Computer
     {
-        public static object CpuID { get; set; }
-        public static object HardDiskID { get; set; }
-        public static object MacAddress { get; set; }
+        public static string CpuID { get { return ZENRARENCommonFunction.Common.Computer.CpuID; } }
+        public static string HardDiskID { get { return ZENRARENCommonFunction.Common.Computer.HardDiskID; } }
+        public static string MacAddress { get { return ZENRARENCommonFunction.Common.Computer.MacAddress; } }
     }
 
     public static class JsonHelper
     {
-        public static T FromJson<T>(string json) { throw new NotImplementedException("JsonHelper.FromJson"); }
-        public static string ToJson(Dictionary<string, string> p0) { throw new NotImplementedException("JsonHelper.ToJson"); }
+        public static T FromJson<T>(string json) { return JsonConvert.DeserializeObject<T>(json); }
+        public static string ToJson(Dictionary<string, string> values) { return JsonConvert.SerializeObject(values); }
     }
 }

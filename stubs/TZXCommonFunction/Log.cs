@@ -1,11 +1,8 @@
-using System;
-using System.Collections.Generic;
-using System.Data;
-
+// Stand-in for the maker's TZXCommonFunction logging: writes through the same console/file log as ZENRARENCommonFunction.
 namespace TZXCommonFunction.Log
 {
     public static class LogHelper
     {
-        public static void WriteInfoLog(Type p0, string p1) { throw new NotImplementedException("LogHelper.WriteInfoLog"); }
+        public static void WriteInfoLog(System.Type type, string message) { ZENRARENCommonFunction.Log.LogHelper.WriteInfoLog(type, message); }
     }
 }

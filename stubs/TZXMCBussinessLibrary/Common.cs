@@ -1,11 +1,8 @@
-using System;
-using System.Collections.Generic;
-using System.Data;
-
+// Stand-in for the host program's Windows helper: keeping Windows from sleeping has nothing to do here.
 namespace TZXMCBussinessLibrary.Common
 {
     public static class WindowsControlUtil
     {
-        public static void WinSleepCtr() { throw new NotImplementedException("WindowsControlUtil.WinSleepCtr"); }
+        public static void WinSleepCtr() { }
     }
 }

@@ -1,3 +1,4 @@
+// Stand-in for the host program's bill and receipt models.
 using System;
 using System.Collections.Generic;
 using System.Data;

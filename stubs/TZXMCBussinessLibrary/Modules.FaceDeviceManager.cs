@@ -1,12 +1,31 @@
+// Stand-in for the host program's face-terminal module: keeps each image sent; no face terminal is attached,
+// so none is delivered.
 using System;
 using System.Collections.Generic;
-using System.Data;
 
 namespace TZXMCBussinessLibrary.Modules.FaceDeviceManager
 {
     public static class FaceDeviceManagerment
     {
-        public static bool SendImageDataToDevice(TZXMCBussinessLibrary.Modules.FaceDeviceManager.FaceDeviceModel p0, string p1, bool p2) { throw new NotImplementedException("FaceDeviceManagerment.SendImageDataToDevice"); }
+        /// <summary>An image sent to a face terminal.</summary>
+        public class ImageSend
+        {
+            public string DeviceIP { get; set; }
+            public string ImagePath { get; set; }
+            public bool SynchDeviceDb { get; set; }
+        }
+
+        /// <summary>Every image send asked for, oldest first.</summary>
+        public static List<ImageSend> ImageSends { get; } = new List<ImageSend>();
+
+        public static bool SendImageDataToDevice(TZXMCBussinessLibrary.Modules.FaceDeviceManager.FaceDeviceModel device, string imagePath, bool synchDeviceDb)
+        {
+            lock (ImageSends)
+            {
+                ImageSends.Add(new ImageSend { DeviceIP = device.DeviceIP, ImagePath = imagePath, SynchDeviceDb = synchDeviceDb });
+            }
+            return false;
+        }
     }
 
     public class FaceDeviceModel

@@ -1,6 +1,6 @@
+// Stand-in for the host program's vending-machine module: keeps each deduction request it is given.
 using System;
 using System.Collections.Generic;
-using System.Data;
 
 namespace TZXMCBussinessLibrary.Modules.VendingMachineDeviceManager
 {
@@ -19,7 +19,18 @@ namespace TZXMCBussinessLibrary.Modules.VendingMachineDeviceManager
 
     public static class VendingMachineBussiness
     {
-        public static string OperateVendingGoods(TZXMCBussinessLibrary.Modules.VendingMachineDeviceManager.DeductionParam p0) { throw new NotImplementedException("VendingMachineBussiness.OperateVendingGoods"); }
+        /// <summary>Every deduction request given, oldest first.</summary>
+        public static List<DeductionParam> Deductions { get; } = new List<DeductionParam>();
+
+        /// <summary>Keeps the request; the answer is the error message, "" when there is none.</summary>
+        public static string OperateVendingGoods(TZXMCBussinessLibrary.Modules.VendingMachineDeviceManager.DeductionParam deductionParam)
+        {
+            lock (Deductions)
+            {
+                Deductions.Add(deductionParam);
+            }
+            return "";
+        }
     }
 
     public enum VendingMachineType

@@ -1,3 +1,4 @@
+// Stand-in for the host program's enums of clerk type and room status.
 using System;
 using System.Collections.Generic;
 using System.Data;

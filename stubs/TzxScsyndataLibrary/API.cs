@@ -1,11 +1,10 @@
+// Stand-in for the maker's TzxScsyndataLibrary cloud sync: keeps the start date of the next update pull.
 using System;
-using System.Collections.Generic;
-using System.Data;
 
 namespace TzxScsyndataLibrary.API
 {
     public static class APIGetUpdateData
     {
-        public static DateTime startDate { get; set; }
+        public static DateTime startDate { get; set; } = DateTime.Now;
     }
 }

@@ -1,11 +1,13 @@
-using System;
-using System.Collections.Generic;
-using System.Data;
+// Stand-in for the maker's ZENRAREN.Util logger: writes through the same console/file log as LogHelper.
+using ZENRARENCommonFunction.Log;
 
 namespace ZENRAREN.Util.Log
 {
     public static class LogUtility
     {
-        public static void WriteLine(ZENRARENCommonFunction.Core.Logger p0, string p1) { throw new NotImplementedException("LogUtility.WriteLine"); }
+        public static void WriteLine(ZENRARENCommonFunction.Core.Logger level, string message)
+        {
+            LogWriter.Write(level == ZENRARENCommonFunction.Core.Logger.Error ? "ERROR" : "INFO", "LogUtility", message, null);
+        }
     }
 }

@@ -1,3 +1,4 @@
+// Stand-in for the maker's cloud sync library: the database backup version record.
 using System;
 using System.Collections.Generic;
 using System.Data;

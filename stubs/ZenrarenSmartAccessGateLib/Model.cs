@@ -1,3 +1,4 @@
+// Stand-in for the maker's access-gate library: the gate controller record.
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -123,7 +123,7 @@ namespace NordaLio.VendingMachineDevice.JieLeApi
             try
             {
                 FaceDeviceModel faceDeviceModel = new FaceDeviceModel();
-                faceDeviceModel.DeviceIP = "192.168.0.102";
+                faceDeviceModel.DeviceIP = System.Configuration.ConfigurationManager.AppSettings["FaceDeviceIP"] ?? "192.168.0.102";
                 faceDeviceModel.DeviceUserName = "admin";
                 faceDeviceModel.DevicePwd = "admin";
                 string desktopPath = "C:\\Users\\Administrator\\Pictures\\organization_image.png";

@@ -65,7 +65,7 @@ public class ClientConnectionService
                     //判定超时
                     if (aliveDateTime.AddSeconds(70) < DateTime.Now)
                     {
-                        SiteMemberManager.UnLockMember(devGuid);
+                        SiteMemberManager.UnLockMember(clientConn.Fw_station.ClientMAC);
                     }
 
                     //将需要删除的项加入队列
@@ -81,9 +81,9 @@ public class ClientConnectionService
                     // Every station still listed this pass is collected here, including ones just
                     // queued for removal, so the lock check below runs against the station list as
                     // it stood before removal.
-                    if (!string.IsNullOrEmpty(devGuid))
+                    if (!string.IsNullOrEmpty(clientConn.Fw_station.ClientMAC))
                     {
-                        checkLockMemberList.Add(devGuid);
+                        checkLockMemberList.Add(clientConn.Fw_station.ClientMAC);
                     }
                 }
 

@@ -1,5 +1,5 @@
 // Stand-in for the host program's access-gate module: knows the gate controllers CloudServerHelper lists,
-// keeps every command sent to them and answers errors as for an unknown controller or gate.
+// keeps every command sent to them and answers an error for an unknown controller.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -42,7 +42,7 @@ namespace TZXMCBussinessLibrary.Modules.AccessGate
             }
         }
 
-        /// <summary>Loads the gate controllers from the shop's gate list.</summary>
+        /// <summary>Loads the gate controllers from the shop's gate list (v_device_no); each has one gate.</summary>
         public static void InitBellDevice()
         {
             DataTable table = TZXMCBussinessLibrary.Modules.CloudServerHelper.CloudServerHelper.GetAccessGateListDataTable();
@@ -56,9 +56,7 @@ namespace TZXMCBussinessLibrary.Modules.AccessGate
                 string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 foreach (DataRow row in table.Rows)
                 {
-                    int gateCount;
-                    int.TryParse(Convert.ToString(row[GateCountColumn(table)]), out gateCount);
-                    controllers.Add(new ControlDevice { ControlSN = Convert.ToString(row[SerialColumn(table)]), GateIndex = gateCount, RefreshTime = now });
+                    controllers.Add(new ControlDevice { ControlSN = Convert.ToString(row["v_device_no"]), GateIndex = 1, RefreshTime = now });
                 }
             }
         }
@@ -94,28 +92,12 @@ namespace TZXMCBussinessLibrary.Modules.AccessGate
                     errorMsg = "门禁控制器不存在：" + deviceNo;
                     return;
                 }
-                int gate;
-                if (!int.TryParse(gateNo, out gate) || gate < 1 || gate > controller.GateIndex)
-                {
-                    errorMsg = "门禁控制器" + deviceNo + "没有门号：" + gateNo;
-                    return;
-                }
                 controller.RefreshTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             }
             lock (Commands)
             {
                 Commands.Add(new GateCommand { DeviceNo = deviceNo, GateNo = gateNo, OperateType = operateType, Time = DateTime.Now });
             }
-        }
-
-        private static string SerialColumn(DataTable table)
-        {
-            return table.Columns[0].ColumnName;
-        }
-
-        private static string GateCountColumn(DataTable table)
-        {
-            return table.Columns[table.Columns.Count > 1 ? 1 : 0].ColumnName;
         }
     }
 }

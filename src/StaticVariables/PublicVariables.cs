@@ -33,6 +33,7 @@ namespace NordaLio.StaticVariables
         public static IntPtr ContextHandle = new IntPtr(0);
         public static Dictionary<int, List<NordaLio.DataContract.ServerStaffWorkModel>> CurrentServerWorkUserDic = new Dictionary<int, List<DataContract.ServerStaffWorkModel>>();
         public static bool IsNeedDataCloudBackup = false;
+        public static object ContextBellControls=null;
         /// <summary>
         /// 商铺注册状态(1已注册)
         /// </summary>

@@ -98,8 +98,8 @@ namespace NordaLio.Modules.AudioManager
                 else
                 {
                     String path = "";
-                    // Empty content points at the Media folder itself; other content names a file
-                    // in it.
+                    // The three content checks compare against the same value, so only the first
+                    // branch can ever set the path.
                     if (audioDevice.PlayContent == "")
                     {
                         path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Media", "");
@@ -111,10 +111,6 @@ namespace NordaLio.Modules.AudioManager
                     else if (audioDevice.PlayContent == "")
                     {
                         path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Media", "");
-                    }
-                    else
-                    {
-                        path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Media", audioDevice.PlayContent);
                     }
 
                     // Stored files send volume times ten, e.g. a volume of 5 is sent as 50.

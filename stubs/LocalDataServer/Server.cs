@@ -1,3 +1,4 @@
+// Stand-in for the maker's local data service: the shop registration row and the front-office report parameters.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -6,17 +7,20 @@ namespace LocalDataServer.Server
 {
     public static class LocalDataManager
     {
-        public static LocalDataServer.Server.LocalDataManager_LocalDataService_Result LocalDataService { get; set; }
+        public static LocalDataServer.Server.LocalDataManager_LocalDataService_Result LocalDataService { get; set; } = new LocalDataManager_LocalDataService_Result();
     }
 
     public class LocalDataManager_LocalDataService_Result
     {
-        public object LocalReports { get; set; }
-        public LocalDataServer.Server.LocalDataManager_LocalDataService_Result_ShopRegInfo_Result ShopRegInfo { get; set; }
+        public object LocalReports { get; set; } = ZenrarenDatabaseEntityFunction.BLL.FrontSettingManagement.FrontOfficeParameterSettingManager.Instance;
+        public LocalDataServer.Server.LocalDataManager_LocalDataService_Result_ShopRegInfo_Result ShopRegInfo { get; set; } = new LocalDataManager_LocalDataService_Result_ShopRegInfo_Result();
     }
 
     public class LocalDataManager_LocalDataService_Result_ShopRegInfo_Result
     {
-        public ZenrarenDatabaseEntityFunction.sys_shop_reg_info Get() { throw new NotImplementedException("LocalDataManager_LocalDataService_Result_ShopRegInfo_Result.Get"); }
+        public ZenrarenDatabaseEntityFunction.sys_shop_reg_info Get()
+        {
+            return ZenrarenDatabaseEntityFunction.BLL.SystemManagement.SoftShopManagement.Instance.GetShopInfoModel();
+        }
     }
 }

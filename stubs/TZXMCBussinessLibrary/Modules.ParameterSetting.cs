@@ -1,3 +1,4 @@
+// Stand-in for the host's parameter settings: keys of the groups "Device" and "Work" of sys_parameter_setting in MariaDB.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -6,18 +7,33 @@ namespace TZXMCBussinessLibrary.Modules.ParameterSetting
 {
     public static class DeviceParamenterSetting
     {
-        public static int? i_enable_face_device { get; set; }
-        public static int? i_enable_vending_machine { get; set; }
-        public static int? i_vending_face_device { get; set; }
-        public static int? i_vending_machine_manufacturer { get; set; }
-        public static string GetSystemParameterSettingForKey(int? p0) { throw new NotImplementedException("DeviceParamenterSetting.GetSystemParameterSettingForKey"); }
+        public const string i_enable_face_device = "i_enable_face_device";
+        public const string i_enable_vending_machine = "i_enable_vending_machine";
+        public const string i_vending_face_device = "i_vending_face_device";
+        public const string i_vending_machine_manufacturer = "i_vending_machine_manufacturer";
+
+        /// <summary>The shop's device parameter, or null when it is not set.</summary>
+        public static string GetSystemParameterSettingForKey(string key)
+        {
+            return ZenrarenDatabaseEntityFunction.Db.Parameter("Device", key);
+        }
     }
 
     public static class WorkParamenterSetting
     {
-        public static int? i_good_type_print { get; set; }
-        public static string v_row_clock_type { get; set; }
-        public static string GetSystemParameterSettingForKey(string p0) { throw new NotImplementedException("WorkParamenterSetting.GetSystemParameterSettingForKey"); }
-        public static string GetSystemParameterSettingForKeyFromDB(int? p0, string p1) { throw new NotImplementedException("WorkParamenterSetting.GetSystemParameterSettingForKeyFromDB"); }
+        public const string i_good_type_print = "i_good_type_print";
+        public const string v_row_clock_type = "v_row_clock_type";
+
+        /// <summary>The shop-wide work parameter, or null when it is not set.</summary>
+        public static string GetSystemParameterSettingForKey(string key)
+        {
+            return ZenrarenDatabaseEntityFunction.Db.Parameter("Work", key);
+        }
+
+        /// <summary>The work parameter of one station (site number), or null when it is not set.</summary>
+        public static string GetSystemParameterSettingForKeyFromDB(string key, string siteNo)
+        {
+            return ZenrarenDatabaseEntityFunction.Db.Parameter("Work", key, siteNo);
+        }
     }
 }

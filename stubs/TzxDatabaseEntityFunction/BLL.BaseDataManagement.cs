@@ -1,3 +1,4 @@
+// Stand-in for the maker's Tzx base-data managers: bell devices, parameters, rooms and employees read from MariaDB.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -7,9 +8,25 @@ namespace TzxDatabaseEntityFunction.BLL.BaseDataManagement
     public class ClockTelegraphManager
     {
         public static TzxDatabaseEntityFunction.BLL.BaseDataManagement.ClockTelegraphManager Instance { get; set; } = new ClockTelegraphManager();
-        public TzxDatabaseEntityFunction.BLL.BaseDataManagement.ClockTelegraphManager_GetClockModel_Result GetClockModel(string p0) { throw new NotImplementedException("ClockTelegraphManager.GetClockModel"); }
-        public List<TzxDatabaseEntityFunction.BLL.BaseDataManagement.base_bzq_info> GetClockTreasureModelList() { throw new NotImplementedException("ClockTelegraphManager.GetClockTreasureModelList"); }
-        public TzxDatabaseEntityFunction.BLL.BaseDataManagement.ClockTelegraphManager_GetParameterSetting_Result GetParameterSetting(string p0, string p1) { throw new NotImplementedException("ClockTelegraphManager.GetParameterSetting"); }
+
+        /// <summary>The bell device with the given id (base_bzq_info.v_id).</summary>
+        public TzxDatabaseEntityFunction.BLL.BaseDataManagement.ClockTelegraphManager_GetClockModel_Result GetClockModel(string deviceId)
+        {
+            return ZenrarenDatabaseEntityFunction.Db.First<ClockTelegraphManager_GetClockModel_Result>(
+                "SELECT i_room_pk, v_ip_address FROM base_bzq_info WHERE v_id = @deviceId ORDER BY pk LIMIT 1", new { deviceId });
+        }
+
+        public List<TzxDatabaseEntityFunction.BLL.BaseDataManagement.base_bzq_info> GetClockTreasureModelList()
+        {
+            return ZenrarenDatabaseEntityFunction.Db.Query<base_bzq_info>("SELECT * FROM base_bzq_info ORDER BY pk");
+        }
+
+        /// <summary>A parameter (sys_parameter_setting) of a group, or null when it is not set.</summary>
+        public TzxDatabaseEntityFunction.BLL.BaseDataManagement.ClockTelegraphManager_GetParameterSetting_Result GetParameterSetting(string key, string group)
+        {
+            string value = ZenrarenDatabaseEntityFunction.Db.Parameter(group, key);
+            return value == null ? null : new ClockTelegraphManager_GetParameterSetting_Result { v_value = value };
+        }
     }
 
     public class ClockTelegraphManager_GetClockModel_Result
@@ -26,7 +43,11 @@ namespace TzxDatabaseEntityFunction.BLL.BaseDataManagement
     public class RoomInfoManager
     {
         public static TzxDatabaseEntityFunction.BLL.BaseDataManagement.RoomInfoManager Instance { get; set; } = new RoomInfoManager();
-        public List<TzxDatabaseEntityFunction.BLL.BaseDataManagement.base_room_Info> GetRoomInfoModelList() { throw new NotImplementedException("RoomInfoManager.GetRoomInfoModelList"); }
+
+        public List<TzxDatabaseEntityFunction.BLL.BaseDataManagement.base_room_Info> GetRoomInfoModelList()
+        {
+            return ZenrarenDatabaseEntityFunction.Db.Query<base_room_Info>("SELECT * FROM base_room_Info ORDER BY pk");
+        }
     }
 
     public class base_bzq_info

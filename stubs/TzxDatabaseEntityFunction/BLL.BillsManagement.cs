@@ -1,3 +1,4 @@
+// Stand-in for the maker's Tzx bills manager (prestore items of the host's billing; reached by no operation).
 using System;
 using System.Collections.Generic;
 using System.Data;

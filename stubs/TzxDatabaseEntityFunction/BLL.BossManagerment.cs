@@ -1,3 +1,4 @@
+// Stand-in for the maker's Tzx boss-data status manager (reached by no operation).
 using System;
 using System.Collections.Generic;
 using System.Data;

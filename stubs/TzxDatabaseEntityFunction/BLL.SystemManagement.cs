@@ -1,3 +1,4 @@
+// Stand-in for the maker's Tzx payment manager (reached by no operation).
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,3 +1,4 @@
+// Stand-in for the maker's Tzx environment switch (which web environment the shop talks to).
 using System;
 using System.Collections.Generic;
 using System.Data;

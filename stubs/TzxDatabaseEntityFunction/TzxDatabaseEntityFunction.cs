@@ -1,3 +1,4 @@
+// Stand-in for the maker's Tzx entities (plain classes with the used properties).
 using System;
 using System.Collections.Generic;
 using System.Data;

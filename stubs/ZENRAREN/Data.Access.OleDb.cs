@@ -1,3 +1,4 @@
+// Stand-in for the maker's local OLE DB store: the same rows are kept in the MariaDB tables named as the entity types.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -7,7 +8,17 @@ namespace ZENRAREN.Data.Access.OleDb
     public class DBHelperOle
     {
         public static ZENRAREN.Data.Access.OleDb.DBHelperOle Instance { get; set; } = new DBHelperOle();
-        public T GetInfo<T>(object p0) { throw new NotImplementedException("DBHelperOle.GetInfo"); }
-        public void UpdateTable<T>(object p0, int p1, string p2) { throw new NotImplementedException("DBHelperOle.UpdateTable"); }
+
+        /// <summary>The last row of the table named as T, or null. The connection argument is not used.</summary>
+        public T GetInfo<T>(object connection) where T : class, new()
+        {
+            return ZenrarenDatabaseEntityFunction.Db.First<T>("SELECT * FROM `" + typeof(T).Name + "` ORDER BY pk DESC LIMIT 1");
+        }
+
+        /// <summary>Stores the registration data (v_reg_code) of row pk of the table named as T.</summary>
+        public void UpdateTable<T>(object connection, int pk, string regData)
+        {
+            ZenrarenDatabaseEntityFunction.Db.Execute("UPDATE `" + typeof(T).Name + "` SET v_reg_code = @regData WHERE pk = @pk", new { regData, pk });
+        }
     }
 }

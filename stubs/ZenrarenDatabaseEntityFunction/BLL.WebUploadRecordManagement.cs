@@ -1,3 +1,4 @@
+// Stand-in for the maker's web upload records: old web_sjscjl rows in MariaDB are removed.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -6,7 +7,14 @@ namespace ZenrarenDatabaseEntityFunction.BLL.WebUploadRecordManagement
 {
     public class WebUploadRecordManager
     {
+        private const int KeepDays = 30;
+
         public static ZenrarenDatabaseEntityFunction.BLL.WebUploadRecordManagement.WebUploadRecordManager Instance { get; set; } = new WebUploadRecordManager();
-        public void DeleteWebSjscjlByTime() { throw new NotImplementedException("WebUploadRecordManager.DeleteWebSjscjlByTime"); }
+
+        /// <summary>Deletes upload records older than KeepDays.</summary>
+        public void DeleteWebSjscjlByTime()
+        {
+            Db.Execute("DELETE FROM web_sjscjl WHERE t_create < @before", new { before = DateTime.Now.AddDays(-KeepDays) });
+        }
     }
 }

@@ -1,3 +1,4 @@
+// Stand-in for the maker's edition information (which product edition runs).
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,3 +1,4 @@
+// Stand-in for the maker's ZenrarenDatabaseEntityFunction entities: one class per MariaDB table (stubs/schema.sql), columns as properties.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -45,8 +46,11 @@ namespace ZenrarenDatabaseEntityFunction
 
     public class base_bzq_info
     {
+        public int pk { get; set; }
         public string Bzqmac { get; set; }
         public object fjbh { get; set; }
+        public string v_id { get; set; }
+        public string v_ip_address { get; set; }
     }
 
     public class base_bzq_parameter_setting
@@ -106,6 +110,7 @@ namespace ZenrarenDatabaseEntityFunction
         public string D8 { get; set; }
         public int? i_czqy_pk { get; set; }
         public int i_status { get; set; }
+        public int pk { get; set; }
         public ZenrarenDatabaseEntityFunction.bill_prestore_item Prestore_Item { get; set; }
         public string Roomsubstatus { get; set; }
         public string v_dd_no { get; set; }
@@ -138,6 +143,7 @@ namespace ZenrarenDatabaseEntityFunction
     public class base_server_work
     {
         public base_server_work() { }
+        public int pk { get; set; }
         public int? i_server_pk { get; set; }
         public DateTime t_create { get; set; }
         public string v_server_name { get; set; }
@@ -160,6 +166,8 @@ namespace ZenrarenDatabaseEntityFunction
 
     public class base_user_account
     {
+        public int pk { get; set; }
+        public string v_name { get; set; }
     }
 
     public class bill_order_data
@@ -238,6 +246,7 @@ namespace ZenrarenDatabaseEntityFunction
 
     public class sys_connection
     {
+        public int pk { get; set; }
         public DateTime? t_create { get; set; }
         public string v_db_version { get; set; }
     }

@@ -14,6 +14,8 @@ namespace NordaLio.DataContract
         [EnumMember]
         Male=1,
         [EnumMember]
-        Female=2
+        Female=2,
+        BOY = Male,
+        GIRL = Female
     }
 }

@@ -38,7 +38,12 @@ namespace NordaLio.ServerWorkManagment
         /// <returns></returns>
         public static List<ServerStaffWorkModel> GetServerRoleStaff(int i_role)
         {
-            return new List<ServerStaffWorkModel>();
+            List<ServerStaffWorkModel> roleStaff;
+            if (!StaticVariables.PublicVariables.CurrentServerWorkUserDic.TryGetValue(i_role, out roleStaff) || roleStaff == null)
+            {
+                return new List<ServerStaffWorkModel>();
+            }
+            return roleStaff.OrderBy(m => m.ClockIndex).ToList();
         }
 
         /// <summary>
@@ -972,6 +977,7 @@ namespace NordaLio.ServerWorkManagment
                 selectInfo.ClockIndex++;
                 targetInfo.ClockIndex--;
             }
+            flag = true;
             return flag;
         }
 

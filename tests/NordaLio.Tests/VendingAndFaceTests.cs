@@ -18,7 +18,7 @@ namespace NordaLio.Tests
         public void FaceResultLetsTheMemberPassOnce()
         {
             DateTime before = DateTime.Now.AddSeconds(-1);
-            FacePushDataResult answer = new VendingService().faceResult(new FaceResultModel { body = new FaceResultModel_body_Result { matched = "1", per_id = "M100", sn = "Lee" } });
+            FacePushDataResult answer = new VendingService().faceResult(new FaceResultModel { body = new FaceResultBody { matched = "1", per_id = "M100", sn = "Lee" } });
             Assert.Equal(1, answer.body.gate_ctrl.open);
 
             DateTime passTime = DateTime.MinValue;
@@ -31,7 +31,7 @@ namespace NordaLio.Tests
         [Fact]
         public void UnmatchedFaceDoesNotPass()
         {
-            new VendingService().faceResult(new FaceResultModel { body = new FaceResultModel_body_Result { matched = "0", per_id = "M102" } });
+            new VendingService().faceResult(new FaceResultModel { body = new FaceResultBody { matched = "0", per_id = "M102" } });
             DateTime passTime = DateTime.MinValue;
             Assert.False(service.FacePass("M102", ref passTime));
         }

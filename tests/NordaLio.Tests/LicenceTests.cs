@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
 using NordaLio.DataContract;
 using NordaLio.StaticVariables;
 using Xunit;
@@ -38,6 +40,31 @@ namespace NordaLio.Tests
             service.ClearAllStation();
             Assert.Empty(service.GetOnlineClient());
             Assert.False(service.KeepLiveToServer(first.ClientGUID));
+        }
+
+        [Fact]
+        public void ServerTimeAndTheTimeServersDateAreAnswered()
+        {
+            Assert.InRange(service.GetServerDateTime(), DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
+
+            HttpListener timeServer = new HttpListener();
+            timeServer.Prefixes.Add("http://127.0.0.1:18735/");
+            timeServer.Start();
+            try
+            {
+                Task.Run(() =>
+                {
+                    HttpListenerContext context = timeServer.GetContext();
+                    context.Response.Headers["Date"] = "Tue, 15 Dec 2026 08:00:00 GMT";
+                    context.Response.Close();
+                });
+                Assert.Equal("Tue, 15 Dec 2026 08:00:00 GMT", service.GetTime());
+            }
+            finally
+            {
+                timeServer.Stop();
+            }
+            Assert.Equal("", service.GetTime());
         }
 
         [Fact]

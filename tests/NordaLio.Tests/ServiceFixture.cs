@@ -62,6 +62,12 @@ namespace NordaLio.Tests
             }
         }
 
+        public static long Count(string sql)
+        {
+            using (MySqlConnection connection = Open())
+                return Convert.ToInt64(new MySqlCommand(sql, connection).ExecuteScalar());
+        }
+
         private static MySqlConnection Open()
         {
             MySqlConnection connection = new MySqlConnection(ConfigurationManager.ConnectionStrings["NordaLio"].ConnectionString);

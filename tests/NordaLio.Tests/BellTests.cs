@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using NordaLio.DataContract;
+using TZXMCBussinessLibrary.Modules.ClockTelegraph;
+using ZenrarenSmartBellDeviceLibrary;
+using ZenrarenSmartBellDeviceLibrary.DelegateModel;
+using ZenrarenSmartBellDeviceLibrary.JieXinDaDevice;
+using Xunit;
+using BellBusinessManager = TzxSmartBellDeviceLibrary.BellBusinessManager;
+using BellPublicVariables = ZenrarenSmartBellDeviceLibrary.StaticVariables.PublicVariables;
+
+namespace NordaLio.Tests
+{
+    [Collection("service")]
+    public class BellTests
+    {
+        private readonly ILocalService service;
+
+        public BellTests(ServiceFixture fixture)
+        {
+            service = fixture.Client;
+        }
+
+        private static void Parameter(string key, string value)
+        {
+            TestDatabase.Execute("REPLACE INTO sys_parameter_setting (v_group, v_key, v_site_no, v_value) VALUES ('25', @p0, '', @p1)", key, value);
+        }
+
+        private static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void BellDevicesAnswerTheirRequestsAndTakeTheirData()
+        {
+            TestDatabase.Execute("DELETE FROM sys_parameter_setting WHERE v_group = '25'");
+            TestDatabase.Execute("DELETE FROM base_bzq_info");
+            TestDatabase.Execute("INSERT INTO base_bzq_info (v_id, v_ip_address) VALUES ('1', '127.0.0.21'), ('2', '127.0.0.22')");
+            Parameter("i_use_bzq", "0");
+            Assert.False(service.InstallBellDevice());
+            Assert.Null(ZENRARENBellDeviceManager.BellDeviceOpenRoom);
+
+            Parameter("i_use_bzq", "1");
+            Parameter("i_bzq_type", "1050");
+            Parameter("i_bzq_port", FreePort().ToString());
+            Assert.True(service.InstallBellDevice());
+            try
+            {
+                string text;
+                BellDeviceOpenRoomResult request = new BellDeviceOpenRoomResult { bellDeviceInfo = new BellDeviceInfo { strDeviceID = "1", strDeviceIPAddress = "127.0.0.21" }, strBzCardID = "R101", strKeRenCardID = "H88" };
+                Assert.Equal(0, ZENRARENBellDeviceManager.BellDeviceOpenRoom(request, out text));
+                Assert.Equal(new object[] { "1", "127.0.0.21", "R101", "H88" }, ClockTelegraphOperation.Instance.CallsOf("StartOpenTable").Last().Args);
+
+                Assert.False(service.ConnectionBellDevice("bell-7"));
+                JieXinDaBellManager.JieXinDaBellManage.AddDeviceFromOnline("bell-7");
+                Assert.True(service.ConnectionBellDevice("bell-7"));
+
+                TestDatabase.Execute("DELETE FROM emp_staff_info");
+                TestDatabase.Execute("INSERT INTO emp_staff_info (v_no, v_name, emp_no, emp_name) VALUES ('007', 'Staff G', '007', 'Staff G'), ('008', 'Staff H', '008', 'Staff H')");
+                BellPublicVariables.ZENRARENBellDeviceManufacturer = ZENRARENBellDeviceManufacturerEnum.管理终端;
+                Equs.SentData.Clear();
+                service.DownloadData(3, new List<string> { "2" });
+                Stopwatch watch = Stopwatch.StartNew();
+                BellDrviceDataRetrunModel state;
+                while (!(state = service.GetBellDrviceDataDownloadRes()).DownloadCompleted && watch.ElapsedMilliseconds < 10000)
+                    Thread.Sleep(50);
+                Assert.True(state.DownloadCompleted);
+                Assert.Equal(new[] { "Staff G", "Staff H" }, Equs.SentData[2].Data.IF8DlJishiType.Select(g => g.Name));
+                Assert.False(Equs.SentData.ContainsKey(1));
+
+                Assert.False(service.SendText("9", "hello"));
+                JieXinDaBellManager.JieXinDaBellManage.AddDeviceFromOnline("127.0.0.22");
+                Assert.True(service.SendText("2", "Room 2 please"));
+                Assert.Contains("Room 2 please", BellBusinessManager.SentTexts[2]);
+            }
+            finally
+            {
+                Assert.True(service.UnInstallBellDevice());
+            }
+        }
+    }
+}

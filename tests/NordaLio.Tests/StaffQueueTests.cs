@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using System.Linq;
+using NordaLio.DataContract;
+using Xunit;
+
+namespace NordaLio.Tests
+{
+    [Collection("service")]
+    public class StaffQueueTests
+    {
+        private readonly ILocalService service;
+
+        public StaffQueueTests(ServiceFixture fixture)
+        {
+            service = fixture.Client;
+        }
+
+        private List<int> Queue()
+        {
+            return service.GetServerWordUserSort(1).Select(s => s.staff_pk).ToList();
+        }
+
+        [Fact]
+        public void QueueIsBuiltServedAndReordered()
+        {
+            foreach (string table in new[] { "base_server_work_role", "emp_staff_info", "base_server_work_user", "base_server_item_info", "base_server_work" })
+                TestDatabase.Execute("DELETE FROM " + table);
+            TestDatabase.Execute("INSERT INTO base_server_work_role (pk, v_nmae, i_roster_type, i_enable_clockin) VALUES (1, 'Foot massage', 0, 0)");
+            TestDatabase.Execute("INSERT INTO emp_staff_info (pk, v_no, v_name, i_gender, i_serve_state) VALUES (1,'001','Staff A',0,2),(2,'002','Staff B',1,2),(3,'003','Staff C',0,1)");
+            TestDatabase.Execute("INSERT INTO base_server_work_user (i_role, i_staff) VALUES (1,1),(1,2),(1,3)");
+            TestDatabase.Execute("INSERT INTO base_server_item_info (pk, v_no, v_name, s_name, i_work_role) VALUES (1,'S01','Foot massage 60','Foot massage 60',1)");
+
+            service.StartCurrentUserWork();
+            List<int> queue = Queue();
+            Assert.Equal(new[] { 1, 2, 3 }, queue.OrderBy(pk => pk));
+            Assert.Equal(1, TestDatabase.Count("SELECT COUNT(*) FROM base_server_work"));
+
+            ServerStaffWorkModel next = service.GetNextWordUser(1);
+            int first = queue.First(pk => pk != 3);
+            Assert.Equal(first, next.staff_pk);
+            Assert.Equal(first, Queue().Last());
+
+            Assert.True(service.ResetWordUserBell(1, 3, 1));
+            Assert.Equal(3, Queue().First());
+            int second = Queue()[1];
+            Assert.True(service.AdjustmentWordUserQueue(1, second, true));
+            Assert.Equal(second, Queue().First());
+            Assert.False(service.AdjustmentWordUserQueue(1, second, true));
+
+            Assert.Null(service.GetNextWordUser(999));
+            Assert.Empty(service.GetServerWordUserSort(999));
+        }
+    }
+}

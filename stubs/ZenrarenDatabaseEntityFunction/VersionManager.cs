@@ -13,6 +13,7 @@ namespace ZenrarenDatabaseEntityFunction.VersionManager
     public class VersionManage
     {
         public VersionManage() { }
-        public ZenrarenDatabaseEntityFunction.VersionManager.SoftVersionType CurrentSoftVersion { get; set; }
+        /// <summary>The edition that runs: this service is the foot-bath shop's.</summary>
+        public ZenrarenDatabaseEntityFunction.VersionManager.SoftVersionType CurrentSoftVersion { get; set; } = SoftVersionType.FootBath;
     }
 }

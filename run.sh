@@ -5,7 +5,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 database() {
-  mysqladmin -uroot ping --silent 2>/dev/null || { service mariadb start || service mysql start; } >/dev/null
+  mysqladmin -uroot ping >/dev/null 2>&1 || { service mariadb start || service mysql start; } >/dev/null
   mysql -uroot -e "CREATE USER IF NOT EXISTS 'nordalio'@'127.0.0.1' IDENTIFIED BY 'nordalio';
     GRANT ALL ON *.* TO 'nordalio'@'127.0.0.1'; CREATE DATABASE IF NOT EXISTS $1;"
   mysql -uroot "$1" < stubs/schema.sql

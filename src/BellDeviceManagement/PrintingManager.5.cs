@@ -12,6 +12,7 @@ using ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement;
 using ZenrarenDatabaseEntityFunction.BLL.BillsManagement;
 using ZenrarenDatabaseEntityFunction.BLL.FrontSettingManagement;
 using ZenrarenDatabaseEntityFunction.BLL.SystemManagement;
+using ZenrarenDatabaseEntityFunction.BLL.WorkParamenterSetting;
 using ZENRARENCommonFunction.Common;
 using TZXMCBussinessLibrary.Models.Model;
 using TZXMCBussinessLibrary.Modules.ParameterSetting;

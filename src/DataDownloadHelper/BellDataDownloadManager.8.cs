@@ -4,11 +4,16 @@ using Newtonsoft.Json;
 using System.Windows;
 
 using System.ServiceModel;
+using ZenrarenCommonFunction.DataToJson;
 using ZenrarenScsyndataLibrary;
+using ZenrarenCommonFunction.OrderNumber;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
 using System.Timers;
+using ZenrarenCommonFunction.DateTimeHelper;
+using ZenrarenCommonFunction.Windows;
 using ZenrarenDatabaseEntityFunction;
+using ZenrarenCommonFunction.CommonReadAndWrite;
 namespace NordaLio.DataDownloadHelper
 {
     public partial class BellDataDownloadManager

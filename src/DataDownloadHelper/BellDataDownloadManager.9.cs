@@ -2,11 +2,26 @@ using System;
 using System.Threading.Tasks;
 using System.Windows;
 using ZenrarenDatabaseEntityFunction;
+using ZENRARENScsyndataLibrary;
 using ZenrarenSmartBellDeviceLibrary;
 using System.Net.NetworkInformation;
 using Newtonsoft.Json;
+using NordaLio.Model.DownloadModel;
+using Model.XFInterface.JsonParam;
+using NordaLio.Model.DownloadModel.V3;
+using NordaLio.Model.DownloadModel.V3.Json;
+using ZENRARENCommonFunction.CommonFunction;
+using NordaLio.Model.AppMemProLocalServer;
+using NordaLio.BellServiceImplTask;
+using Interface.HotelServices;
 using System.Runtime.Serialization.Json;
+using NordaLio.Model.BellMonitorTask;
+using TZXMCBussinessLibrary.MessageDialogModule;
+using TZXMCBussinessLibrary.Module.MessageDialogModule;
+using ZENRARENScsyndataLibrary.ProcedureEntity.V3;
 using System.CodeDom;
+using TZXMCBussinessLibrary.TemporaryOperation;
+using NordaLio.SinaMessage;
 
 namespace NordaLio.DataDownloadHelper
 {

@@ -11,8 +11,15 @@ using Newtonsoft.Json;
 using System.Runtime.CompilerServices;
 using ZenrarenScsyndataLibrary;
 using NordaLio.DataContract;
+using NordaLio.HttpManagement;
+using ZenrarenMcBossAssistantLibrary.McbossReadNetcs;
 using NordaLio.LicenseManagement;
 using NordaLio.ShopManagement;
+using NordaLio.TimingTaskManagement;
+using NordaLio.Utility;
+using NordaLio.WpfUalpUiMessageItemManager;
+using NordaLio.WpfUalpUiServiceItemManager;
+using NordaLio.WpfUalpUpdateManager;
 
 namespace NordaLio.ShopManagement
 {

@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using ZenrarenDatabaseEntityFunction;
 using ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement;
+using ZenrarenDatabaseEntityFunction.BLL.ItemManagement;
 using ZenrarenDatabaseEntityFunction.BLL.Login;
 
 using TZXMCBussinessLibrary.Modules.EmployeeManagerMCB;

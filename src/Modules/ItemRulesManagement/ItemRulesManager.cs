@@ -3,13 +3,18 @@ using System.Collections.Generic;
 using System.Linq;
 using ZenrarenDatabaseEntityFunction;
 using ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement;
+using ZenrarenDatabaseEntityFunction.BLL.ItemManagement;
 using ZenrarenDatabaseEntityFunction.BLL.Login;
 using TZXMCBussinessLibrary.Modules.EmployeeManagerMCB;
 using TZXMCBussinessLibrary.Modules.ItemsManager;
 using TZXMCBussinessLibrary.Modules.RulesManager;
 
+using ZenrarenDatabaseEntityFunction.BLL.RoomManagement;
 using ZENRARENCommonFunction.Log;
 using TZXMCBussinessLibrary.Modules.StaticVariables;
+using ZenrarenDatabaseEntityFunction.BLL.RentRoomManagement;
+using TZXMCBussinessLibrary.Modules.RefreshCardManager;
+using ZenrarenDatabaseEntityFunction.BLL.ExtendManagement;
 
 using TZXMCBussinessLibrary.Modules.ZenrarenPayManager;
 using System.Windows.Threading;

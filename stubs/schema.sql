@@ -223,6 +223,25 @@ CREATE TABLE IF NOT EXISTS base_hand_info (
     i_room_area_pk INT NULL
 ) DEFAULT CHARSET = utf8mb4;
 
+-- The shop's company record printed on receipts.
+CREATE TABLE IF NOT EXISTS sys_comp_info (
+    pk INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    v_company VARCHAR(128) NULL,
+    v_company_address VARCHAR(255) NULL,
+    v_company_tel VARCHAR(64) NULL
+) DEFAULT CHARSET = utf8mb4;
+
+-- Printers per goods type and room area.
+CREATE TABLE IF NOT EXISTS base_goods_type_print (
+    pk INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    i_room_area_pk INT NOT NULL,
+    i_goods_type_pk INT NOT NULL,
+    i_is_print INT NULL,
+    i_print_num INT NULL,
+    i_print_type INT NULL,
+    v_print_name VARCHAR(255) NULL
+) DEFAULT CHARSET = utf8mb4;
+
 -- Printers: by object (hand, room or area pk), station number and use.
 CREATE TABLE IF NOT EXISTS base_hand_type_parameter (
     pk INT NOT NULL AUTO_INCREMENT PRIMARY KEY,

@@ -9,7 +9,14 @@ namespace TZXMCBussinessLibrary.BLL.Print
     public class GoodTypePrintManagement
     {
         public static TZXMCBussinessLibrary.BLL.Print.GoodTypePrintManagement Instance { get; set; } = new GoodTypePrintManagement();
-        public TZXMCBussinessLibrary.BLL.Print.GoodTypePrintManagement_GetGoodTypePrint_Result GetGoodTypePrint(object p0, object p1) { throw new NotImplementedException("GoodTypePrintManagement.GetGoodTypePrint"); }
+
+        /// <summary>The printer set up for a goods type in a room area, or null when none is.</summary>
+        public TZXMCBussinessLibrary.BLL.Print.GoodTypePrintManagement_GetGoodTypePrint_Result GetGoodTypePrint(object roomAreaPk, object goodsTypePk)
+        {
+            return ZenrarenDatabaseEntityFunction.Db.First<GoodTypePrintManagement_GetGoodTypePrint_Result>(
+                "SELECT i_is_print, i_print_num, i_print_type, v_print_name FROM base_goods_type_print WHERE i_room_area_pk = @roomAreaPk AND i_goods_type_pk = @goodsTypePk ORDER BY pk LIMIT 1",
+                new { roomAreaPk, goodsTypePk });
+        }
     }
 
     public class GoodTypePrintManagement_GetGoodTypePrint_Result

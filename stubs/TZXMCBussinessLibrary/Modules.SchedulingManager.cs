@@ -1,4 +1,5 @@
-// Stand-in for the host's shift scheduling (排班) module; the host's schedule is not rebuilt here.
+// Stand-in for the host's shift scheduling (排班) module; the host's schedule is not rebuilt here: no schedule is loaded,
+// so no scheduled technician is found.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -8,8 +9,8 @@ namespace TZXMCBussinessLibrary.Modules.SchedulingManager
     public static class SchedulingWorkManager
     {
         public static List<ZenrarenSmartBellDeviceLibrary.DelegateModel.WordStaffInfo> m_trueWorkList { get; set; }
-        public static TZXMCBussinessLibrary.Modules.SchedulingManager.SchedulingWorkManager_getEmpLoaded_Result getEmpLoaded(int p0, string p1, int p2, bool p3) { throw new NotImplementedException("SchedulingWorkManager.getEmpLoaded (the host's shift scheduling)"); }
-        public static void LoadWorkInfo() { throw new NotImplementedException("SchedulingWorkManager.LoadWorkInfo (the host's shift scheduling)"); }
+        public static TZXMCBussinessLibrary.Modules.SchedulingManager.SchedulingWorkManager_getEmpLoaded_Result getEmpLoaded(int itemPk, string billNo, int mode, bool replace) { return null; }
+        public static void LoadWorkInfo() { m_trueWorkList = new List<ZenrarenSmartBellDeviceLibrary.DelegateModel.WordStaffInfo>(); }
         public static void ServeUpShifOverlap() { throw new NotImplementedException("SchedulingWorkManager.ServeUpShifOverlap (the host's shift scheduling; reached by no operation)"); }
     }
 

@@ -86,7 +86,10 @@ namespace ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement
     public class CompanyManager
     {
         public static ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement.CompanyManager Instance { get; set; } = new CompanyManager();
-        public List<ZenrarenDatabaseEntityFunction.sys_comp_info> getGsxxLBList() { throw new NotImplementedException("CompanyManager.getGsxxLBList"); }
+        public List<ZenrarenDatabaseEntityFunction.sys_comp_info> getGsxxLBList()
+        {
+            return Db.Query<ZenrarenDatabaseEntityFunction.sys_comp_info>("SELECT * FROM sys_comp_info ORDER BY pk");
+        }
     }
 
     public class DepartmentManager

@@ -13,6 +13,7 @@ database() {
 case "${1:-}" in
   test)
     database nordalio_test
+    export XDG_DATA_HOME="$(mktemp -d)"   # the tests' own local application data (licence status, logs)
     dotnet build tests/NordaLio.Tests -c Release -nologo -v q
     runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
     mono "$runner" tests/NordaLio.Tests/bin/Release/net48/NordaLio.Tests.dll -parallel none ;;

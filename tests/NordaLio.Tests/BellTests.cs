@@ -59,6 +59,9 @@ namespace NordaLio.Tests
                 BellDeviceOpenRoomResult request = new BellDeviceOpenRoomResult { bellDeviceInfo = new BellDeviceInfo { strDeviceID = "1", strDeviceIPAddress = "127.0.0.21" }, strBzCardID = "R101", strKeRenCardID = "H88" };
                 Assert.Equal(0, ZENRARENBellDeviceManager.BellDeviceOpenRoom(request, out text));
                 Assert.Equal(new object[] { "1", "127.0.0.21", "R101", "H88" }, ClockTelegraphOperation.Instance.CallsOf("StartOpenTable").Last().Args);
+                ClockTelegraphOperation.Instance.Succeeds = false;
+                Assert.NotEqual(0, ZENRARENBellDeviceManager.BellDeviceOpenRoom(request, out text));
+                ClockTelegraphOperation.Instance.Succeeds = true;
 
                 Assert.False(service.ConnectionBellDevice("bell-7"));
                 JieXinDaBellManager.JieXinDaBellManage.AddDeviceFromOnline("bell-7");

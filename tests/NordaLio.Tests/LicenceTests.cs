@@ -68,6 +68,29 @@ namespace NordaLio.Tests
         }
 
         [Fact]
+        public void TrialRunsOutAfterItsDays()
+        {
+            ClientStation station = Station("AA-00-00-00-00-06");
+            string fiveDaysAgo = DateTime.Now.AddDays(-5).ToString("yyyy-MM-dd HH:mm:ss");
+            try
+            {
+                TestDatabase.Execute("UPDATE sys_ef_constant SET v_value = @p0 WHERE v_key = 'ServerAccount'", "8;" + fiveDaysAgo);
+                LicenseData licence = service.GetLicense(station);
+                Assert.Equal(ELicenseStatus.Normal, licence.LicenseStatus);
+                Assert.Contains("3", licence.LicenseInfo);
+
+                TestDatabase.Execute("UPDATE sys_ef_constant SET v_value = @p0 WHERE v_key = 'ServerAccount'", "4;" + fiveDaysAgo);
+                Assert.Equal(ELicenseStatus.TrialOut, service.GetLicense(station).LicenseStatus);
+                Assert.Equal(ELicenseStatus.TrialOut, service.GetLicense(station).LicenseStatus);
+            }
+            finally
+            {
+                TestDatabase.Execute("UPDATE sys_ef_constant SET v_value = @p0 WHERE v_key = 'ServerAccount'", "15;" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                Common.ConfigManager.SetSoftLicensStatus("");
+            }
+        }
+
+        [Fact]
         public void GetLicenseWithoutStationGuidIsInvalid()
         {
             ClientStation station = Station("AA-00-00-00-00-03");

@@ -20,17 +20,29 @@ namespace NordaLio.Tests
             return service.GetServerWordUserSort(1).Select(s => s.staff_pk).ToList();
         }
 
-        [Fact]
-        public void QueueIsBuiltServedAndReordered()
+        private void StartQueue(int clockIn, string staffStates)
         {
             foreach (string table in new[] { "base_server_work_role", "emp_staff_info", "base_server_work_user", "base_server_item_info", "base_server_work" })
                 TestDatabase.Execute("DELETE FROM " + table);
-            TestDatabase.Execute("INSERT INTO base_server_work_role (pk, v_nmae, i_roster_type, i_enable_clockin) VALUES (1, 'Foot massage', 0, 0)");
-            TestDatabase.Execute("INSERT INTO emp_staff_info (pk, v_no, v_name, i_gender, i_serve_state) VALUES (1,'001','Staff A',0,2),(2,'002','Staff B',1,2),(3,'003','Staff C',0,1)");
+            TestDatabase.Execute("INSERT INTO base_server_work_role (pk, v_nmae, i_roster_type, i_enable_clockin) VALUES (1, 'Foot massage', 0, @p0)", clockIn);
+            TestDatabase.Execute("INSERT INTO emp_staff_info (pk, v_no, v_name, i_gender, i_serve_state) VALUES " + staffStates);
             TestDatabase.Execute("INSERT INTO base_server_work_user (i_role, i_staff) VALUES (1,1),(1,2),(1,3)");
             TestDatabase.Execute("INSERT INTO base_server_item_info (pk, v_no, v_name, s_name, i_work_role) VALUES (1,'S01','Foot massage 60','Foot massage 60',1)");
-
             service.StartCurrentUserWork();
+        }
+
+        [Fact]
+        public void ClockInRoleServesOnlyClockedInStaff()
+        {
+            StartQueue(1, "(1,'001','Staff A',0,2),(2,'002','Staff B',1,5),(3,'003','Staff C',0,4)");
+            Assert.Equal(2, service.GetNextWordUser(1).staff_pk);
+            Assert.Equal(2, Queue().Last());
+        }
+
+        [Fact]
+        public void QueueIsBuiltServedAndReordered()
+        {
+            StartQueue(0, "(1,'001','Staff A',0,2),(2,'002','Staff B',1,2),(3,'003','Staff C',0,1)");
             List<int> queue = Queue();
             Assert.Equal(new[] { 1, 2, 3 }, queue.OrderBy(pk => pk));
             Assert.Equal(1, TestDatabase.Count("SELECT COUNT(*) FROM base_server_work"));

@@ -13,11 +13,6 @@ namespace ZenrarenDatabaseEntityFunction
         }
     }
 
-    public enum EPrintType
-    {
-        Report_58, Report_80
-    }
-
     public enum RoomStatus
     {
         Havein

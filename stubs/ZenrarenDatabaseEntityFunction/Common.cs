@@ -44,7 +44,7 @@ namespace ZenrarenDatabaseEntityFunction.Common
             if (string.IsNullOrEmpty(dbPath))
             {
                 string localData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-                string installPath = ReadIniValue(Path.Combine(localData, "MemPro", ".install.ini"), "File", "DataPath");
+                string installPath = new ZENRARENCommonFunction.Common.IniFileManager(Path.Combine(localData, "MemPro", ".install.ini")).iniReadValue("File", "DataPath");
                 return string.IsNullOrEmpty(installPath) ? Path.Combine(localData, "NordaLio") : installPath;
             }
             return dbPath;
@@ -91,31 +91,6 @@ namespace ZenrarenDatabaseEntityFunction.Common
         public static void SetServerHost(string host)
         {
             serverHost = host;
-        }
-
-        private static string ReadIniValue(string file, string section, string key)
-        {
-            if (!File.Exists(file))
-            {
-                return "";
-            }
-            string current = "";
-            foreach (string raw in File.ReadAllLines(file))
-            {
-                string line = raw.Trim();
-                if (line.StartsWith("[") && line.EndsWith("]"))
-                {
-                    current = line.Substring(1, line.Length - 2).Trim();
-                    continue;
-                }
-                int equals = line.IndexOf('=');
-                if (equals > 0 && string.Equals(current, section, StringComparison.OrdinalIgnoreCase)
-                    && string.Equals(line.Substring(0, equals).Trim(), key, StringComparison.OrdinalIgnoreCase))
-                {
-                    return line.Substring(equals + 1).Trim();
-                }
-            }
-            return "";
         }
     }
 

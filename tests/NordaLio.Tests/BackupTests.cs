@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -17,14 +16,6 @@ namespace NordaLio.Tests
         public BackupTests(ServiceFixture fixture)
         {
             service = fixture.Client;
-        }
-
-        private static bool WaitFor(Func<bool> condition, int seconds)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!condition() && watch.Elapsed.TotalSeconds < seconds)
-                Thread.Sleep(100);
-            return condition();
         }
 
         [Fact]
@@ -45,10 +36,10 @@ namespace NordaLio.Tests
                 Assert.DoesNotContain(service.GetOnlineClient(), c => c.ClientMAC == station.ClientMAC);
 
                 string backups = Path.Combine(dbPath, "DataBackup", "AutoBackup", "FootBath");
-                Assert.True(WaitFor(() => Directory.Exists(backups) && Directory.GetFiles(backups, "nordalio_test_*.sql").Any(), 30));
+                Assert.True(ServiceFixture.WaitFor(() => Directory.Exists(backups) && Directory.GetFiles(backups, "nordalio_test_*.sql").Any(), 30));
                 Assert.Contains("CREATE TABLE `sys_shop_reg_info`", File.ReadAllText(Directory.GetFiles(backups, "*.sql").First()));
 
-                Assert.True(WaitFor(() => Directory.GetFiles(oss, "db_*.zip").Length == 5, 30));
+                Assert.True(ServiceFixture.WaitFor(() => Directory.GetFiles(oss, "db_*.zip").Length == 5, 30));
                 Assert.Equal(Enumerable.Range(3, 5).Select(i => "db_" + today + i.ToString("00") + ".zip"),
                     Directory.GetFiles(oss, "db_*.zip").Select(Path.GetFileName).OrderBy(n => n));
             }

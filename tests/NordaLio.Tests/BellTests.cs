@@ -1,9 +1,5 @@
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using NordaLio.DataContract;
 using TZXMCBussinessLibrary.Modules.ClockTelegraph;
 using ZenrarenSmartBellDeviceLibrary;
@@ -30,15 +26,6 @@ namespace NordaLio.Tests
             TestDatabase.Execute("REPLACE INTO sys_parameter_setting (v_group, v_key, v_site_no, v_value) VALUES ('25', @p0, '', @p1)", key, value);
         }
 
-        private static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         [Fact]
         public void BellDevicesAnswerTheirRequestsAndTakeTheirData()
         {
@@ -51,7 +38,7 @@ namespace NordaLio.Tests
 
             Parameter("i_use_bzq", "1");
             Parameter("i_bzq_type", "1050");
-            Parameter("i_bzq_port", FreePort().ToString());
+            Parameter("i_bzq_port", ServiceFixture.FreePort().ToString());
             Assert.True(service.InstallBellDevice());
             try
             {
@@ -72,11 +59,7 @@ namespace NordaLio.Tests
                 BellPublicVariables.ZENRARENBellDeviceManufacturer = ZENRARENBellDeviceManufacturerEnum.管理终端;
                 Equs.SentData.Clear();
                 service.DownloadData(3, new List<string> { "2" });
-                Stopwatch watch = Stopwatch.StartNew();
-                BellDrviceDataRetrunModel state;
-                while (!(state = service.GetBellDrviceDataDownloadRes()).DownloadCompleted && watch.ElapsedMilliseconds < 10000)
-                    Thread.Sleep(50);
-                Assert.True(state.DownloadCompleted);
+                Assert.True(ServiceFixture.WaitFor(() => service.GetBellDrviceDataDownloadRes().DownloadCompleted, 10));
                 Assert.Equal(new[] { "Staff G", "Staff H" }, Equs.SentData[2].Data.IF8DlJishiType.Select(g => g.Name));
                 Assert.False(Equs.SentData.ContainsKey(1));
 

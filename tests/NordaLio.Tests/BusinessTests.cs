@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.Threading;
 using TZXMCBossAssistantLibrary;
 using Xunit;
 
@@ -42,9 +40,7 @@ namespace NordaLio.Tests
         public void BusinessHoursReachTheBusinessLayer()
         {
             service.SetBussinessTime("09:30", "23:00");
-            Stopwatch watch = Stopwatch.StartNew();
-            while (BossDataServiceTask.BussinessEndTime != "23:00" && watch.ElapsedMilliseconds < 5000)
-                Thread.Sleep(20);
+            ServiceFixture.WaitFor(() => BossDataServiceTask.BussinessEndTime == "23:00", 5);
             Assert.Equal("09:30", BossDataServiceTask.BussinessStartTime);
             Assert.Equal("23:00", BossDataServiceTask.BussinessEndTime);
         }

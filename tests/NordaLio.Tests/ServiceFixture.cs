@@ -1,5 +1,7 @@
 using System;
 using System.Configuration;
+using System.Diagnostics;
+using System.Threading;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
@@ -17,13 +19,27 @@ namespace NordaLio.Tests
         public ServiceFixture()
         {
             TestDatabase.Reset();
+            string address = "http://127.0.0.1:" + FreePort() + "/NordaLio/LocalService";
+            Host = Program.Open(address);
+            Client = new ChannelFactory<ILocalService>(new BasicHttpBinding { MaxReceivedMessageSize = 1 << 20 }, address).CreateChannel();
+        }
+
+        public static int FreePort()
+        {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            string address = "http://127.0.0.1:" + port + "/NordaLio/LocalService";
-            Host = Program.Open(address);
-            Client = new ChannelFactory<ILocalService>(new BasicHttpBinding { MaxReceivedMessageSize = 1 << 20 }, address).CreateChannel();
+            return port;
+        }
+
+        /// <summary> Polls until the condition holds or the seconds have passed; answers the condition. </summary>
+        public static bool WaitFor(Func<bool> condition, int seconds)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition() && watch.Elapsed.TotalSeconds < seconds)
+                Thread.Sleep(50);
+            return condition();
         }
 
         public void Dispose()

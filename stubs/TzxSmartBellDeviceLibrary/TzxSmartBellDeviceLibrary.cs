@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TzxSmartBellDeviceLibrary.StaticVariables;
-using ZenrarenSmartBellDeviceLibrary.JieXinDaDevice;
 
 namespace TzxSmartBellDeviceLibrary
 {
@@ -46,11 +45,7 @@ namespace TzxSmartBellDeviceLibrary
                 }
                 list.Add(content);
             }
-            Dictionary<string, DateTime> online = JieXinDaBellManager.JieXinDaBellManage.OnlineDevicesDic;
-            lock (online)
-            {
-                return ipAddress != null && online.ContainsKey(ipAddress);
-            }
+            return ZenrarenSmartBellDeviceLibrary.BellDevices.IsOnline(ipAddress);
         }
     }
 
@@ -83,21 +78,13 @@ namespace TzxSmartBellDeviceLibrary
     {
         public Equs() { }
 
-        protected override void Report(string message)
+        protected override Action<string> ReportCallback
         {
-            if (PublicVariables.TZXBellDeviceManufacturer != TZXBellDeviceManufacturerEnum.JXDBell)
+            get
             {
-                base.Report(message);
-                return;
-            }
-            Action<string> callback = Model.JieXinDa.JXDBellBusinessManager.message_callback;
-            if (callback == null)
-            {
-                return;
-            }
-            foreach (Action<string> handler in callback.GetInvocationList().Distinct())
-            {
-                handler(message);
+                return PublicVariables.TZXBellDeviceManufacturer == TZXBellDeviceManufacturerEnum.JXDBell
+                    ? Model.JieXinDa.JXDBellBusinessManager.message_callback
+                    : base.ReportCallback;
             }
         }
     }

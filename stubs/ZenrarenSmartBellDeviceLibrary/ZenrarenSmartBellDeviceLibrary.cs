@@ -212,11 +212,19 @@ namespace ZenrarenSmartBellDeviceLibrary
         }
 
         /// <summary>
-        /// Reports a download message to each distinct subscriber of message_callback.
+        /// Where download messages go: the session's message_callback.
         /// </summary>
-        protected virtual void Report(string message)
+        protected virtual Action<string> ReportCallback
         {
-            Action<string> callback = message_callback;
+            get { return message_callback; }
+        }
+
+        /// <summary>
+        /// Reports a download message to each distinct subscriber of ReportCallback.
+        /// </summary>
+        private void Report(string message)
+        {
+            Action<string> callback = ReportCallback;
             if (callback == null)
             {
                 return;

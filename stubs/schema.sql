@@ -242,6 +242,16 @@ CREATE TABLE IF NOT EXISTS base_goods_type_print (
     v_print_name VARCHAR(255) NULL
 ) DEFAULT CHARSET = utf8mb4;
 
+-- Prestore (service and goods) items of the open bills: the staff serving (v_item_id) and the room.
+CREATE TABLE IF NOT EXISTS bill_prestore_item (
+    pk INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    v_bills_no VARCHAR(64) NULL,
+    v_item_id VARCHAR(32) NULL,
+    v_item_name VARCHAR(128) NULL,
+    v_room_no VARCHAR(32) NULL,
+    i_room_pk INT NULL
+) DEFAULT CHARSET = utf8mb4;
+
 -- Printers: by object (hand, room or area pk), station number and use.
 CREATE TABLE IF NOT EXISTS base_hand_type_parameter (
     pk INT NOT NULL AUTO_INCREMENT PRIMARY KEY,

@@ -116,12 +116,8 @@ namespace TzxSmartBellDeviceLibrary
         /// <summary>The staff member with this number, or null.</summary>
         public TzxSmartBellDeviceLibrary.TzxBusFacade_EmployeeManager_Result_GetModel_Result GetModel(string staffNo)
         {
-            var staff = TzxDatabaseEntityFunction.BLL.EmployeeManagement.EmployeeManager.Instance.GetEmployeeInfoModelList()?.FirstOrDefault(e => e.v_no == staffNo);
-            if (staff == null)
-            {
-                return null;
-            }
-            return new TzxBusFacade_EmployeeManager_Result_GetModel_Result { i_type = staff.i_type, v_employee_voice = staff.v_no };
+            return ZenrarenDatabaseEntityFunction.Db.First<TzxBusFacade_EmployeeManager_Result_GetModel_Result>(
+                "SELECT i_type, v_no AS v_employee_voice FROM emp_staff_info WHERE v_no = @staffNo ORDER BY pk LIMIT 1", new { staffNo });
         }
     }
 
@@ -133,29 +129,18 @@ namespace TzxSmartBellDeviceLibrary
 
     public class TzxBusFacade_PrestoreManager_Result
     {
-        /// <summary>The open service item of the staff member with this number, or null.</summary>
+        /// <summary>The open service item of the staff member with this number, or null; its bell number is its room's.</summary>
         public TzxSmartBellDeviceLibrary.TzxBusFacade_PrestoreManager_Result_GetModel_Result GetModel(string staffNo)
         {
-            var rooms = TzxDatabaseEntityFunction.BLL.BaseDataManagement.RoomInfoManager.Instance.GetRoomInfoModelList();
-            if (rooms == null)
-            {
-                return null;
-            }
-            foreach (var room in rooms)
-            {
-                var items = TzxDatabaseEntityFunction.BLL.BillsManagement.BillsManager.Instance.GetoomHandPrestoreItemModelList(room.pk, false);
-                if (items != null && items.Any(i => i.v_item_id == staffNo))
-                {
-                    return new TzxBusFacade_PrestoreManager_Result_GetModel_Result { bell_number = room.v_no };
-                }
-            }
-            return null;
+            return ZenrarenDatabaseEntityFunction.Db.First<TzxBusFacade_PrestoreManager_Result_GetModel_Result>(
+                "SELECT r.v_no AS bell_number FROM bill_prestore_item p JOIN base_room_Info r ON r.pk = p.i_room_pk WHERE p.v_item_id = @staffNo ORDER BY p.pk LIMIT 1",
+                new { staffNo });
         }
     }
 
     public class TzxBusFacade_PrestoreManager_Result_GetModel_Result
     {
-        public object bell_number { get; set; }
+        public string bell_number { get; set; }
     }
 
     public class TzxBusFacade_RoomInfoManager_Result
@@ -163,18 +148,14 @@ namespace TzxSmartBellDeviceLibrary
         /// <summary>The room with this key, or null; its bell number is the room number.</summary>
         public TzxSmartBellDeviceLibrary.TzxBusFacade_RoomInfoManager_Result_GetRoomModel_Result GetRoomModel(int roomPk)
         {
-            var room = TzxDatabaseEntityFunction.BLL.BaseDataManagement.RoomInfoManager.Instance.GetRoomInfoModelList()?.FirstOrDefault(r => r.pk != null && Convert.ToInt32(r.pk) == roomPk);
-            if (room == null)
-            {
-                return null;
-            }
-            return new TzxBusFacade_RoomInfoManager_Result_GetRoomModel_Result { bell_number = room.v_no, i_status = room.i_status };
+            return ZenrarenDatabaseEntityFunction.Db.First<TzxBusFacade_RoomInfoManager_Result_GetRoomModel_Result>(
+                "SELECT v_no AS bell_number, i_status FROM base_room_Info WHERE pk = @roomPk", new { roomPk });
         }
     }
 
     public class TzxBusFacade_RoomInfoManager_Result_GetRoomModel_Result
     {
-        public object bell_number { get; set; }
+        public string bell_number { get; set; }
         public int i_status { get; set; }
     }
 }

@@ -20,7 +20,7 @@ namespace ZenrarenDatabaseEntityFunction
             "base_department_info", "base_goods_type", "base_goods_info", "base_goods_inventory", "base_server_item_info",
             "base_server_work_role", "base_server_work_user", "base_server_work", "emp_staff_info", "emp_commission_record",
             "base_room_type", "base_room_area", "base_room_Info", "base_hand_type_parameter", "base_hardware_equip_info",
-            "base_user_account", "bill_order_data", "base_hand_info", "sys_comp_info", "base_goods_type_print"
+            "base_user_account", "bill_order_data", "base_hand_info", "sys_comp_info", "base_goods_type_print", "bill_prestore_item"
         };
 
         internal static string ConnectionString

@@ -67,6 +67,17 @@ namespace NordaLio.Tests
                 JieXinDaBellManager.JieXinDaBellManage.AddDeviceFromOnline("127.0.0.22");
                 Assert.True(service.SendText("2", "Room 2 please"));
                 Assert.Contains("Room 2 please", BellBusinessManager.SentTexts[2]);
+
+                TestDatabase.Execute("DELETE FROM base_room_Info");
+                TestDatabase.Execute("DELETE FROM bill_prestore_item");
+                TestDatabase.Execute("INSERT INTO base_room_Info (pk, v_no, i_status) VALUES (31, 'R31', 1), (32, 'R32', 1)");
+                TestDatabase.Execute("UPDATE base_bzq_info SET i_room_pk = 31 WHERE v_id = '2'");
+                TestDatabase.Execute("INSERT INTO emp_staff_info (v_no, v_name, i_type) VALUES ('12', 'Consultant', 1)");
+                TestDatabase.Execute("INSERT INTO bill_prestore_item (v_item_id, i_room_pk) VALUES ('12', 31)");
+                Assert.False(service.SendSound("2", "Tz:12,welcome"));
+                TestDatabase.Execute("UPDATE bill_prestore_item SET i_room_pk = 32");
+                Assert.True(service.SendSound("2", "Tz:12,welcome"));
+                Assert.Equal(new[] { "Tz:12,welcome" }, BellBusinessManager.SentSounds[2]);
             }
             finally
             {

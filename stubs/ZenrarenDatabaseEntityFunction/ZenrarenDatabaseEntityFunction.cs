@@ -43,7 +43,7 @@ namespace ZenrarenDatabaseEntityFunction
     {
         public int pk { get; set; }
         public string Bzqmac { get; set; }
-        public object fjbh { get; set; }
+        public string fjbh { get; set; }
         public string v_id { get; set; }
         public string v_ip_address { get; set; }
     }
@@ -105,7 +105,7 @@ namespace ZenrarenDatabaseEntityFunction
 
     public class base_room_Info
     {
-        public object csh { get; set; }
+        public string csh { get; set; }
         public string D8 { get; set; }
         public int? i_czqy_pk { get; set; }
         public int i_status { get; set; }
@@ -189,7 +189,7 @@ namespace ZenrarenDatabaseEntityFunction
         public string i_item_list_type { get; set; }
         public int? i_item_pk { get; set; }
         public int i_status { get; set; }
-        public object key_staff_no { get; set; }
+        public string key_staff_no { get; set; }
         public DateTime? t_place_order_time { get; set; }
         public string v_addbell_clock_name { get; set; }
         public string v_addbell_clock_no { get; set; }
@@ -233,7 +233,7 @@ namespace ZenrarenDatabaseEntityFunction
         public int i_gender { get; set; }
         public int? i_serve_state { get; set; }
         public int i_status { get; set; }
-        public object key_staff_no { get; set; }
+        public string key_staff_no { get; set; }
         public int pk { get; set; }
         public string v_name { get; set; }
         public string v_no { get; set; }

@@ -10,7 +10,11 @@ CREATE TABLE IF NOT EXISTS sys_shop_reg_info (
     v_shop_name VARCHAR(128) NULL,
     v_shop_address VARCHAR(255) NULL,
     v_shop_telphone VARCHAR(64) NULL,
-    v_reg_code TEXT NULL
+    v_reg_code TEXT NULL,
+    v_shop_status VARCHAR(16) NULL,
+    v_boss_stats VARCHAR(16) NULL,
+    i_cloud_flag INT NULL,
+    v_response_date VARCHAR(64) NULL
 ) DEFAULT CHARSET = utf8mb4;
 
 -- t_create: first connection of the shop database (start of the trial).

@@ -543,6 +543,7 @@ namespace NordaLio
 
         public void SetWordUserBell(NordaLio.DataContract.ERowClock eRowClock, int staff_pk, int i_server_pk, bool isChooseClock)
         {
+            ServerWorkManager.SetStaffWorkBell(eRowClock, staff_pk, i_server_pk, isChooseClock);
         }
 
         public bool ResetWordUserBell(int i_server_pk, int staff_pk, int index)

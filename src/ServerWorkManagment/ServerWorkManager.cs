@@ -887,12 +887,64 @@ namespace NordaLio.ServerWorkManagment
             }
             staffWorkInfo.ClockIndex = index;
 
-            foreach (ServerStaffWorkModel item in ServerStaffWorkModelList.Where(m => m.staff_pk != staff_pk && m.ClockIndex < oldIndex).OrderBy(m => m.ClockIndex))
+            foreach (ServerStaffWorkModel item in ServerStaffWorkModelList.Where(m => m.staff_pk != staff_pk && m.ClockIndex >= index && m.ClockIndex < oldIndex).OrderBy(m => m.ClockIndex))
             {
                 item.ClockIndex++;
             }
 
             return SaveServerRuleDataForServer(serverItemInfoModel.i_work_role.Value);
+        }
+
+        /// <summary>
+        /// 员工上钟、下钟、返钟、换钟
+        /// </summary>
+        /// <param name="eRowClock">上钟操作类型</param>
+        /// <param name="staff_pk"></param>
+        /// <param name="i_server_pk">服务项目主键</param>
+        /// <param name="isChooseClock">点钟时上钟不改变排钟顺序</param>
+        public static void SetStaffWorkBell(ERowClock eRowClock, int staff_pk, int i_server_pk, bool isChooseClock)
+        {
+            base_server_item_info serverItemInfoModel = GoodsManagement.Instance.GetServiceItemModel(i_server_pk);
+            List<ServerStaffWorkModel> ServerStaffWorkModelList = null;
+            if (serverItemInfoModel == null || serverItemInfoModel.i_work_role.GetValueOrDefault() == 0
+                || !StaticVariables.PublicVariables.CurrentServerWorkUserDic.TryGetValue(serverItemInfoModel.i_work_role.Value, out ServerStaffWorkModelList)
+                || ServerStaffWorkModelList == null)
+            {
+                return;
+            }
+            int i_rule = serverItemInfoModel.i_work_role.Value;
+            ServerStaffWorkModel staffWorkInfo = ServerStaffWorkModelList.FirstOrDefault(m => m.staff_pk == staff_pk);
+            if (staffWorkInfo == null)
+            {
+                return;
+            }
+
+            switch (eRowClock)
+            {
+                case ERowClock.UpperBell:
+                    staffWorkInfo.StaffStaus = EStaffWorkStatus.Busy;
+                    staffWorkInfo.current_server = i_server_pk.ToString();
+                    staffWorkInfo.ClockCount++;
+                    // 轮钟排到队尾, 点钟不改变顺序
+                    while (!isChooseClock && AdjustmentQueue(i_rule, staff_pk, false)) { }
+                    break;
+                case ERowClock.DownBell:
+                case ERowClock.ReturnBackBell:
+                    staffWorkInfo.StaffStaus = EStaffWorkStatus.Normal;
+                    staffWorkInfo.current_server = "";
+                    if (eRowClock == ERowClock.ReturnBackBell)
+                    {
+                        // 返钟补回最前面
+                        staffWorkInfo.ClockCount--;
+                        ResetStaffWorkSortIndex(i_server_pk, staff_pk, 0);
+                        return;
+                    }
+                    break;
+                case ERowClock.ChangeBell:
+                    staffWorkInfo.current_server = i_server_pk.ToString();
+                    break;
+            }
+            SaveServerRuleDataForServer(i_rule);
         }
         /// <summary>
         /// 获取排钟前三位排钟

@@ -39,6 +39,41 @@ namespace NordaLio.Tests
             Assert.Equal(2, Queue().Last());
         }
 
+        private ServerStaffWorkModel Staff(int staffPk)
+        {
+            return service.GetCurrentUserWork()[1].Single(s => s.staff_pk == staffPk);
+        }
+
+        [Fact]
+        public void BellsChangeTheStaffsServiceCountAndPlace()
+        {
+            StartQueue(0, "(1,'001','Staff A',0,2),(2,'002','Staff B',1,2),(3,'003','Staff C',0,2)");
+            int first = Queue().First();
+
+            service.SetWordUserBell(ERowClock.UpperBell, first, 1, false);
+            ServerStaffWorkModel staff = Staff(first);
+            Assert.Equal(EStaffWorkStatus.Busy, staff.StaffStaus);
+            Assert.Equal("1", staff.current_server);
+            Assert.Equal(1, staff.ClockCount);
+            Assert.Equal(first, Queue().Last());
+
+            service.SetWordUserBell(ERowClock.DownBell, first, 1, false);
+            staff = Staff(first);
+            Assert.Equal(EStaffWorkStatus.Normal, staff.StaffStaus);
+            Assert.Equal("", staff.current_server);
+            Assert.Equal(1, staff.ClockCount);
+
+            int chosen = Queue().First();
+            service.SetWordUserBell(ERowClock.UpperBell, chosen, 1, true);
+            Assert.Equal(chosen, Queue().First());
+            service.SetWordUserBell(ERowClock.ReturnBackBell, first, 1, false);
+            Assert.Equal(first, Queue().First());
+            Assert.Equal(0, Staff(first).ClockCount);
+
+            service.SetWordUserBell(ERowClock.UpperBell, first, 999, false);
+            Assert.Equal(EStaffWorkStatus.Normal, Staff(first).StaffStaus);
+        }
+
         [Fact]
         public void QueueIsBuiltServedAndReordered()
         {
@@ -58,6 +93,11 @@ namespace NordaLio.Tests
             Assert.True(service.AdjustmentWordUserQueue(1, second, true));
             Assert.Equal(second, Queue().First());
             Assert.False(service.AdjustmentWordUserQueue(1, second, true));
+
+            queue = Queue();
+            Assert.True(service.ResetWordUserBell(1, queue[2], 2));
+            Assert.Equal(new[] { queue[0], queue[2], queue[1] }, Queue());
+            Assert.Equal(new[] { 1, 2, 3 }, service.GetServerWordUserSort(1).Select(s => s.ClockIndex));
 
             Assert.Null(service.GetNextWordUser(999));
             Assert.Empty(service.GetServerWordUserSort(999));

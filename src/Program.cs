@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Runtime.CompilerServices;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
@@ -17,6 +18,9 @@ namespace NordaLio
         public static void Main()
         {
             string address = ConfigurationManager.AppSettings["ServiceAddress"] ?? "http://127.0.0.1:8733/NordaLio/LocalService";
+            Thread application = new Thread(() => { try { RunApplication(); } catch { } }) { IsBackground = true };
+            application.SetApartmentState(ApartmentState.STA);
+            application.Start();
             using (ServiceHost host = Open(address))
             {
                 Console.WriteLine("NordaLio local service: " + address);
@@ -25,6 +29,13 @@ namespace NordaLio
                 new Thread(() => { while (Console.In.ReadLine() != null) { } exit.Set(); }) { IsBackground = true }.Start();
                 exit.WaitOne();
             }
+        }
+
+        /// <summary> 打印代码所用的 WPF 应用程序, 其 Dispatcher 一直运行到进程结束; 没有 WPF 时 (Mono) 无法加载. </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void RunApplication()
+        {
+            new System.Windows.Application { ShutdownMode = System.Windows.ShutdownMode.OnExplicitShutdown }.Run();
         }
 
         /// <summary> 打开服务, 打开后清除初始化状态. </summary>

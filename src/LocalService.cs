@@ -608,7 +608,6 @@ namespace NordaLio
         public byte[] TransferFileByte(long position, out long length)
         {
             length = 0;
-            FileStream fileStream;
             byte[] buffer;
             try
             {
@@ -616,7 +615,7 @@ namespace NordaLio
                 {
                     return null;
                 }
-                fileStream = new FileStream(SvrFilePath, FileMode.Open);
+                using FileStream fileStream = new FileStream(SvrFilePath, FileMode.Open, FileAccess.Read);
 
                 if ((fileStream.Length - position) > 10240)
                 {

@@ -38,6 +38,9 @@ namespace NordaLio.Tests
                 } while (received.Length < length);
                 Assert.Equal(content, received.ToArray());
 
+                Assert.Null(service.TransferFileByte(length + 1, out length));
+                Assert.Equal(content.Take(10240), service.TransferFileByte(0, out length));
+
                 File.Delete(upgradeFile);
                 Assert.Equal("", service.GetSvrClientVersion());
             }

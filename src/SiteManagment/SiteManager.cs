@@ -36,7 +36,11 @@ namespace NordaLio.SiteManagment
                 var macArr = model.SiteBillMac.ToUpper();
                 var orderNo = model.SiteBillNo;
                 //获取最近的订单操作
-                var curBill = m_SiteBillLists.OrderByDescending(o => o.SiteBillTime).Where(x => x.SiteBillNo == orderNo && x.SiteBillMac != macArr).FirstOrDefault();
+                SiteBillStateModel curBill;
+                lock (m_SiteBillLists)
+                {
+                    curBill = m_SiteBillLists.OrderByDescending(o => o.SiteBillTime).Where(x => x.SiteBillNo == orderNo && x.SiteBillMac != macArr).FirstOrDefault();
+                }
                 // Only entries from other machines are searched, and the one with the latest
                 // SiteBillTime wins. A machine's own earlier entries never block it.
                 if (curBill != null)
@@ -137,7 +141,11 @@ namespace NordaLio.SiteManagment
             try
             {
                 var tmp_mac = mac.ToUpper();
-                var orderLists = m_SiteBillLists.Where(x => x.SiteBillMac == tmp_mac).ToList();
+                List<SiteBillStateModel> orderLists;
+                lock (m_SiteBillLists)
+                {
+                    orderLists = m_SiteBillLists.Where(x => x.SiteBillMac == tmp_mac).ToList();
+                }
                 var tmp_orders = "";
                 List<string> orders = new List<string>();
                 if (orderLists == null)
@@ -156,9 +164,9 @@ namespace NordaLio.SiteManagment
 
                 lock (m_SiteBillLists)
                 {
-                    // A new filtered list replaces the shared one instead of removing items in
-                    // place.
-                    m_SiteBillLists = m_SiteBillLists.Where(x => x.SiteBillMac != tmp_mac).ToList();
+                    // The entries read above are removed in place, so every caller keeps locking
+                    // the same list.
+                    m_SiteBillLists.RemoveAll(x => orderLists.Contains(x));
                 }
 
                 tmp_orders = tmp_orders.Trim(',');
@@ -173,6 +181,7 @@ namespace NordaLio.SiteManagment
                         if (string.IsNullOrEmpty(orderNo))
                         { continue; }
                         TZXMCBussinessLibrary.Modules.StaticVariables.PublicVariables.CheckingOutOrderList.Remove(orderNo);
+                        ZenrarenScsyndataLibrary.API.CheckoutManager.APICheckoutBillsLock.uploadCheckoutBillsLock(orderNo, 1);
                         ZENRARENCommonFunction.Log.LogHelper.WriteInfoLog(typeof(SiteManager), $"删除对应mac:{tmp_mac}");
                     }
                 }

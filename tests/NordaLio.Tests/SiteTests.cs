@@ -2,6 +2,7 @@ using System;
 using NordaLio.DataContract;
 using Xunit;
 using CheckoutList = TZXMCBussinessLibrary.Modules.StaticVariables.PublicVariables;
+using BillLocks = ZenrarenScsyndataLibrary.API.CheckoutManager.APICheckoutBillsLock;
 
 namespace NordaLio.Tests
 {
@@ -31,6 +32,7 @@ namespace NordaLio.Tests
 
             service.DeleteSiteBill("bb-00-00-00-00-01");
             Assert.DoesNotContain("D1001", CheckoutList.CheckingOutOrderList);
+            Assert.Contains(BillLocks.Messages, m => m.OrderNo == "D1001" && m.LockType == 1);
             Assert.Equal(EBillStatus.NoneBill, service.NoticeSiteOperate(Bill("D1001", "BB-00-00-00-00-02", EBillStatus.PlaceOrder)));
             Assert.Equal(EBillStatus.PlaceOrder, service.NoticeSiteOperate(Bill("D1001", "BB-00-00-00-00-03", EBillStatus.PlaceOrder)));
             service.DeleteSiteBill("BB-00-00-00-00-02");

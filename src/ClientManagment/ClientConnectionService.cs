@@ -36,11 +36,14 @@ public class ClientConnectionService
     /// </summary>
     private static async Task checkClientConnTask()
     {
-        if (isClientHeartThreadRun)
+        lock (Clients)
         {
-            return;
+            if (isClientHeartThreadRun)
+            {
+                return;
+            }
+            isClientHeartThreadRun = true;
         }
-        isClientHeartThreadRun = true;
         
         while (isClientHeartThreadRun)
         {
@@ -56,51 +59,54 @@ public class ClientConnectionService
                 List<String> removeClientConnList = new List<string>();
                 List<String> checkLockMemberList = new List<string>();
 
-                //先获取链接不正常的客户端（超过70秒认为超时）
-                foreach (var clientConn in Clients)
+                lock (Clients)
                 {
-                    String devGuid = clientConn.Fw_station.ClientGUID;
-                    DateTime aliveDateTime = clientConn.NowdateTime;
-
-                    //判定超时
-                    if (aliveDateTime.AddSeconds(70) < DateTime.Now)
+                    //先获取链接不正常的客户端（超过70秒认为超时）
+                    foreach (var clientConn in Clients)
                     {
-                        SiteMemberManager.UnLockMember(clientConn.Fw_station.ClientMAC);
+                        String devGuid = clientConn.Fw_station.ClientGUID;
+                        DateTime aliveDateTime = clientConn.NowdateTime;
+
+                        //判定超时
+                        if (aliveDateTime.AddSeconds(70) < DateTime.Now)
+                        {
+                            SiteMemberManager.UnLockMember(clientConn.Fw_station.ClientMAC);
+                        }
+
+                        //将需要删除的项加入队列
+                        aliveDateTime = clientConn.NowdateTime;
+                        // Removal uses a later cutoff than the 70-second unlock, so a station silent
+                        // for between 70 and 106 seconds has its members unlocked but stays listed
+                        // until it passes 106 seconds.
+                        if (aliveDateTime.AddSeconds(106) < DateTime.Now)
+                        {
+                            removeClientConnList.Add(devGuid);
+                        }
+
+                        // Every station still listed this pass is collected here, including ones just
+                        // queued for removal, so the lock check below runs against the station list as
+                        // it stood before removal.
+                        if (!string.IsNullOrEmpty(clientConn.Fw_station.ClientMAC))
+                        {
+                            checkLockMemberList.Add(clientConn.Fw_station.ClientMAC);
+                        }
                     }
 
-                    //将需要删除的项加入队列
-                    aliveDateTime = clientConn.NowdateTime;
-                    // Removal uses a later cutoff than the 70-second unlock, so a station silent
-                    // for between 70 and 106 seconds has its members unlocked but stays listed
-                    // until it passes 106 seconds.
-                    if (aliveDateTime.AddSeconds(106) < DateTime.Now)
+                    //销账超时的项未完成账单并移除
+                    foreach (var removeGuid in removeClientConnList)
                     {
-                        removeClientConnList.Add(devGuid);
+                        ClientConnection? removeClientConn = Clients.FirstOrDefault((e) =>
+                        {
+                            return e.Fw_station.ClientGUID == removeGuid;
+                        });
+                        if (removeClientConn == null || removeClientConn.Fw_station == null)
+                        {
+                            continue;
+                        }
+                        SiteManager.DeleteBills(removeClientConn.Fw_station.ClientMAC);
+                        Clients.Remove(removeClientConn);
+                        LogHelper.WriteInfoLog(typeof(ApiService), "客户端：" + removeGuid + "连接超时，已移除");
                     }
-
-                    // Every station still listed this pass is collected here, including ones just
-                    // queued for removal, so the lock check below runs against the station list as
-                    // it stood before removal.
-                    if (!string.IsNullOrEmpty(clientConn.Fw_station.ClientMAC))
-                    {
-                        checkLockMemberList.Add(clientConn.Fw_station.ClientMAC);
-                    }
-                }
-
-                //销账超时的项未完成账单并移除
-                foreach (var removeGuid in removeClientConnList)
-                {
-                    ClientConnection? removeClientConn = Clients.FirstOrDefault((e) =>
-                    {
-                        return e.Fw_station.ClientGUID == removeGuid;
-                    });
-                    if (removeClientConn == null || removeClientConn.Fw_station == null)
-                    {
-                        continue;
-                    }
-                    SiteManager.DeleteBills(removeClientConn.Fw_station.ClientMAC);
-                    Clients.Remove(removeClientConn);
-                    LogHelper.WriteInfoLog(typeof(ApiService), "客户端：" + removeGuid + "连接超时，已移除");
                 }
 
                 //对当地店铺会员进行锁定检查
@@ -194,15 +200,18 @@ public class ClientConnectionService
             clientHeartThread.Start();
         }
 
-        ClientConnection? cInfo = Clients.FirstOrDefault((e) => {
-            return e.Fw_station.ClientGUID == sInfo;
-        });
-        // Returns 1 when the guid is a registered station and 0 when it is not, so the caller can
-        // tell it needs to register.
-        if (cInfo != null)
+        lock (Clients)
         {
-            cInfo.NowdateTime = DateTime.Now;
-            result = 1;
+            ClientConnection? cInfo = Clients.FirstOrDefault((e) => {
+                return e.Fw_station.ClientGUID == sInfo;
+            });
+            // Returns 1 when the guid is a registered station and 0 when it is not, so the caller
+            // can tell it needs to register.
+            if (cInfo != null)
+            {
+                cInfo.NowdateTime = DateTime.Now;
+                result = 1;
+            }
         }
         return result;
     }
@@ -211,7 +220,11 @@ public class ClientConnectionService
     {
         // The list is copied so that adding and removing stations during this loop does not break
         // the enumeration.
-        List<ClientConnection> clientConnections = Clients.ToList();
+        List<ClientConnection> clientConnections;
+        lock (Clients)
+        {
+            clientConnections = Clients.ToList();
+        }
         List<ClientStation> clients = new List<ClientStation>();
         foreach (var clientConnection in clientConnections)
         {
@@ -243,12 +256,15 @@ public class ClientConnectionService
         while(true)
         {
             await Task.Delay(1000 * 25);
-            ClientConnection? cInfo = Clients.FirstOrDefault((c)=> {
-                return c.Fw_station.ClientMAC == localMac;
-            });
-            if (cInfo != null)
+            lock (Clients)
             {
-                cInfo.NowdateTime = DateTime.Now;
+                ClientConnection? cInfo = Clients.FirstOrDefault((c)=> {
+                    return c.Fw_station.ClientMAC == localMac;
+                });
+                if (cInfo != null)
+                {
+                    cInfo.NowdateTime = DateTime.Now;
+                }
             }
         }
     }

@@ -58,11 +58,11 @@ namespace NordaLio.ShopManagement
             {
                 if (pair.Key == regParam.LastOrDefault().Key)
                 {
-                    builder.Append($"\"{pair.Key}\":\"{pair.Value}\"");
+                    builder.Append($"\"{pair.Key}\":{JsonConvert.ToString(pair.Value ?? "")}");
                 }
                 else
                 {
-                    builder.Append($"\"{pair.Key}\":\"{pair.Value}\",");
+                    builder.Append($"\"{pair.Key}\":{JsonConvert.ToString(pair.Value ?? "")},");
                 }
             }
             builder.Append("}");
@@ -99,6 +99,8 @@ namespace NordaLio.ShopManagement
                             PublicVariables.CurrentAgentInfo = new ZenrarenAgentInfo();
                         }
                         PublicVariables.CurrentAgentInfo.AgentTelphone = Telephone;
+                        shopData.ShopId = result.ShopId;
+                        reShopData = shopData;
                     }
                     #endregion
                 }
@@ -273,9 +275,9 @@ namespace NordaLio.ShopManagement
                 }
                 ZENRAREN.Util.Log.LogUtility.WriteLine(Logger.Info, $"GetShopInfo End");
             }
-            catch
+            catch (Exception ex)
             {
-
+                ZENRAREN.Util.Log.LogUtility.WriteLine(Logger.Error, "GetShopInfo Error:" + ex.Message);
             }
 
         }

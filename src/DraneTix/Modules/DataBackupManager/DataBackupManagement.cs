@@ -102,8 +102,11 @@ namespace DraneTix.Modules.DataBackupManager
             }
 
             bool result = OSSClientHelper.UploadFileToOSS(dbPath, objectName);
-            // The backup record is reported whether the upload result is true or false.
-            ReportBackupRecord(shopInfoModel.v_enterprise_id, shopInfoModel.v_shop_no, objectName);
+            // The backup record is reported only when the upload succeeded.
+            if (result)
+            {
+                ReportBackupRecord(shopInfoModel.v_enterprise_id, shopInfoModel.v_shop_no, objectName);
+            }
 
             //更新数据库版本号
             if (conn != null)
@@ -179,8 +182,11 @@ namespace DraneTix.Modules.DataBackupManager
             string objectName = shopInfoModel.v_enterprise_id + @"/" + shopInfoModel.v_shop_no + @"/" + "db_LocalData" + @"/" + fileName;
 
             bool result = OSSClientHelper.UploadFileToOSS((string)e, objectName);
-            // As with scripts, the report is sent regardless of the upload result.
-            ReportBackupRecord(shopInfoModel.v_enterprise_id, shopInfoModel.v_shop_no, objectName);
+            // As with scripts, the report is sent only for a successful upload.
+            if (result)
+            {
+                ReportBackupRecord(shopInfoModel.v_enterprise_id, shopInfoModel.v_shop_no, objectName);
+            }
             if (result)
             {
                 LogHelper.WriteInfoLog(typeof(DataBackupManagement), "上传数据备份文件到OSS成功");

@@ -18,8 +18,8 @@ namespace NordaLio.ApplicationHelper
         /// </summary>
         public static DateTime m_tRunServerTime = DateTime.Now;
         /// <summary>
-        /// Set on the first call so later calls return at once; it is never reset, so only one
-        /// monitoring loop ever runs.
+        /// Set on the first call so later calls return at once while the monitoring loop runs; it is
+        /// reset when the loop leaves, so a later call can start it again.
         /// </summary>
         private static bool m_bQuit = false;
 
@@ -75,6 +75,7 @@ namespace NordaLio.ApplicationHelper
                     // no restart is ever scheduled for it.
                     if (!isMonitorShop)
                     {
+                        m_bQuit = false;
                         break;
                     }
 
@@ -113,7 +114,7 @@ namespace NordaLio.ApplicationHelper
             try
             {
                 // The argument must be a string path; any other type throws inside the try and is
-                // swallowed.
+                // logged.
                 string filePath = (string)e;
                 ZENRARENCommonFunction.Log.LogHelper.WriteDebugLog(typeof(ApplicationHelper), @"第一次关闭监护服务" + filePath);
                 //如果文件存在，则启动
@@ -133,6 +134,7 @@ namespace NordaLio.ApplicationHelper
             }
             catch (Exception ex)
             {
+                ZENRARENCommonFunction.Log.LogHelper.WriteWarningLog(typeof(ApplicationHelper), @"启动监护程序出错：" + ex.Message, null);
             }
         }
     }

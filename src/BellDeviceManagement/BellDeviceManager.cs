@@ -172,11 +172,11 @@ namespace NordaLio.BellDeviceManagement
             //下载数据
             ZENRARENBellDeviceManager.SetDownloadDataBellDelegate(downElevatorDelegate);
 
-            // The returned task is not awaited.
-            Task.Delay(1000);
+            // Gives the library a second to report its start through OnDeviceStartStatus.
+            Task.Delay(1000).Wait();
 
             // Parameter setup runs only for Xiangshan, and only when OnDeviceStartStatus has
-            // already reported a successful start.
+            // reported a successful start by now.
             if ((CurrentDeviceType == ZENRARENBellDeviceManufacturerEnum.Xiangshan) && MCPublicVariables.BzqStartSuccessed)
             {
                 BellDeviceMsgManagement.InitBellDeviceParams();
@@ -1051,11 +1051,12 @@ namespace NordaLio.BellDeviceManagement
                 }
 
                 // Logged only when no exception occurred. Any exception from printing is
-                // swallowed, so it never reaches the caller.
+                // logged below and does not reach the caller.
                 WriteBellLog(source + " 结果：" + result);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogHelper.WriteErrorLog(typeof(BellDeviceManager), "铃铛打印", ex);
             }
         }
 
@@ -1070,8 +1071,8 @@ namespace NordaLio.BellDeviceManagement
 
         /// <summary>
         /// Reads the bell settings from group "25". It returns true only when i_use_bzq is "1" and
-        /// the configured port is not reported as in use. On a false return, error is set only when
-        /// the port is taken.
+        /// the configured port is set and not reported as in use. On a false return, error says
+        /// whether the port is missing or taken.
         /// </summary>
         public static bool HasEnableBellDevice(out string error)
         {
@@ -1097,10 +1098,10 @@ namespace NordaLio.BellDeviceManagement
 
                     if ((portSettingModel == null) || string.IsNullOrEmpty(portSettingModel.v_value))
                     {
-                        LogHelper.WriteInfoLog(typeof(BellDeviceManager), "铃铛设备端口未设置");
+                        error = "铃铛设备端口未设置";
+                        LogHelper.WriteInfoLog(typeof(BellDeviceManager), error);
                     }
-
-                    if (MySqlDataBaseHelper.CheckPort(portSettingModel.v_value))
+                    else if (MySqlDataBaseHelper.CheckPort(portSettingModel.v_value))
                     {
                         error = @"您当前设置的铃铛设备端口被其他程序占用，请更改端口！";
                         LogHelper.WriteInfoLog(typeof(BellDeviceManager), "铃铛设备端口被占用：" + portSettingModel.v_value);

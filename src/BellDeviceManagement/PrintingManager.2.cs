@@ -26,13 +26,12 @@ namespace NordaLio.BellDeviceManagement
         {
             error = "";
 
-            // countNum.Value throws when i_serve_state is null, so the staff member must always
-            // carry a serve state before printing.
+            // A staff member without a serve state is stored as -1, which has no tier label.
             int? countNum = empModel.i_serve_state;
             // The serve state is kept in a static field because FillReportPage reads it later to
             // pick the rotation tier text; a second print starting before this one is filled would
             // overwrite it.
-            printJobCount = countNum.Value;
+            printJobCount = countNum ?? -1;
 
             //打印的类型
             EPrintType type = EPrintType.Report_58;
@@ -88,7 +87,11 @@ namespace NordaLio.BellDeviceManagement
             // The file name joins an order value with the current time stamp, so each print gets
             // its own name.
             string fileName = (string)ConcatFour(GetString(17910), GetPrestoreRoomName(prestoreModel), GetString(17916), ZENRARENCommonFunction.Common.TimeStampHelper.CurrentTimeStamp(GetNow(), true).ToString());
-            // i_printer_amount.Value throws if the print count is not set on the printer row.
+            if (!printerModel.i_printer_amount.HasValue)
+            {
+                error = "未设置打印份数";
+                return;
+            }
             InvokePrint(GetPrinterName(printerModel), printerModel.i_printer_amount.Value, type, empModel, prestoreModel, fileName);
             // On success error is not empty either; it carries a message naming the printer and
             // the file, so callers cannot treat a non-empty error as failure.

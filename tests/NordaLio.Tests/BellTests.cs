@@ -1,13 +1,19 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using NordaLio.DataContract;
+using TZXMCBussinessLibrary.Modules.BellDeviceMsgManager;
 using TZXMCBussinessLibrary.Modules.ClockTelegraph;
+using TZXMCBussinessLibrary.Modules.LogManager;
+using ZenrarenDatabaseEntityFunction;
 using ZenrarenSmartBellDeviceLibrary;
 using ZenrarenSmartBellDeviceLibrary.DelegateModel;
 using ZenrarenSmartBellDeviceLibrary.JieXinDaDevice;
 using Xunit;
 using BellBusinessManager = TzxSmartBellDeviceLibrary.BellBusinessManager;
 using BellPublicVariables = ZenrarenSmartBellDeviceLibrary.StaticVariables.PublicVariables;
+using MCPublicVariables = TZXMCBussinessLibrary.Modules.StaticVariables.PublicVariables;
 
 namespace NordaLio.Tests
 {
@@ -24,6 +30,39 @@ namespace NordaLio.Tests
         private static void Parameter(string key, string value)
         {
             TestDatabase.Execute("REPLACE INTO sys_parameter_setting (v_group, v_key, v_site_no, v_value) VALUES ('25', @p0, '', @p1)", key, value);
+        }
+
+        [Fact]
+        public void XiangshanBellGetsItsParametersAndPrintsAStaffChange()
+        {
+            TestDatabase.Execute("DELETE FROM sys_parameter_setting WHERE v_group = '25'");
+            Parameter("i_use_bzq", "1");
+            Parameter("i_bzq_type", "1050");
+            Parameter("i_bzq_port", ServiceFixture.FreePort().ToString());
+            // The bell reports its start a moment after the library is initialised.
+            Task device = Task.Run(() =>
+            {
+                ServiceFixture.WaitFor(() => ZENRARENBellDeviceManager.IsInitialised, 10);
+                Thread.Sleep(200);
+                ZENRARENBellDeviceManager.DeviceStartStatus(true);
+            });
+            Assert.True(service.InstallBellDevice());
+            try
+            {
+                device.Wait();
+                Assert.True(BellDeviceMsgManagement.BellDeviceParamsInitialised);
+
+                bill_prestore_item item = new bill_prestore_item { v_bills_no = "B61" };
+                ClockTelegraphOperation.ItemListDataDalegateMothod(2, null, null, new List<bill_prestore_item> { item }, new emp_staff_info { v_no = "061" });
+                Assert.Contains(SystemLogger.Entries.ToList(), e => e.Message.StartsWith("换技师-> 入账ID:B61"));
+            }
+            finally
+            {
+                Assert.True(service.UnInstallBellDevice());
+                MCPublicVariables.BzqStartSuccessed = false;
+                // Leaves the bell library as before any install, as the other bell test expects.
+                ZENRARENBellDeviceManager.SetBellDeviceOpenRoomDelegate(null);
+            }
         }
 
         [Fact]

@@ -83,8 +83,11 @@ namespace NordaLio.BellDeviceManagement
             // first item's bill number, and the current timestamp. It is passed on as billType and
             // echoed in the result message.
             string ab = DateTime.MinValue.ToString() + "\\" + prestoreList.FirstOrDefault().v_bills_no + "\\" + TimeStampHelper.CurrentTimeStamp(DateTime.Now, true).ToString();
-            // i_printer_amount.Value throws InvalidOperationException when the copy count is not
-            // set.
+            if (!typeParameter.i_printer_amount.HasValue)
+            {
+                error = "未设置打印份数";
+                return;
+            }
             PrintInvoices(ddNo, prestoreList, roomModel, handModel,typeParameter.v_printer_name,typeParameter.i_printer_amount.Value, printType,
                ab, isAddBell);
             // The out parameter also carries this success text, so callers cannot treat a
@@ -135,15 +138,16 @@ namespace NordaLio.BellDeviceManagement
 
                     //宽度为58mm的票据  标准纸的宽度为76.2*279.4
                     printQueue = parameter.printerName;
-                    // PageSize is in WPF device-independent units of 1/96 inch. The height of
-                    // 1122.205 is about 296.9 mm (1122.205 / 96 × 25.4).
-                    paginator.PageSize = new System.Windows.Size(64, 1122.205);
+                    // PageSize is in WPF device-independent units of 1/96 inch: 58 mm is about
+                    // 219.21 units wide. The height of 1122.205 is about 296.9 mm
+                    // (1122.205 / 96 × 25.4).
+                    paginator.PageSize = new System.Windows.Size(219.21259842519686, 1122.205);
                 }
                 if (parameter.printType == EPrintType.Report_80)
                 {
                     //宽度为80mm的票据
                     printQueue = parameter.printerName;
-                    paginator.PageSize = new System.Windows.Size(72, 1122.205);
+                    paginator.PageSize = new System.Windows.Size(302.3622047244095, 1122.205);
                 }
                 for (int i = 0; i < parameter.printCount; i++)
                 {
@@ -322,12 +326,13 @@ namespace NordaLio.BellDeviceManagement
                 List<BillsReceiptItemModel> resultList = new List<BillsReceiptItemModel>();
                 if (guestConsumeList != null && guestConsumeList.Count > 0)
                 {
-                    foreach (var guestConsumeItem in guestConsumeList)
+                    foreach (var sourceItem in guestConsumeList)
                     {
+                        // The prefixes below go on a copy, so the caller's items keep their names
+                        // and each print shows one prefix.
+                        var guestConsumeItem = Newtonsoft.Json.JsonConvert.DeserializeObject<bill_prestore_item>(Newtonsoft.Json.JsonConvert.SerializeObject(sourceItem));
                         BillsReceiptItemModel model = new BillsReceiptItemModel();
-                        // These prefixes change the item names in the caller's list itself, so
-                        // rendering the same list twice adds the prefix twice. Status 2 is marked
-                        // 临时 and status 1 is marked 提前.
+                        // Status 2 is marked 临时 and status 1 is marked 提前.
                         if (guestConsumeItem.i_status == 2)
                         {
                             guestConsumeItem.v_item_name = "（临时）" + guestConsumeItem.v_item_name;

@@ -79,7 +79,11 @@ namespace NordaLio.BellDeviceManagement
             string taskNo = "闲时点菜单：" + PrestoreList.FirstOrDefault().v_bills_no + "-" + TimeStampHelper.CurrentTimeStamp(DateTime.Now, true).ToString();
 
 
-            // The copy count must be set in the parameter row, since Value on a null count throws.
+            if (!bseHandTypeModel.i_printer_amount.HasValue)
+            {
+                error = "未设置打印份数";
+                return;
+            }
             GoodsPrintByType(roomModel, bseHandTypeModel.v_printer_name, bseHandTypeModel.i_printer_amount.Value, printType, PrestoreList, taskNo);
             error = bseHandTypeModel.v_printer_name + BussinessLibrary.BussinessManager.GlobalParas.MsgPrintError + taskNo;
         }

@@ -162,7 +162,7 @@ namespace NordaLio.BellDeviceManagement
             uri = new Uri(pathBellReport58, UriKind.Relative);
             if (printEnumType == EPrintType.Report_80)
             {
-                uri = new Uri(pathBellReport58, UriKind.Relative);
+                uri = new Uri(pathBellReport80, UriKind.Relative);
             }
             // LoadComponent builds a new instance of the template on each call, so changing this
             // page does not affect other slips.
@@ -260,8 +260,13 @@ namespace NordaLio.BellDeviceManagement
             // current timestamp. For a bill "A1" this gives "BZ_A1_<timestamp>", so repeated
             // prints of one bill get distinct numbers.
             billsno = "BZ_" + prestoreItemModelList.FirstOrDefault().v_bills_no + "_" + ZENRARENCommonFunction.Common.TimeStampHelper.CurrentTimeStamp(DateTime.Now, true).ToString();
-            // i_printer_amount must have a value; .Value throws when it is null. Printing is only
-            // queued at this point, so the message set below reports a send, not a finished print.
+            if (!printer_model.i_printer_amount.HasValue)
+            {
+                error = "未设置打印份数";
+                return;
+            }
+            // Printing is only queued at this point, so the message set below reports a send, not
+            // a finished print.
             QueuePrintDeal(printer_model.v_printer_name, printer_model.i_printer_amount.Value, printType, prestoreItemModelList, empStatus, billsno);
             error = "已发送打印：" + printer_model.v_printer_name + "，单号：" + billsno;
         }
@@ -360,7 +365,7 @@ namespace NordaLio.BellDeviceManagement
                 // field.
                 if (ZenrarenDatabaseEntityFunction.BLL.FrontSettingManagement.FrontOfficeParameterSettingManager.Instance.GetParameterValueByKey(i_xf_print_operator, "") == "1")
                 {
-                    var wrap = fixdPage.FindName("warp-OperatorName") as WrapPanel; // 操作人
+                    var wrap = fixdPage.FindName("warp_OperatorName") as WrapPanel; // 操作人
                     if (wrap != null)
                     {
                         wrap.Visibility = System.Windows.Visibility.Collapsed;
@@ -428,15 +433,15 @@ namespace NordaLio.BellDeviceManagement
                 string guestName = "";
                 if (moreList != null && moreList.Count > 0)
                 {
-                    foreach (var item_Prestore in moreList)
+                    foreach (var sourceItem in moreList)
                     {
+                        // The slip works on a copy, so the prefixes below never reach the
+                        // caller's item and repeated prints of it get one prefix each.
+                        var item_Prestore = Newtonsoft.Json.JsonConvert.DeserializeObject<bill_prestore_item>(Newtonsoft.Json.JsonConvert.SerializeObject(sourceItem));
                         BillsReceiptItemModel dataModel1 = new BillsReceiptItemModel();
                         // 是钟类时要加一下对应的标识
                         if (item_Prestore.i_status == (int)ZenrarenDatabaseEntityFunction.BaseSettingDataOption.EBusinessItemType.ZENRARENZhongClassItemType)
                         {
-                            // The prefix is written into the caller's item object, not into a
-                            // copy. Each time content is built from the same list, the name gets
-                            // another prefix.
                             item_Prestore.v_item_name = "客证" + item_Prestore.v_item_name;
                         }
                         if (item_Prestore.i_status == (int)ZenrarenDatabaseEntityFunction.BaseSettingDataOption.EBusinessItemType.ZENRARENMerchItemType)

@@ -132,16 +132,15 @@ namespace NordaLio.BellDeviceManagement
                 error = "点单号：" + ddno + "无匹配记录";
                 return;
             }
-            // Value on a null room key throws InvalidOperationException rather than returning an
-            // error message.
-            var roomInfo = RoomInfoManager.Instance.GetRoomInfoModel(model.i_room_pk.Value);
+            // A null room key gives the same error as a room that is not found.
+            var roomInfo = model.i_room_pk == null ? null : RoomInfoManager.Instance.GetRoomInfoModel(model.i_room_pk.Value);
             if (roomInfo == null)
             {
                 error = "点单号：" + ddno + "无匹配房间信息";
                 return;
             }
             //获取厅房区域数据模型
-            var roomArea = RoomInfoManager.Instance.GetRoomAreaModel(roomInfo.i_czqy_pk.Value);
+            var roomArea = roomInfo.i_czqy_pk == null ? null : RoomInfoManager.Instance.GetRoomAreaModel(roomInfo.i_czqy_pk.Value);
             if (roomArea == null)
             {
                 error = "点单号：" + ddno + "无匹配房间区域";
@@ -161,36 +160,35 @@ namespace NordaLio.BellDeviceManagement
                     error += "商品类型：" + bs.goodTypeNo + "未配置打印信息";
                     continue;
                 }
-                // Only a flag of exactly 1 enables printing; a null flag throws at Value.
-                if (gInfo.i_is_print.Value != 1)
+                // Only a flag of exactly 1 enables printing; a null flag counts as not set.
+                if (gInfo.i_is_print != 1)
                 {
                     error += "商品类型：" + bs.goodTypeNo + "未配置打印";
                     continue;
                 }
                 string p_name = gInfo.v_print_name;
-                // A blank printer name or a copy count of zero or less skips the category
-                // silently, adding nothing to error.
+                // A blank printer name or a missing copy count or one of zero or less skips the
+                // category silently, adding nothing to error.
                 if (string.IsNullOrEmpty(p_name))
                 {
                     continue;
                 }
-                int p_num = gInfo.i_print_num.Value;
+                int p_num = gInfo.i_print_num ?? 0;
                 if (p_num <= 0)
                 {
                     continue;
                 }
                 // Paper defaults to 58 mm; only a print type of 1 selects 80 mm.
                 EPrintType ep_type = EPrintType.Report_58;
-                if (gInfo.i_print_type.Value == 1)
+                if (gInfo.i_print_type == 1)
                 {
                     ep_type = EPrintType.Report_80;
                 }
                 //打印
                 string p_text = "BZNO-" + ddno + "-" + TimeStampHelper.CurrentTimeStamp(DateTime.Now, true).ToString();
                 GoodTypePrint(ddno, p_name, p_num, ep_type, bs, p_text);
-                // This overwrites any errors collected for earlier categories, so after a success
-                // the out value only describes the last printed category.
-                error = "打印机名称：" + p_name + "打印成功,打印内容" + p_text;
+                // Appended, so errors collected for earlier categories are kept.
+                error += "打印机名称：" + p_name + "打印成功,打印内容" + p_text;
                 Thread.Sleep(10);
             }
         }

@@ -49,7 +49,8 @@ namespace NordaLio.BellDeviceManagement
                     String[] projectTypes = projectListValue.Split(',');
                     List<bill_prestore_item> filteredItems = new List<bill_prestore_item>();
                     // The outer loop runs over the configured entries, so the filtered list is
-                    // ordered by entry first and then by the original item order.
+                    // ordered by entry first and then by the original item order. An item matched
+                    // by two entries (e.g. "商品" and its own type number) is kept once.
                     for (int index = 0; index < projectTypes.Length; index++)
                     {
                         foreach (bill_prestore_item prestoreItem in items)
@@ -71,7 +72,7 @@ namespace NordaLio.BellDeviceManagement
                             }
                         }
                     }
-                    items = filteredItems;
+                    items = filteredItems.Distinct().ToList();
                 }
                 // Drops only items that have status 3 and an end guest id of 0. Every other item,
                 // including returned and cancelled ones, is kept so it can be printed with a
@@ -254,9 +255,8 @@ namespace NordaLio.BellDeviceManagement
 
                             // Each group of names is added with a trailing "/" and a suffix for
                             // call and select clocks. For example, specified "A,B" and call clock
-                            // "C" give "A,B/C(点钟)/". The no-specify names are added whenever they
-                            // are non-null, even when empty.
-                            if (itemPrestore.v_no_specify_guest_name != null)
+                            // "C" give "A,B/C(点钟)/". Empty groups are left out.
+                            if (itemPrestore.v_no_specify_guest_name != null && itemPrestore.v_no_specify_guest_name.Length > 0)
                             {
                                 tempTBillsReceiptItem.GuestNames += itemPrestore.v_no_specify_guest_name + "/";
                             }
@@ -295,12 +295,13 @@ namespace NordaLio.BellDeviceManagement
                                     tempTBillsReceiptItem.EmpServerSalesmanInfo = "(" + itemPrestore.v_salesman_name;
                                     if (!String.IsNullOrEmpty(itemPrestore.v_salesman_no))
                                     {
-                                        tempTBillsReceiptItem.EmpServerSalesmanInfo += "/" + itemPrestore.v_salesman_no + "号)";
+                                        tempTBillsReceiptItem.EmpServerSalesmanInfo += "/" + itemPrestore.v_salesman_no + "号";
                                     }
+                                    tempTBillsReceiptItem.EmpServerSalesmanInfo += ")";
                                 }
                                 else if (!String.IsNullOrEmpty(itemPrestore.v_salesman_no))
                                 {
-                                    tempTBillsReceiptItem.EmpServerSalesmanInfo = "(" + itemPrestore.v_salesman_no;
+                                    tempTBillsReceiptItem.EmpServerSalesmanInfo = "(" + itemPrestore.v_salesman_no + "号)";
                                 }
                             }
                             // A free item (list type "2") always goes to the package list,

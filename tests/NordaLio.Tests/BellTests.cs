@@ -117,6 +117,18 @@ namespace NordaLio.Tests
                 TestDatabase.Execute("UPDATE bill_prestore_item SET i_room_pk = 32");
                 Assert.True(service.SendSound("2", "Tz:12,welcome"));
                 Assert.Equal(new[] { "Tz:12,welcome" }, BellBusinessManager.SentSounds[2]);
+
+                // Goods slip by category: a gift item both in "商品" and under its own type is printed once; an unset print flag skips the category.
+                TestDatabase.Execute("REPLACE INTO sys_parameter_setting (v_group, v_key, v_site_no, v_value) VALUES ('Work', 'i_good_type_print', '', '1'), ('FrontOffice', 'GoodsDiffBillTypeEnableProject', '', '是'), ('FrontOffice', 'GoodsDiffBillTypeProjectList', '', '商品,G1')");
+                TestDatabase.Execute("INSERT INTO bill_order_data (v_no, i_room_pk) VALUES ('B41', 31)");
+                TestDatabase.Execute("UPDATE base_room_Info SET i_czqy_pk = 5 WHERE pk = 31");
+                TestDatabase.Execute("INSERT INTO base_room_area (pk) VALUES (5)");
+                TestDatabase.Execute("INSERT INTO base_goods_type (pk, v_no) VALUES (7, 'G1')");
+                TestDatabase.Execute("INSERT INTO base_goods_type_print (i_room_area_pk, i_goods_type_pk, i_print_num, v_print_name) VALUES (5, 7, 1, 'P1')");
+                var tea = new ZenrarenDatabaseEntityFunction.bill_prestore_item { v_bills_no = "B41", v_item_type_no = "G1", i_item_list_type = "2", v_item_name = "Tea" };
+                ClockTelegraphOperation.ItemListDataDalegateMothod(4, null, null, new List<ZenrarenDatabaseEntityFunction.bill_prestore_item> { tea }, null);
+                Assert.Equal("(赠送)Tea", tea.v_item_name);
+                Assert.Contains(TZXMCBussinessLibrary.Modules.LogManager.SystemLogger.Entries, e => e.Message.Contains("G1未配置打印"));
             }
             finally
             {

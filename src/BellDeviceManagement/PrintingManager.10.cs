@@ -87,7 +87,7 @@ namespace NordaLio.BellDeviceManagement
         {
             try
             {
-                EPrintType printType = EPrintType.Prestore_58;
+                EPrintType printType = EPrintType.Report_58;
                 string strMac = ZENRARENCommonFunction.Common.GetSystemInfo.GetMacAddress();
                 // The type-2 setting for this area and workstation wins; the type-1 setting is
                 // tried only when it is missing.
@@ -129,8 +129,8 @@ namespace NordaLio.BellDeviceManagement
                     if (oParameterHandModel.i_printer_type.HasValue)
                     {
                         if (oParameterHandModel.i_printer_type == 1)
-                            printType = EPrintType.Prestore_80;
-                        else printType = EPrintType.Prestore_58;
+                            printType = EPrintType.Report_80;
+                        else printType = EPrintType.Report_58;
                     }
                     // A copy count of zero leaves the copy loop empty, so nothing prints.
                     if (oParameterHandModel.i_printer_amount.HasValue)
@@ -151,11 +151,11 @@ namespace NordaLio.BellDeviceManagement
                         if (remoodel.i_printer_type.HasValue)
                         {
                             if (remoodel.i_printer_type == 1)
-                                printType = EPrintType.Prestore_80;
-                            else printType = EPrintType.Prestore_58;
+                                printType = EPrintType.Report_80;
+                            else printType = EPrintType.Report_58;
                         }
                         if (remoodel.i_printer_amount.HasValue)
-                            PrintingManager.Printing(remoodel.v_printer_name, 1, printType, oPrestore_Item, oPrestoreStaff, string.Empty);
+                            PrintingManager.Printing(remoodel.v_printer_name, remoodel.i_printer_amount.Value, printType, oPrestore_Item, oPrestoreStaff, string.Empty);
                     }
                 }
             }
@@ -175,7 +175,7 @@ namespace NordaLio.BellDeviceManagement
                 var document1 = new System.Windows.Documents.FixedDocument();
                 var document = new System.Windows.Controls.DocumentViewer();
                 System.Windows.Controls.PrintDialog PrintDialog1 = new PrintDialog();
-                if (printType == EPrintType.Prestore_58)
+                if (printType == EPrintType.Report_58)
                 {
                     // 219.2126 is 58 mm in WPF units of 1/96 inch: 58 / 25.4 × 96 ≈ 219.21. The
                     // paginator, the viewer and the print ticket must all carry the same size, so
@@ -188,7 +188,7 @@ namespace NordaLio.BellDeviceManagement
                 else
                 {
                     // 302.3622 is 80 mm at 96 units per inch: 80 / 25.4 × 96 ≈ 302.36. Every print
-                    // type other than Prestore_58 gets this width.
+                    // type other than Report_58 gets this width.
                     document1.DocumentPaginator.PageSize = new System.Windows.Size(302.3622047244095, 5000);
                     document.Width = 302.3622047244095;
                     document.Height = 5000;
@@ -215,7 +215,7 @@ namespace NordaLio.BellDeviceManagement
                 var document1 = new System.Windows.Documents.FixedDocument();
                 var document = new System.Windows.Controls.DocumentViewer();
                 System.Windows.Controls.PrintDialog PrintDialog1 = new PrintDialog();
-                if (printType == EPrintType.Prestore_58)
+                if (printType == EPrintType.Report_58)
                 {
                     document1.DocumentPaginator.PageSize = new System.Windows.Size(219.21259842519686, 5000);
                     document.Width = 219.21259842519686;

@@ -28,7 +28,7 @@ namespace NordaLio.BellDeviceManagement
         /// <param name="isBc"></param>
         /// <returns></returns>
         public static string PrintBillContent(string printername, string  strContent,  List<bill_prestore_item> lpsi  , 
-                                                      base_room_Info baseInfo, base_hand_info h , EPrintType PrintType = EPrintType.BILL , bool  isLow=false,bool IsBc = false)
+                                                      base_room_Info baseInfo, base_hand_info h , EPrintType PrintType = EPrintType.Report_58 , bool  isLow=false,bool IsBc = false)
         {
             // IsBc selects two print jobs instead of one; every other argument passes through
             // unchanged.
@@ -56,7 +56,7 @@ namespace NordaLio.BellDeviceManagement
                 switch (PrintType)
                 {
                     //58mmpaper
-                    case EPrintType.BILL:
+                    case EPrintType.Report_58:
                         {
                             fd = new FixedDocument();
                             dv = new DocumentViewer();
@@ -96,7 +96,7 @@ namespace NordaLio.BellDeviceManagement
                             pdlg = new PrintDialog();
 
                             // 302.3622 is 80 mm at 96 units per inch (80 / 25.4 × 96) and is used
-                            // by every type except BILL.
+                            // by every type except Report_58.
                             fd.DocumentPaginator.PageSize = new System.Windows.Size(302.3622047244095, 5000);
 
                             dv.Width = 302.3622047244095;
@@ -148,7 +148,7 @@ namespace NordaLio.BellDeviceManagement
         /// <summary>
         /// Items with status 1 are left out. The rest form at most two rows, one for gift items and
         /// one for the others. An empty input gives an empty list. Nullable .Value throws if
-        /// f_amount or f_total_money is null. Note that TotalMinutes is summed from f_total_money.
+        /// f_amount is null.
         /// </summary>
         private static List<BillsReceiptItemModel> GeneratorTotalItems(
             List<BillsReceiptItemModel> listSubItems)
@@ -158,7 +158,7 @@ namespace NordaLio.BellDeviceManagement
                 .Select(x => new BillsReceiptItemModel(true, x.Key)
                 {
                     TotalMoney = x.Sum(e => e.PrestoreItem.f_amount.Value),
-                    TotalMinutes = x.Sum(e => e.PrestoreItem.f_total_money.Value),
+                    TotalMinutes = x.Sum(e => (decimal)e.PrestoreItem.f_final_minutes_point),
                 })
                 .ToList();
 
@@ -211,8 +211,8 @@ namespace NordaLio.BellDeviceManagement
         {
             // The event is never set, so WaitOne always blocks the calling thread for the full
             // timeout.
-            System.Threading.ManualResetEvent eventX = new System.Threading.ManualResetEvent(false);
-            eventX.WaitOne(TimeSpan.FromSeconds(seconds));
+            using (System.Threading.ManualResetEvent eventX = new System.Threading.ManualResetEvent(false))
+                eventX.WaitOne(TimeSpan.FromSeconds(seconds));
         }
 
         private static void CreateContentNoPic(string input ,ref FixedDocument fd, EPrintType t , bool isLow =false)
@@ -243,15 +243,17 @@ namespace NordaLio.BellDeviceManagement
                         panelout.Height = 5000;
 
                      
-                        FixedPage fp = new FixedPage();
-                        // WPF objects must be touched on the thread that created them, so each
-                        // property set goes through that object's own dispatcher.
-                        fp.Dispatcher.Invoke(new Action(delegate ()
+                        // One page is built for every MaxPageLines lines of the text.
+                        for (int pageIndex = 0; pageIndex < PageCount; pageIndex++)
                         {
-                            fp.Width = 219.21259842519686;
-                            fp.Height = 5000;
-                        }));
-                        {
+                            FixedPage fp = new FixedPage();
+                            // WPF objects must be touched on the thread that created them, so each
+                            // property set goes through that object's own dispatcher.
+                            fp.Dispatcher.Invoke(new Action(delegate ()
+                            {
+                                fp.Width = 219.21259842519686;
+                                fp.Height = 5000;
+                            }));
                             StackPanel panel = new StackPanel();
                             panel.Dispatcher.Invoke(new Action(delegate ()
                             {
@@ -259,15 +261,15 @@ namespace NordaLio.BellDeviceManagement
                                 panel.Height = 5000;
                             }));
 
-                            // Exactly 45 labels are always created, one per row. Rows beyond the
-                            // input text get an empty label, so the panel height stays the same
-                            // for short receipts.
+                            // Exactly 45 labels are always created per page, one per row. Rows
+                            // beyond the input text get an empty label, so the panel height stays
+                            // the same for short receipts.
                             for (int i = 0; i < MaxPageLines; i++)
                             {
                                 Label label = new Label();
-                                if (lines.Length > i)
+                                if (lines.Length > pageIndex * MaxPageLines + i)
                                 {
-                                    label.Content = lines[i];
+                                    label.Content = lines[pageIndex * MaxPageLines + i];
                                 }
                                 else
                                     label.Content = "";
@@ -319,7 +321,7 @@ namespace NordaLio.BellDeviceManagement
                     }
 
 
-                case EPrintType.BILLREPORT:
+                case EPrintType.Report_80:
                     {
                         string[] lines = input.Split('\n');
 
@@ -334,13 +336,14 @@ namespace NordaLio.BellDeviceManagement
 
                         StackPanel panelout = new StackPanel();                   
 
-                        FixedPage fp = new FixedPage();
-                        fp.Dispatcher.Invoke(new Action(delegate ()
+                        for (int pageIndex = 0; pageIndex < PageCount; pageIndex++)
                         {
-                            fp.Width = 302.3622047244095;
-                            fp.Height = 5000;
-                        }));
-                        {
+                            FixedPage fp = new FixedPage();
+                            fp.Dispatcher.Invoke(new Action(delegate ()
+                            {
+                                fp.Width = 302.3622047244095;
+                                fp.Height = 5000;
+                            }));
                             StackPanel panel = new StackPanel();
                             panel.Dispatcher.Invoke(new Action(delegate ()
                             {
@@ -353,9 +356,9 @@ namespace NordaLio.BellDeviceManagement
                             for (int i = 0; i < MaxPageLines; i++)
                             {
                                 Label label = new Label();
-                                if (lines.Length > i)
+                                if (lines.Length > pageIndex * MaxPageLines + i)
                                 {
-                                    label.Content = lines[i];
+                                    label.Content = lines[pageIndex * MaxPageLines + i];
                                 }
                                 else
                                     label.Content = "";

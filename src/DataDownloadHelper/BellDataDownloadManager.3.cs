@@ -179,12 +179,15 @@ namespace NordaLio.DataDownloadHelper
                 switch (PublicVariables.TZXBellDeviceManufacturer)
                 {
                     case TzxSmartBellDeviceLibrary.TZXBellDeviceManufacturerEnum.XiaoBaiBell:
+                        Cequs.message_callback -= BellBusinessManager_message_callback;
                         Cequs.message_callback += BellBusinessManager_message_callback;
                         break;
                     case TzxSmartBellDeviceLibrary.TZXBellDeviceManufacturerEnum.JXDBell:
+                        JXDBellBusinessManager.message_callback -= BellBusinessManager_message_callback;
                         JXDBellBusinessManager.message_callback += BellBusinessManager_message_callback;
                         break;
                     default:
+                        Cequs.message_callback -= BellBusinessManager_message_callback;
                         Cequs.message_callback += BellBusinessManager_message_callback;
                         break;
                 }
@@ -243,12 +246,15 @@ namespace NordaLio.DataDownloadHelper
                 switch (PublicVariables.TZXBellDeviceManufacturer)
                 {
                     case TzxSmartBellDeviceLibrary.TZXBellDeviceManufacturerEnum.XiaoBaiBell:
+                        Cequs.message_callback -= BellBusinessManager_message_callback;
                         Cequs.message_callback += BellBusinessManager_message_callback;
                         break;
                     case TzxSmartBellDeviceLibrary.TZXBellDeviceManufacturerEnum.JXDBell:
+                        TzxSmartBellDeviceLibrary.Model.JieXinDa.JXDBellBusinessManager.message_callback -= BellBusinessManager_message_callback;
                         TzxSmartBellDeviceLibrary.Model.JieXinDa.JXDBellBusinessManager.message_callback += BellBusinessManager_message_callback;
                         break;
                     default:
+                        Cequs.message_callback -= BellBusinessManager_message_callback;
                         Cequs.message_callback += BellBusinessManager_message_callback;
                         break;
                 }
@@ -320,11 +326,11 @@ namespace NordaLio.DataDownloadHelper
                 string consultantNo = "";
                 if (cotentStr.StartsWith("Tz:") || cotentStr.StartsWith("SoundBroadcast:"))
                 {
-                    // The content must contain a comma. The number is taken from the text before
-                    // the first comma, so "Tz:12,..." gives "12". With no comma, IndexOf returns
-                    // -1 and Substring throws.
-                    consultantNo = cotentStr.Substring(0, cotentStr.IndexOf(","));
-                    consultantNo = consultantNo.Replace("Tz:", "");
+                    // The number is taken from the text before the first comma, or from the whole
+                    // text when there is none, less its prefix, so "Tz:12,...", "Tz:12" and
+                    // "SoundBroadcast:12,..." all give "12".
+                    consultantNo = cotentStr.Split(',')[0];
+                    consultantNo = consultantNo.Replace("Tz:", "").Replace("SoundBroadcast:", "");
                     // The consultant check runs only when a number was found and the room status
                     // is 1. Any failed check returns false and nothing is sent to the bell.
                     if (!string.IsNullOrEmpty(consultantNo) && room.i_status == 1)

@@ -220,7 +220,7 @@ namespace ZenrarenSmartBellDeviceLibrary
         }
 
         /// <summary>
-        /// Reports a download message to each distinct subscriber of ReportCallback.
+        /// Reports a download message to each subscription of ReportCallback, as a multicast callback does.
         /// </summary>
         private void Report(string message)
         {
@@ -229,10 +229,7 @@ namespace ZenrarenSmartBellDeviceLibrary
             {
                 return;
             }
-            foreach (Action<string> handler in callback.GetInvocationList().Distinct())
-            {
-                handler(message);
-            }
+            callback(message);
         }
 
         /// <summary>

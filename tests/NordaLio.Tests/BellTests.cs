@@ -101,6 +101,9 @@ namespace NordaLio.Tests
                 Assert.True(ServiceFixture.WaitFor(() => service.GetBellDrviceDataDownloadRes().DownloadCompleted, 10));
                 Assert.Equal(new[] { "Staff G", "Staff H" }, Equs.SentData[2].Data.IF8DlJishiType.Select(g => g.Name));
                 Assert.False(Equs.SentData.ContainsKey(1));
+                service.DownloadData(3, new List<string> { "2" });
+                Assert.True(ServiceFixture.WaitFor(() => service.GetBellDrviceDataDownloadRes().DownloadCompleted, 10));
+                Assert.StartsWith("[2]127.0.0.22 no device;,", service.GetBellDrviceDataDownloadRes().DownloadContent);
 
                 Assert.False(service.SendText("9", "hello"));
                 JieXinDaBellManager.JieXinDaBellManage.AddDeviceFromOnline("127.0.0.22");
@@ -116,7 +119,9 @@ namespace NordaLio.Tests
                 Assert.False(service.SendSound("2", "Tz:12,welcome"));
                 TestDatabase.Execute("UPDATE bill_prestore_item SET i_room_pk = 32");
                 Assert.True(service.SendSound("2", "Tz:12,welcome"));
-                Assert.Equal(new[] { "Tz:12,welcome" }, BellBusinessManager.SentSounds[2]);
+                Assert.True(service.SendSound("2", "SoundBroadcast:12,welcome"));
+                Assert.True(service.SendSound("2", "Tz:12"));
+                Assert.Equal(new[] { "Tz:12,welcome", "SoundBroadcast:12,welcome", "Tz:12" }, BellBusinessManager.SentSounds[2]);
 
                 // Goods slip by category: a gift item both in "商品" and under its own type is printed once; an unset print flag skips the category.
                 TestDatabase.Execute("REPLACE INTO sys_parameter_setting (v_group, v_key, v_site_no, v_value) VALUES ('Work', 'i_good_type_print', '', '1'), ('FrontOffice', 'GoodsDiffBillTypeEnableProject', '', '是'), ('FrontOffice', 'GoodsDiffBillTypeProjectList', '', '商品,G1')");

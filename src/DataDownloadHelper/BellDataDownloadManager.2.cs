@@ -151,9 +151,11 @@ namespace NordaLio.DataDownloadHelper
                     // Only departments whose state equals the given status string are sent.
                     baseTypeList = baseTypeList.Where(o => o.Emp_state == "正常").ToList();
                 }
+                else
+                {
+                    baseTypeList = new List<ZenrarenDatabaseEntityFunction.base_department_info>();
+                }
 
-                // The null check above covers only the filter; a null department list fails here
-                // on Count.
                 groupList = new Group[baseTypeList.Count];
                 group = null;
                 num = 0;

@@ -49,9 +49,8 @@ namespace NordaLio.DataDownloadHelper
                         {
                             tempProcess1 = Math.Round((Convert.ToDecimal(finishquipment) / Convert.ToDecimal(totalquipment)) * 100, 2);
                         }
-                        // DownloadProcess is still at its default here, so this check reads the
-                        // model field rather than tempProcess1, which is never capped by it.
-                        if (returnModel.DownloadProcess >= 100)
+                        // More finished tasks than the total are reported as 100.
+                        if (tempProcess1 >= 100)
                         {
                             tempProcess1 = 100;
                         }
@@ -99,6 +98,7 @@ namespace NordaLio.DataDownloadHelper
             }
             catch (Exception ex)
             {
+                WriteErrorLog(ex.ToString());
             }
             // isReturn is set only by the finished branch, so an exception before it leaves the
             // model with whatever progress was already written.

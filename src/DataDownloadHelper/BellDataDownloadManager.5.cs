@@ -77,7 +77,11 @@ namespace NordaLio.DataDownloadHelper
             {
                 // Matching is by IP address only, and the first entry found wins if two devices
                 // share an address.
-                Equ equ = equList.FirstOrDefault(p => p.Ipaddr == ipAddress);
+                Equ equ;
+                lock (equList)
+                {
+                    equ = equList.FirstOrDefault(p => p.Ipaddr == ipAddress);
+                }
                 if (equ == null)
                 {
                     return false;
@@ -267,7 +271,7 @@ namespace NordaLio.DataDownloadHelper
                 {
                     return isrest;
                 }
-                eModels.Where(m => m.i_status == 1);
+                eModels = eModels.Where(m => m.i_status == 1).ToList();
 
                 foreach (var pItem in list)
                 {
@@ -278,13 +282,19 @@ namespace NordaLio.DataDownloadHelper
                     }
                     // Each staff number found is removed from both dictionaries, and a missing key
                     // is simply skipped.
-                    if (downloadRecords.ContainsKey(modelstaff.dec_staff_no))
+                    lock (downloadRecords)
                     {
-                        downloadRecords.Remove(modelstaff.dec_staff_no);
+                        if (downloadRecords.ContainsKey(modelstaff.dec_staff_no))
+                        {
+                            downloadRecords.Remove(modelstaff.dec_staff_no);
+                        }
                     }
-                    if (imageDownloadRecords.ContainsKey(modelstaff.dec_staff_no))
+                    lock (imageDownloadRecords)
                     {
-                        imageDownloadRecords.Remove(modelstaff.dec_staff_no);
+                        if (imageDownloadRecords.ContainsKey(modelstaff.dec_staff_no))
+                        {
+                            imageDownloadRecords.Remove(modelstaff.dec_staff_no);
+                        }
                     }
                 }
             }
@@ -324,55 +334,61 @@ namespace NordaLio.DataDownloadHelper
                 {
                     return;
                 }
-                if (downloadRecords != null || downloadRecords.Count > 0)
+                lock (downloadRecords)
                 {
-                    // Keys are copied to an array first, because entries are removed from the
-                    // dictionary inside the loop.
-                    string[] keys = downloadRecords.Keys.ToArray();
-
-                    foreach (string key in keys)
+                    if (downloadRecords != null || downloadRecords.Count > 0)
                     {
-                        if (downloadRecords.ContainsKey(key) == false)
-                        {
-                            continue;
-                        }
-                        string timeString = downloadRecords[key];
+                        // Keys are copied to an array first, because entries are removed from the
+                        // dictionary inside the loop.
+                        string[] keys = downloadRecords.Keys.ToArray();
 
-                        // A successful check keeps the entry for the next pass.
-                        if (AlarmClockManager.AlarmClockCheck((MsgTemplateType)BellConstantsManage.MessageCodes["床头铃铛普通闹铃"], key, timeString, resetSwitch, gzDescriptionData, singleDevicesList))
+                        foreach (string key in keys)
                         {
-                            ZENRARENJsonLogger.Debug($"合计闹钟数量：");
-                            continue;
-                        }
+                            if (downloadRecords.ContainsKey(key) == false)
+                            {
+                                continue;
+                            }
+                            string timeString = downloadRecords[key];
 
-                        //对未成功过的闹铃数据进行延时处理
-                        if (RepeatOperate.TryRepeatOperate(key))
-                        {
-                            continue;
-                        }
+                            // A successful check keeps the entry for the next pass.
+                            if (AlarmClockManager.AlarmClockCheck((MsgTemplateType)BellConstantsManage.MessageCodes["床头铃铛普通闹铃"], key, timeString, resetSwitch, gzDescriptionData, singleDevicesList))
+                            {
+                                ZENRARENJsonLogger.Debug($"合计闹钟数量：");
+                                continue;
+                            }
 
-                        downloadRecords.Remove(key);
+                            //对未成功过的闹铃数据进行延时处理
+                            if (RepeatOperate.TryRepeatOperate(key))
+                            {
+                                continue;
+                            }
+
+                            downloadRecords.Remove(key);
+                        }
                     }
                 }
 
-                if (imageDownloadRecords != null || imageDownloadRecords.Count > 0)
+                lock (imageDownloadRecords)
                 {
-                    string[] keys = imageDownloadRecords.Keys.ToArray();
-                    foreach (string key in keys)
+                    if (imageDownloadRecords != null || imageDownloadRecords.Count > 0)
                     {
-                        if (imageDownloadRecords.ContainsKey(key) == false)
+                        string[] keys = imageDownloadRecords.Keys.ToArray();
+                        foreach (string key in keys)
                         {
-                            continue;
+                            if (imageDownloadRecords.ContainsKey(key) == false)
+                            {
+                                continue;
+                            }
+                            string timeString = imageDownloadRecords[key];
+                            if (AlarmClockManager.AlarmClockCheck((MsgTemplateType)BellConstantsManage.MessageCodes["床头铃铛续费提醒"], key, timeString, resetSwitch, gzDescriptionData, singleDevicesList))
+                            {
+                                ZENRARENJsonLogger.Debug($"合计闹钟数量：");
+                                continue;
+                            }
+                            // Renewal reminders get no retry; a failed check removes the entry at
+                            // once.
+                            imageDownloadRecords.Remove(key);
                         }
-                        string timeString = imageDownloadRecords[key];
-                        if (AlarmClockManager.AlarmClockCheck((MsgTemplateType)BellConstantsManage.MessageCodes["床头铃铛续费提醒"], key, timeString, resetSwitch, gzDescriptionData, singleDevicesList))
-                        {
-                            ZENRARENJsonLogger.Debug($"合计闹钟数量：");
-                            continue;
-                        }
-                        // Renewal reminders get no retry; a failed check removes the entry at
-                        // once.
-                        imageDownloadRecords.Remove(key);
                     }
                 }
             });
@@ -406,28 +422,34 @@ namespace NordaLio.DataDownloadHelper
             // "123-…".
             string prefix = empNo + "-";
             // ToList takes a snapshot, so removing entries while looping over it is allowed.
-            IEnumerable<KeyValuePair<string, string>> list = downloadRecords.Where(m => m.Key.StartsWith(prefix)).ToList();
-            if (list != null)
+            lock (downloadRecords)
             {
-                foreach (KeyValuePair<string, string> pair in list)
+                IEnumerable<KeyValuePair<string, string>> list = downloadRecords.Where(m => m.Key.StartsWith(prefix)).ToList();
+                if (list != null)
                 {
-                    if (pair.Key.StartsWith(prefix) == false)
+                    foreach (KeyValuePair<string, string> pair in list)
                     {
-                        continue;
+                        if (pair.Key.StartsWith(prefix) == false)
+                        {
+                            continue;
+                        }
+                        downloadRecords.Remove(pair.Key);
                     }
-                    downloadRecords.Remove(pair.Key);
                 }
             }
-            IEnumerable<KeyValuePair<string, string>> list2 = imageDownloadRecords.Where(m => m.Key.StartsWith(prefix)).ToList();
-            if (list2 != null)
+            lock (imageDownloadRecords)
             {
-                foreach (KeyValuePair<string, string> pair in list2)
+                IEnumerable<KeyValuePair<string, string>> list2 = imageDownloadRecords.Where(m => m.Key.StartsWith(prefix)).ToList();
+                if (list2 != null)
                 {
-                    if (pair.Key.StartsWith(prefix) == false)
+                    foreach (KeyValuePair<string, string> pair in list2)
                     {
-                        continue;
+                        if (pair.Key.StartsWith(prefix) == false)
+                        {
+                            continue;
+                        }
+                        imageDownloadRecords.Remove(pair.Key);
                     }
-                    imageDownloadRecords.Remove(pair.Key);
                 }
             }
         }

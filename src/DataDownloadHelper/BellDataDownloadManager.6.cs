@@ -84,8 +84,8 @@ namespace NordaLio.DataDownloadHelper
                 Configdata.IF8Config.Shortcur = Configdata.IF8Config.ShortCut;
                 Configdata.IF8Config.JI_SHI_FAN_TAN = Configdata.IF8Config.ClockBattery;
                 Configdata.IF8Config.Ji_shi_ping_jia = Configdata.IF8Config.ClockEvaute;
-                Configdata.IF8Config.Free_shang_pin = Configdata.IF8Config.DispatchIn;
-                Configdata.IF8Config.Dispatchin = Configdata.IF8Config.FreeGoods;
+                Configdata.IF8Config.Free_shang_pin = Configdata.IF8Config.FreeGoods;
+                Configdata.IF8Config.Dispatchin = Configdata.IF8Config.DispatchIn;
                 Configdata.IF8Config.Tis = Configdata.IF8Config.Tis;
                 Configdata.IF8Config.Xuan_mei = Configdata.IF8Config.Beauty;
                 Configdata.IF8Config.Set_che_zhong = Configdata.IF8Config.Transit;
@@ -884,9 +884,8 @@ namespace NordaLio.DataDownloadHelper
                             // means the key "010" is used.
                             case "group_1":
                                 var servll = ClockTelegraphManager.Instance;
-                                // A non-string value throws InvalidCastException here. The outer
-                                // catch then ends the whole method, so later keys are not applied.
-                                ret = (string)value;
+                                // A non-string value is taken as its text.
+                                ret = Convert.ToString(value);
                                 if (string.IsNullOrEmpty(ret)) ret = "010";
                                 groups = servll.GetFirbzqInfo(ret);
                                 
@@ -957,6 +956,7 @@ namespace NordaLio.DataDownloadHelper
             }
             catch (Exception e)
             {
+                WriteErrorLog(e.ToString());
             }
         }
 
@@ -1162,9 +1162,8 @@ namespace NordaLio.DataDownloadHelper
                         {
                             case "group_1":
                                 var servll = ClockTelegraphManager.Instance;
-                                // A non-string group_1 throws here. The outer catch ends the
-                                // method, so the FreeWordContent pass below does not run.
-                                ret = (string)value;
+                                // A non-string group_1 is taken as its text.
+                                ret = Convert.ToString(value);
                                 // Same default menu key as the other reader.
                                 if (string.IsNullOrEmpty(ret)) ret = "010";
                                 groups = servll.GetFirbzqInfo(ret);
@@ -1254,17 +1253,16 @@ namespace NordaLio.DataDownloadHelper
             }
             catch (Exception ex)
             {
+                WriteErrorLog(ex.ToString());
             }
         }
 
         /// <summary>
         /// Converts a value read by reflection into the type of the fallback. Null or an empty
         /// string returns the fallback unchanged, so an unset column never overwrites a default.
-        /// Anything else goes through Convert.ChangeType, which throws when the text does not fit
-        /// the target type. For example, "abc" for an int throws FormatException, and so does "1"
-        /// for a bool, because Convert.ToBoolean only accepts "True" or "False". In both helpers
-        /// such an exception leaves the key loop and lands in the outer catch, so every key after
-        /// it is skipped for that device.
+        /// Anything else goes through Convert.ChangeType. A value that does not fit the target type
+        /// also returns the fallback, so only that key is skipped. For example, "abc" for an int,
+        /// or "1" for a bool, because Convert.ToBoolean only accepts "True" or "False".
         /// </summary>
         private T VerifyPropertyAndSet<T>(object value, T ltmp)
         {
@@ -1277,7 +1275,14 @@ namespace NordaLio.DataDownloadHelper
 
             // For a bool fallback, a numeric value converts by zero versus non-zero: 1 becomes
             // true and 0 becomes false.
-            return (T)System.Convert.ChangeType(value, typeof(T));
+            try
+            {
+                return (T)System.Convert.ChangeType(value, typeof(T));
+            }
+            catch (Exception)
+            {
+                return ltmp;
+            }
         }
 
         /// <summary>

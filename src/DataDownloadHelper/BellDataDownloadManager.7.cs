@@ -142,6 +142,7 @@ namespace NordaLio.DataDownloadHelper {
                 // room is logged.
                 foreach (ZenrarenDatabaseEntityFunction.base_room_Info item in lic) {
                     RoomInfoModel rim = new RoomInfoModel();
+                    rim.nRoomState = item.i_status;
                     bool isDownload = false;
 
                     if (string.IsNullOrWhiteSpace(item.v_dd_no) || string.IsNullOrWhiteSpace(item.v_room_no))
@@ -151,9 +152,7 @@ namespace NordaLio.DataDownloadHelper {
 
                     try
                     {
-                        // rim is a new RoomInfoModel that is never filled from item, so the state
-                        // name sent comes from its default nRoomState and not from the database
-                        // row.
+                        // The state name sent is that of the room's status in the database row.
                         isDownload = ZENRARENBellDeviceManager.SendTextMsg(item.v_dd_no, Convert.ToInt32(item.v_room_no), "房间状态：" + manager.GetRoomStateName(rim.nRoomState), 2000);
                     }
                     catch (ArgumentNullException)
@@ -315,46 +314,53 @@ namespace NordaLio.DataDownloadHelper {
                         continue;
                     }
 
-                    // A non-numeric v_room_no on the service item throws here and ends the whole
-                    // download through the outer catch, which returns 0 even when earlier staff
-                    // were sent.
-                    ZenrarenDatabaseEntityFunction.base_room_Info rri = new RoomInfoManager().GetRoomInfoModel(Convert.ToInt32(bpiItem.v_room_no));
-                    if (rri == null)
-                    {
-                        continue;
-                    }
-
-                    ZENRARENBellDeviceManager.EmpInfo ei = new ZENRARENBellDeviceManager.EmpInfo();
-
-                    ei.TextToEmpInfo(empItem, bpiItem);
-                    // The sound send is not wrapped, so its exception also aborts every remaining
-                    // staff member.
-                    ZENRARENBellDeviceManager.SendSoundMsg(rri.v_dd_no, Convert.ToInt32(bpiItem.v_room_no), ei.strSound, 1000);
-
                     try
                     {
-                        ZENRARENBellDeviceManager.SendTextMsg(rri.v_dd_no, Convert.ToInt32(bpiItem.v_room_no), ei.strComment + " " + ei.strVoice, 1000);
-                    }
-                    catch (Exception)
-                    {
-                        // If the combined comment and voice text fails, the comment alone is
-                        // retried; a second failure ends the whole download.
-                        ZENRARENBellDeviceManager.SendTextMsg(rri.v_dd_no, Convert.ToInt32(bpiItem.v_room_no), ei.strComment, 1000);
-                    }
-
-                    // Service items for staff with picture or video permission are collected once
-                    // each, using Contains on the reference.
-                    if (empItem.b_pic_allow_flag || empItem.b_video_allow_flag)
-                    {
-                        if (!itemPicAndVideoList.Contains(bpiItem))
+                        // A non-numeric v_room_no on the service item, or a send that throws, ends
+                        // only this staff member: it is logged and the next one is tried.
+                        ZenrarenDatabaseEntityFunction.base_room_Info rri = new RoomInfoManager().GetRoomInfoModel(Convert.ToInt32(bpiItem.v_room_no));
+                        if (rri == null)
                         {
-                            itemPicAndVideoList.Add(bpiItem);
+                            continue;
+                        }
+
+                        ZENRARENBellDeviceManager.EmpInfo ei = new ZENRARENBellDeviceManager.EmpInfo();
+
+                        ei.TextToEmpInfo(empItem, bpiItem);
+                        ZENRARENBellDeviceManager.SendSoundMsg(rri.v_dd_no, Convert.ToInt32(bpiItem.v_room_no), ei.strSound, 1000);
+
+                        bool bSent;
+                        try
+                        {
+                            bSent = ZENRARENBellDeviceManager.SendTextMsg(rri.v_dd_no, Convert.ToInt32(bpiItem.v_room_no), ei.strComment + " " + ei.strVoice, 1000);
+                        }
+                        catch (Exception)
+                        {
+                            // If the combined comment and voice text fails, the comment alone is
+                            // retried.
+                            bSent = ZENRARENBellDeviceManager.SendTextMsg(rri.v_dd_no, Convert.ToInt32(bpiItem.v_room_no), ei.strComment, 1000);
+                        }
+
+                        // Service items for staff with picture or video permission are collected
+                        // once each, using Contains on the reference.
+                        if (empItem.b_pic_allow_flag || empItem.b_video_allow_flag)
+                        {
+                            if (!itemPicAndVideoList.Contains(bpiItem))
+                            {
+                                itemPicAndVideoList.Add(bpiItem);
+                            }
+                        }
+
+                        // Counts staff whose text the bell accepted.
+                        if (bSent)
+                        {
+                            iSuccessNum++;
                         }
                     }
-
-                    // Counts staff whose messages were issued without an exception; SendTextMsg
-                    // results are not checked, so a false return still counts as success.
-                    iSuccessNum++;
+                    catch (Exception ex)
+                    {
+                        WriteErrorLog(ex.ToString());
+                    }
                 }
 
                 return iSuccessNum;

@@ -31,8 +31,9 @@ namespace NordaLio.DataDownloadHelper
         static Dictionary<string, string> dicAlarmClock = new Dictionary<string, string>();
         /// <summary>
         /// Runs one pass over all call devices, matches each to the room with the same IP, and
-        /// queues voice reminders for technicians near or past the end of service. Any exception
-        /// ends the pass silently.
+        /// queues voice reminders for technicians near or past the end of service. Technicians
+        /// without a start time or a service time are skipped; any other exception ends the pass
+        /// and is logged.
         /// </summary>
         private static async Task StartSearchItemsFromBellWatch()
         {
@@ -120,7 +121,7 @@ namespace NordaLio.DataDownloadHelper
                                             {
                                                 continue;
                                             }
-                                            if (empModel.t_alone_time == null)
+                                            if (empModel.t_alone_time == null || empModel.i_service_time == null)
                                             {
                                                 continue;
                                             }
@@ -130,8 +131,7 @@ namespace NordaLio.DataDownloadHelper
                                             string keyAlarmClock = empModel.v_no + ":" + itemModel.pk.ToString();
                                             // Minutes left, one minute taken off and elapsed time
                                             // truncated. Example: service time 60, started 54.7
-                                            // minutes ago gives 60 - 54 - 1 = 5. Throws when
-                                            // i_service_time is null, which ends the whole pass.
+                                            // minutes ago gives 60 - 54 - 1 = 5.
                                             int oldMinute = empModel.i_service_time.Value - (int)(DateTime.Now - empModel.t_alone_time.Value).TotalMinutes - 1;
                                             // Still too early: reminder state for this staff
                                             // member is cleared so the stages can fire again for a
@@ -254,8 +254,9 @@ namespace NordaLio.DataDownloadHelper
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                WriteErrorLog(ex.ToString());
             }
         }
     }

@@ -42,6 +42,8 @@ namespace NordaLio.DataDownloadHelper
                         {
                             Ping ping = new Ping();
                             ping.PingCompleted += Ping_PingCompleted;
+                            // Each ping is released once its result has been handled.
+                            ping.PingCompleted += (sender, e) => ((Ping)sender).Dispose();
                             // Each ping times out after 1000 ms, which fits well inside the
                             // 5-second cycle.
                             ping.SendAsync(eqDevice.m_strEquIP, 1000, eqDevice);

@@ -67,9 +67,9 @@ namespace NordaLio.DataDownloadHelper
             // UserState must be the Equ passed when the ping was sent; any other object leaves equ
             // null.
             ZenrarenSmartBellDeviceLibrary.Equ equ = e.UserState as ZenrarenSmartBellDeviceLibrary.Equ;
-            // Only a successful reply updates the device state; timeouts and other statuses are
-            // ignored.
-            if (reply.Status == System.Net.NetworkInformation.IPStatus.Success)
+            // Only a successful reply updates the device state; timeouts, other statuses and a
+            // ping that ended with an error (no reply) are ignored.
+            if (reply != null && reply.Status == System.Net.NetworkInformation.IPStatus.Success)
             {
                 ZENRARENBellDeviceManager.UpdateBellDeviceState(equ.m_strEquIP, equ.m_nEquNo);
                 // This pause runs after the state update, so it delays nothing else in this

@@ -7,6 +7,7 @@ using NordaLio.DataContract;
 using TZXMCBussinessLibrary.Modules.AccessGate;
 using TZXMCBussinessLibrary.Modules.CloudServerHelper;
 using ZenrarenSmartAccessGateLib.Model;
+using ZENRARENCommonFunction.Log;
 
 namespace NordaLio.AccessGateDeviceManagerment
 {
@@ -32,9 +33,9 @@ namespace NordaLio.AccessGateDeviceManagerment
                     Console.WriteLine("abcabcabc");
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                
+                LogHelper.WriteErrorLog(typeof(AccessGateDeviceManager), "初始化门禁设备", ex);
             }
         }
 
@@ -108,9 +109,11 @@ namespace NordaLio.AccessGateDeviceManagerment
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                // A read that fails midway gives null, not a partial list.
+                TurnstileModels = null;
+                LogHelper.WriteErrorLog(typeof(AccessGateDeviceManager), "获取门禁设备数据", ex);
             }
 
 

@@ -57,7 +57,7 @@ namespace NordaLio.ServerWorkManagment
             List<T> listNew = new List<T>();
             foreach (T item in sourceList)
             {
-                listNew.Insert(random.Next(listNew.Count), item);
+                listNew.Insert(random.Next(listNew.Count + 1), item);
             }
 
             return listNew;
@@ -252,7 +252,7 @@ namespace NordaLio.ServerWorkManagment
             }
 
             //将数据保存到数据库服务排钟动作表里面
-            SaveServerRuleDataForLocal(serverWorkUserDic);
+            SaveServerRuleDataForLocal(serverWorkUserDic, true);
 
             return serverWorkUserDic;
         }
@@ -394,8 +394,9 @@ namespace NordaLio.ServerWorkManagment
         /// 数据保存到本地动作表
         /// </summary>
         /// <param name="serverWorkUserDic"></param>
+        /// <param name="keyedByItem">队列按服务项目主键存放时取该项目的规则</param>
         /// <returns></returns>
-        private static bool SaveServerRuleDataForLocal(Dictionary<int, List<ServerStaffWorkModel>> serverWorkUserDic)
+        private static bool SaveServerRuleDataForLocal(Dictionary<int, List<ServerStaffWorkModel>> serverWorkUserDic, bool keyedByItem = false)
         {
             bool flag = false;
             DateTime beginTime = QueueWorkManager.GetServerDateTime(true);
@@ -405,8 +406,9 @@ namespace NordaLio.ServerWorkManagment
             {
                 try
                 {
-                    base_server_work_role serverWorkRole = RulesManager.Instance.GetReservationInfoModel(item.Key);
-                    // Keys with no matching rule are skipped and not saved.
+                    base_server_work_role serverWorkRole = RulesManager.Instance.GetReservationInfoModel(keyedByItem ? GoodsManagement.Instance.GetServiceItemModel(item.Key).i_work_role.Value : item.Key);
+                    // Keys with no matching rule are skipped and not saved. Item-keyed queues
+                    // take the rule of their service item.
                     if (serverWorkRole == null)
                     {
                         continue;
@@ -786,17 +788,18 @@ namespace NordaLio.ServerWorkManagment
                 lock (NordaLio.StaticVariables.PublicVariables.CurrentServerWorkUserDic)
                 {
                     // Walks the queue by ClockIndex and sends everyone it passes to the back. Each
-                    // visited staff member with a known status gets staffCount added, and the walk
-                    // stops at the first eligible one. Afterwards every entry is shifted down by
+                    // visited staff member gets staffCount added, and the walk stops at the first
+                    // eligible one. Afterwards every entry is shifted down by
                     // changeIndex so the numbering starts at 1 again. Example with four staff at
                     // 1,2,3,4 where the one at 2 is picked: 1 becomes 5 and 2 becomes 6,
                     // changeIndex is 2, and after the shift the order is 3→1, 4→2, 5→3, 6→4.
                     foreach (ServerStaffWorkModel item in NordaLio.StaticVariables.PublicVariables.CurrentServerWorkUserDic[role.pk].OrderBy(m => m.ClockIndex))
                     {
-                        // Staff missing from the status map keep their ClockIndex but still count
-                        // toward changeIndex, so they drop toward the front by the later shift.
+                        // Staff missing from the status map are passed like the others: sent to
+                        // the back and counted toward changeIndex.
                         if (!empStatus.ContainsKey(item.staff_pk))
                         {
+                            item.ClockIndex = item.ClockIndex + staffCount;
                             changeIndex++;
                             continue;
                         }
@@ -890,6 +893,10 @@ namespace NordaLio.ServerWorkManagment
             foreach (ServerStaffWorkModel item in ServerStaffWorkModelList.Where(m => m.staff_pk != staff_pk && m.ClockIndex >= index && m.ClockIndex < oldIndex).OrderBy(m => m.ClockIndex))
             {
                 item.ClockIndex++;
+            }
+            foreach (ServerStaffWorkModel item in ServerStaffWorkModelList.Where(m => m.staff_pk != staff_pk && m.ClockIndex > oldIndex && m.ClockIndex <= index))
+            {
+                item.ClockIndex--;
             }
 
             return SaveServerRuleDataForServer(serverItemInfoModel.i_work_role.Value);
@@ -1029,6 +1036,7 @@ namespace NordaLio.ServerWorkManagment
                 selectInfo.ClockIndex++;
                 targetInfo.ClockIndex--;
             }
+            SaveServerRuleDataForServer(i_rule);
             flag = true;
             return flag;
         }

@@ -39,6 +39,19 @@ namespace NordaLio.Tests
             Assert.Equal(2, Queue().Last());
         }
 
+        [Fact]
+        public void ShuffledQueueCanPutAnyStaffLast()
+        {
+            StartQueue(0, "(1,'001','Staff A',0,2),(2,'002','Staff B',1,2),(3,'003','Staff C',0,2)");
+            HashSet<int> lastStaff = new HashSet<int>();
+            for (int i = 0; i < 20; i++)
+            {
+                service.StartCurrentUserWork();
+                lastStaff.Add(Queue().Last());
+            }
+            Assert.True(lastStaff.Count > 1);
+        }
+
         private ServerStaffWorkModel Staff(int staffPk)
         {
             return service.GetCurrentUserWork()[1].Single(s => s.staff_pk == staffPk);
@@ -92,11 +105,14 @@ namespace NordaLio.Tests
             int second = Queue()[1];
             Assert.True(service.AdjustmentWordUserQueue(1, second, true));
             Assert.Equal(second, Queue().First());
+            Assert.Equal(1, TestDatabase.Count("SELECT COUNT(*) FROM base_server_work WHERE v_staffno_list_last = '" + string.Join(";", Queue()) + ";'"));
             Assert.False(service.AdjustmentWordUserQueue(1, second, true));
 
             queue = Queue();
             Assert.True(service.ResetWordUserBell(1, queue[2], 2));
             Assert.Equal(new[] { queue[0], queue[2], queue[1] }, Queue());
+            Assert.Equal(new[] { 1, 2, 3 }, service.GetServerWordUserSort(1).Select(s => s.ClockIndex));
+            Assert.True(service.ResetWordUserBell(1, queue[0], 3));
             Assert.Equal(new[] { 1, 2, 3 }, service.GetServerWordUserSort(1).Select(s => s.ClockIndex));
 
             Assert.Null(service.GetNextWordUser(999));

@@ -78,20 +78,17 @@ namespace NordaLio.VendingMachineDevice
             jr_webhttp_setting.ReaderQuotas.MaxBytesPerRead = int.MaxValue;
             jr_webhttp_setting.ReaderQuotas.MaxDepth = int.MaxValue;
 
-            // A host from an earlier call is reused instead of rebuilt. If it is not in the Opened
-            // state it is opened again, and the face socket server is not started a second time on
-            // this path.
+            // A host from an earlier call is reused while it is open. One whose Open failed can
+            // never open again, so it is aborted and a new host (and the face socket server) is
+            // built below.
             if (serviceHost != null)
             {
                 if (serviceHost.State == CommunicationState.Opened)
                 {
                     Console.WriteLine(GetText(3532) + address);
+                    return;
                 }
-                else
-                {
-                    serviceHost.Open();
-                }
-                return;
+                serviceHost.Abort();
             }
 
             serviceHost = new ServiceHost(typeof(NordaLio.VendingMachineDevice.JieLeApi.VendingService), new Uri[] { VendingAPI.serviceAddress });

@@ -129,7 +129,10 @@ namespace NordaLio.Modules.AudioManager
                 AudioDevicesManagement.SendAudioDataDevices("7E", commandBuilder.ToString());
                 LogHelper.WriteInfoLog(typeof(AudioDeviceTask), "1.0.1.3-SendData" + audioDevice.DeviceName);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                LogHelper.WriteErrorLog(typeof(AudioDeviceTask), "SendData", ex);
+            }
         }
 
         /// <summary>

@@ -167,8 +167,8 @@ namespace NordaLio.Modules.ItemRulesManagement
         /// <param name="e"></param>
         private static void _timeoutItemDispatcherTimer_Tick(object sender, EventArgs e)
         {
-            // Any exception ends this tick silently; the timer keeps going and tries again on the
-            // next interval.
+            // Any exception ends this tick and is logged; the timer keeps going and tries again on
+            // the next interval.
             try
             {
                 List<ZenrarenDatabaseEntityFunction.base_hand_role> handRoles = HandManager.Instance.GetHandRolesList();
@@ -182,9 +182,8 @@ namespace NordaLio.Modules.ItemRulesManagement
                 bool hasHandRole = false;
                 foreach (ZenrarenDatabaseEntityFunction.base_hand_type handType in HandManager.Instance.GetHandTypeModelList())
                 {
-                    // Throws if any hand type has no i_hand_role value; the catch below then skips
-                    // detection for this whole tick, not just that type.
-                    if (handRoles.Where(m => m.pk == handType.i_hand_role.Value).FirstOrDefault() != null)
+                    // A hand type with no i_hand_role value matches no role.
+                    if (handRoles.Where(m => m.pk == handType.i_hand_role).FirstOrDefault() != null)
                     {
                         hasHandRole = true;
                         break;
@@ -198,8 +197,9 @@ namespace NordaLio.Modules.ItemRulesManagement
                 // TimeoutItemManager rather than here.
                 TimeoutItemManager.TimeoutItemAddGood(new List<ZenrarenDatabaseEntityFunction.base_hand_info>());
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogHelper.WriteErrorLog(typeof(ItemRulesManager), "计时超时检测--", ex);
             }
         }
 
@@ -244,7 +244,7 @@ namespace NordaLio.Modules.ItemRulesManagement
             }
             catch(Exception ex)
             {
-
+                LogHelper.WriteErrorLog(typeof(ItemRulesManager), "计时计费--", ex);
             }
         }
 

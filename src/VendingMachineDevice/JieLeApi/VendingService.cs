@@ -111,9 +111,9 @@ namespace NordaLio.VendingMachineDevice.JieLeApi
                             LogHelper.WriteInfoLog(typeof(VendingService), rstStr);
                         }
                     }
-                    catch
-                    { 
-                    
+                    catch (Exception ex)
+                    {
+                        LogHelper.WriteErrorLog(typeof(VendingService), "faceResult", ex);
                     }
             }
             return result;

@@ -22,7 +22,7 @@ namespace NordaLio.ShopManagement
         static ShopManager()
         {
             TZX_HTTP_API_PROTOCOL = "";
-            TZX_HTTP_API_ADDRESS = "http://service.example";
+            TZX_HTTP_API_ADDRESS = "https://service.example";
             TZX_HTTP_API_PATH = "";
             OaZszAYZXR = false;
             fKxBr3N3iA = false;
@@ -253,7 +253,7 @@ namespace NordaLio.ShopManagement
                 //正式环境
                 case TzxDatabaseEntityFunction.Common.EnvironmentType.Production:
                     {
-                        TZX_HTTP_API_ADDRESS = "http://service.example";
+                        TZX_HTTP_API_ADDRESS = "https://service.example";
                         TZX_HTTP_API_PATH = "/service/BossSystem.svc/";
                     }
                     break;

@@ -18,7 +18,7 @@ namespace NordaLio.ShopManagement
     public partial class ShopManager
     {
         #region 公共变量
-        public static string ZENRAREN_HTTP_API_PROTOCOL = "http";
+        public static string ZENRAREN_HTTP_API_PROTOCOL = "https";
         public static string ZENRAREN_HTTP_API_ADDRESS = "shopapi.example";
         public static string ZENRAREN_HTTP_API_PATH = "MCGLBossApi/api";
         public static string TZX_HTTP_API_PROTOCOL;

@@ -6,6 +6,7 @@ using System.ServiceModel.Web;
 using TZXMCBussinessLibrary.Modules.ParameterSetting;
 using TZXMCBussinessLibrary.Modules.VendingMachineDeviceManager;
 using System.Xml;
+using System.Runtime.CompilerServices;
 
 namespace NordaLio.VendingMachineDevice
 {
@@ -17,30 +18,30 @@ namespace NordaLio.VendingMachineDevice
         static bool isServiceStarted = false;
 
 
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void InitDeductionMachine()
         {
-            object obj_statusenable = DeviceParamenterSetting.GetSystemParameterSettingForKey(DeviceParamenterSetting.i_enable_vending_machine);
-            string vender_name = (string)DeviceParamenterSetting.GetSystemParameterSettingForKey(DeviceParamenterSetting.i_vending_machine_manufacturer);
-            string obj_statusfacedevice = (string)DeviceParamenterSetting.GetSystemParameterSettingForKey(DeviceParamenterSetting.i_enable_face_device);
-            string facedevicetype = (string)DeviceParamenterSetting.GetSystemParameterSettingForKey(DeviceParamenterSetting.i_vending_face_device);
+            string vendingMachineSetting = DeviceParamenterSetting.GetSystemParameterSettingForKey(DeviceParamenterSetting.i_enable_vending_machine);
+            string manufacturer = DeviceParamenterSetting.GetSystemParameterSettingForKey(DeviceParamenterSetting.i_vending_machine_manufacturer);
+            string faceDeviceSetting = DeviceParamenterSetting.GetSystemParameterSettingForKey(DeviceParamenterSetting.i_enable_face_device);
+            string faceDeviceType = DeviceParamenterSetting.GetSystemParameterSettingForKey(DeviceParamenterSetting.i_vending_face_device);
 
             //判断是否启用出售机设备
-            if ((string)obj_statusenable != GetText(3372) || string.IsNullOrEmpty(vender_name))
+            if (vendingMachineSetting != GetText(3372) || string.IsNullOrEmpty(manufacturer))
             {
                 //判断是否启用考勤机设备
-                if (obj_statusfacedevice != GetText(3372) || string.IsNullOrEmpty(facedevicetype))
+                if (faceDeviceSetting != GetText(3372) || string.IsNullOrEmpty(faceDeviceType))
                 {
                     Console.WriteLine(GetText(3440));
                     return;
                 }
             }
 
-            int int_vendername = 0;
+            int manufacturerNo = 0;
             // A missing or non-numeric manufacturer setting parses as 0, so the cast yields
             // whatever VendingMachineType has value 0, not an error.
-            int.TryParse(vender_name, out int_vendername);
-            VendingAPI.vendingMachineType = (VendingMachineType)int_vendername;
+            int.TryParse(manufacturer, out manufacturerNo);
+            VendingAPI.vendingMachineType = (VendingMachineType)manufacturerNo;
 
             Console.WriteLine(GetText(3378) + VendingAPI.vendingMachineType.ToString());
 
@@ -57,7 +58,7 @@ namespace NordaLio.VendingMachineDevice
         /// <summary>
         /// 初始化服务API
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         static void InitVendingAPI()
         {
             if (VendingAPI.vendingMachineType != VendingMachineType.PN13)
@@ -67,16 +68,16 @@ namespace NordaLio.VendingMachineDevice
 
             string address = VendingAPI.serviceAddress.ToString();
 
-            WebHttpBinding jr_webhttp_setting = new WebHttpBinding();
+            WebHttpBinding webHttpBinding = new WebHttpBinding();
             // Size and reader quotas are raised to their int maximum so large request bodies are
             // not rejected by the default WCF limits.
-            jr_webhttp_setting.MaxReceivedMessageSize = 2147483647;
-            jr_webhttp_setting.MaxBufferPoolSize = 2147483647;
-            jr_webhttp_setting.ReaderQuotas = new XmlDictionaryReaderQuotas();
-            jr_webhttp_setting.ReaderQuotas.MaxStringContentLength = int.MaxValue;
-            jr_webhttp_setting.ReaderQuotas.MaxArrayLength = int.MaxValue;
-            jr_webhttp_setting.ReaderQuotas.MaxBytesPerRead = int.MaxValue;
-            jr_webhttp_setting.ReaderQuotas.MaxDepth = int.MaxValue;
+            webHttpBinding.MaxReceivedMessageSize = int.MaxValue;
+            webHttpBinding.MaxBufferPoolSize = int.MaxValue;
+            webHttpBinding.ReaderQuotas = new XmlDictionaryReaderQuotas();
+            webHttpBinding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
+            webHttpBinding.ReaderQuotas.MaxArrayLength = int.MaxValue;
+            webHttpBinding.ReaderQuotas.MaxBytesPerRead = int.MaxValue;
+            webHttpBinding.ReaderQuotas.MaxDepth = int.MaxValue;
 
             // A host from an earlier call is reused while it is open. One whose Open failed can
             // never open again, so it is aborted and a new host (and the face socket server) is
@@ -93,10 +94,10 @@ namespace NordaLio.VendingMachineDevice
 
             serviceHost = new ServiceHost(typeof(NordaLio.VendingMachineDevice.JieLeApi.VendingService), new Uri[] { VendingAPI.serviceAddress });
 
-            ServiceEndpoint end = serviceHost.AddServiceEndpoint(typeof(NordaLio.VendingMachineDevice.JieLeApi.IVendingService), jr_webhttp_setting, address);
+            ServiceEndpoint endpoint = serviceHost.AddServiceEndpoint(typeof(NordaLio.VendingMachineDevice.JieLeApi.IVendingService), webHttpBinding, address);
             // WebHttpBehavior is required for the endpoint to dispatch plain HTTP/REST requests to
             // the contract's operations.
-            end.Behaviors.Add(new WebHttpBehavior());
+            endpoint.Behaviors.Add(new WebHttpBehavior());
 
             //服务鉴权manager注册
             serviceHost.Authorization.ServiceAuthorizationManager = new DraneTix.Common.RestFulServiceAuthorizationManager();
@@ -124,10 +125,10 @@ namespace NordaLio.VendingMachineDevice
             TZXMCBussinessLibrary.Modules.Modules.FaceRecognitionWebSocket.InitFaceDeviceWebsocketServer();
         }
 
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         static void SetServiceAddress()
         {
-            string url_handler_service_address = "";
+            string editionSegment = "";
 
             ZenrarenDatabaseEntityFunction.VersionManager.SoftVersionType softVersion = NordaLio.StaticVariables.PublicVariables.VersionManage.CurrentSoftVersion;
 
@@ -137,48 +138,48 @@ namespace NordaLio.VendingMachineDevice
             {
                 case ZenrarenDatabaseEntityFunction.VersionManager.SoftVersionType.SSHC:
                     {
-                        url_handler_service_address = GetText(3628);
+                        editionSegment = GetText(3628);
                         break;
                     }
                 case ZenrarenDatabaseEntityFunction.VersionManager.SoftVersionType.DSF:
                     {
-                        url_handler_service_address = GetText(3642);
+                        editionSegment = GetText(3642);
                         break;
                     }
                 case ZenrarenDatabaseEntityFunction.VersionManager.SoftVersionType.HM:
                     {
-                        url_handler_service_address = GetText(3656);
+                        editionSegment = GetText(3656);
                         break;
                     }
                 case ZenrarenDatabaseEntityFunction.VersionManager.SoftVersionType.ZKTE:
                     {
-                        url_handler_service_address = GetText(3670);
+                        editionSegment = GetText(3670);
                         break;
                     }
                 case ZenrarenDatabaseEntityFunction.VersionManager.SoftVersionType.ZTECH:
                     {
-                        url_handler_service_address = GetText(3684);
+                        editionSegment = GetText(3684);
                         break;
                     }
                 case ZenrarenDatabaseEntityFunction.VersionManager.SoftVersionType.NXDC:
                     {
-                        url_handler_service_address = GetText(3698);
+                        editionSegment = GetText(3698);
                         break;
                     }
 
                 default:
                     {
-                        url_handler_service_address = GetText(3628);
+                        editionSegment = GetText(3628);
                         break;
                     }
             }
 
             // The address is assembled as prefix plus edition segment plus suffix, replacing the
             // default set in the static constructor.
-            VendingAPI.serviceAddress = new Uri(GetText(3712) + url_handler_service_address + GetText(3750));
+            VendingAPI.serviceAddress = new Uri(GetText(3712) + editionSegment + GetText(3750));
         }
 
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         static VendingAPI()
         {
             // Defaults to PN13 until InitDeductionMachine reads the configured type.
@@ -188,15 +189,15 @@ namespace NordaLio.VendingMachineDevice
             VendingAPI.isServiceStarted = false;
         }
 
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public VendingAPI()
         {
         }
 
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         static string GetText(int id)
         {
-            return (string)ynFk3YOgVNQVLvKWGG.Q2HjVaGXd5OFsvPWHl.oEwi09GOIx(id);
+            return ynFk3YOgVNQVLvKWGG.Q2HjVaGXd5OFsvPWHl.oEwi09GOIx(id);
         }
     }
 }

@@ -126,10 +126,10 @@ namespace NordaLio.VendingMachineDevice.JieLeApi
                 faceDeviceModel.DeviceIP = System.Configuration.ConfigurationManager.AppSettings["FaceDeviceIP"] ?? "192.168.0.102";
                 faceDeviceModel.DeviceUserName = "admin";
                 faceDeviceModel.DevicePwd = "admin";
-                string desktopPath = "C:\\Users\\Administrator\\Pictures\\organization_image.png";
-                if (FaceDeviceManagerment.SendImageDataToDevice(faceDeviceModel, desktopPath, synchDeviceDb))
+                string imagePath = "C:\\Users\\Administrator\\Pictures\\organization_image.png";
+                if (FaceDeviceManagerment.SendImageDataToDevice(faceDeviceModel, imagePath, synchDeviceDb))
                 {
-                    Console.WriteLine("装置登录成功！" + desktopPath);
+                    Console.WriteLine("装置登录成功！" + imagePath);
                 }
             }
             catch

@@ -88,14 +88,14 @@ namespace NordaLio.AccessGateDeviceManagerment
         {
             // Returns null when the device read throws or yields null, and an empty list when no
             // devices are found, so callers must handle both.
-            List<TurnstileModel> TurnstileModels = null;
+            List<TurnstileModel> turnstileModels = null;
 
             try
             {
                 List<ControlDevice> controlDevices = AccessGateOperation.GetAccessGateData();
                 if (controlDevices != null)
                 {
-                    TurnstileModels = new List<TurnstileModel>();
+                    turnstileModels = new List<TurnstileModel>();
                     foreach (ControlDevice controlDevice in controlDevices)
                     {
                         TurnstileModel turnstileModel = new TurnstileModel();
@@ -105,20 +105,20 @@ namespace NordaLio.AccessGateDeviceManagerment
                         turnstileModel.ControllSN = controlDevice.ControlSN;
                         turnstileModel.GateNum = controlDevice.GateIndex;
                         turnstileModel.RefreshTime = controlDevice.RefreshTime;
-                        TurnstileModels.Add(turnstileModel);
+                        turnstileModels.Add(turnstileModel);
                     }
                 }
             }
             catch (Exception ex)
             {
                 // A read that fails midway gives null, not a partial list.
-                TurnstileModels = null;
+                turnstileModels = null;
                 LogHelper.WriteErrorLog(typeof(AccessGateDeviceManager), "获取门禁设备数据", ex);
             }
 
 
 
-            return TurnstileModels;
+            return turnstileModels;
         }
 
         /// <summary>

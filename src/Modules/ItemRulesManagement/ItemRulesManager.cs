@@ -36,11 +36,10 @@ namespace NordaLio.Modules.ItemRulesManagement
                 // and the jobs still start.
                 if (PublicVariables.CurrentUser == null)
                 {
-                    ZenrarenDatabaseEntityFunction.base_user_account base_User_Account = new ZenrarenDatabaseEntityFunction.base_user_account();
-                    base_User_Account = (ZenrarenDatabaseEntityFunction.base_user_account)LoginManager.Instance.GetDefultUserModel();
-                    if (base_User_Account != null)
+                    ZenrarenDatabaseEntityFunction.base_user_account defaultUser = LoginManager.Instance.GetDefultUserModel();
+                    if (defaultUser != null)
                     {
-                        PublicVariables.CurrentUser = base_User_Account;
+                        PublicVariables.CurrentUser = defaultUser;
                     }
                 }
 

@@ -10,8 +10,7 @@ namespace VeltaVia.Views.FrontDeskViews.BillsReceipt
     public partial class Checkout_58 : Page
     {
         /// <summary>
-        /// The JIT never inlines this constructor, so it always keeps its own stack frame and stays
-        /// a separate, patchable method.
+        /// The JIT never inlines this constructor, so it always keeps its own stack frame.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Checkout_58()

@@ -48,7 +48,7 @@ namespace NordaLio
             {
                 Task.Factory.StartNew(() =>
                 {
-                    CheckNetStatusM();
+                    ReadComputerInfo();
                 });
 
                 Task.Run(() =>
@@ -67,7 +67,7 @@ namespace NordaLio
                     Task.Factory.StartNew(() =>
                     {
                         // 得到本机计算机信息并注册为客户端.
-                        ClientStation station = GetDeviceInfoO();
+                        ClientStation station = GetDeviceInfo();
                         if (station != null)
                         {
                             ClientConnection clientConn = new ClientConnection(DateTime.Now, station);
@@ -94,7 +94,7 @@ namespace NordaLio
         #region  初始化服务器信息和数据.
 
         /// <summary> 读取本机的计算机信息 </summary>
-        private void CheckNetStatusM()
+        private void ReadComputerInfo()
         {
             var macAddress = ZENRARENCommonFunction.Common.Computer.MacAddress;
             var cpuId = ZENRARENCommonFunction.Common.Computer.CpuID;
@@ -380,7 +380,7 @@ namespace NordaLio
 
         #region 测试Web与客户端维护是否存活
         /// <summary>得到系统信息</summary>
-        private ClientStation GetDeviceInfoO()
+        private ClientStation GetDeviceInfo()
         {
             ClientStation station = new ClientStation();
             try
@@ -763,9 +763,7 @@ namespace NordaLio
         }
         public Dictionary<string, bool> GetAllAudoDeviceState(List<NordaLio.DataContract.AudioDevice> audioDevices)
         {
-            Dictionary<string, bool> DeviceStatus = new Dictionary<string, bool>();
-            DeviceStatus = AudioManagermnet.GetAllDeviceState(audioDevices);
-            return DeviceStatus;
+            return AudioManagermnet.GetAllDeviceState(audioDevices);
         }
         #endregion
         /// <summary>
@@ -912,7 +910,6 @@ namespace NordaLio
 
         public bool InstallBellDevice()
         {
-            bool result = false;
             if (NordaLio.BellDeviceManagement.BellDeviceManager.HasInitBellDevice)
             {
                 return NordaLio.BellDeviceManagement.BellDeviceManager.HasInitBellDevice;
@@ -923,8 +920,7 @@ namespace NordaLio
                 NordaLio.BellDeviceManagement.BellDeviceManager.InitBellDevice();
                 LogHelper.WriteInfoLog(this.GetType(), "钟控机初始化完成.");
             }
-            result = NordaLio.BellDeviceManagement.BellDeviceManager.HasInitBellDevice;
-            return result;
+            return NordaLio.BellDeviceManagement.BellDeviceManager.HasInitBellDevice;
 
         }
         public bool UnInstallBellDevice()
@@ -943,15 +939,15 @@ namespace NordaLio
             bool status = false;
             try
             {
-                string ipAdress = "^([0-9]|[1-9]\\d|1\\d{2}|2[0-4]\\d|25[0-5]).([0-9]|[1-9]\\d|1\\d{2}|2[0-4]\\d|25[0-5]).([0-9]|[1-9]\\d|1\\d{2}|2[0-4]\\d|25[0-5]).([0-9]|[1-9]\\d|1\\d{2}|2[0-4]\\d|25[0-5])$";
-                if (!Regex.IsMatch(ipAddress, ipAdress))
+                string ipPattern = "^([0-9]|[1-9]\\d|1\\d{2}|2[0-4]\\d|25[0-5]).([0-9]|[1-9]\\d|1\\d{2}|2[0-4]\\d|25[0-5]).([0-9]|[1-9]\\d|1\\d{2}|2[0-4]\\d|25[0-5]).([0-9]|[1-9]\\d|1\\d{2}|2[0-4]\\d|25[0-5])$";
+                if (!Regex.IsMatch(ipAddress, ipPattern))
                 {
                     status = NordaLio.BellDeviceManagement.BellDeviceManager.GetBellDeviceOnlineStatus(ipAddress, 0);
                 }
                 else
                 {
-                    Ping png = new Ping();
-                    if (png.Send(ipAddress, 500).Status == IPStatus.Success)
+                    Ping ping = new Ping();
+                    if (ping.Send(ipAddress, 500).Status == IPStatus.Success)
                     {
                         status = NordaLio.BellDeviceManagement.BellDeviceManager.GetBellDeviceOnlineStatus(ipAddress, 0);
                     }

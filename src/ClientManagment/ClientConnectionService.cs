@@ -31,8 +31,8 @@ public class ClientConnectionService
     }
 
     /// <summary>
-    /// The flag makes a second call return at once, so only one check loop runs, and nothing shown
-    /// here ever clears it.
+    /// The flag makes a second call return at once, so only one check loop runs, and nothing ever
+    /// clears it.
     /// </summary>
     private static async Task checkClientConnTask()
     {
@@ -124,34 +124,34 @@ public class ClientConnectionService
     /// 操作客户端链接
     /// </summary>
     /// <param name="isRemove"></param>
-    /// <param name="cinetInfo"></param>
-    public static void operateClientConn(Boolean isRemove, ClientConnection? cinetInfo)
+    /// <param name="connection"></param>
+    public static void operateClientConn(Boolean isRemove, ClientConnection? connection)
     {
         try
         {
-            if (cinetInfo == null)
+            if (connection == null)
             {
                 return;
             }
-            string? devMAC = cinetInfo.Fw_station.ClientGUID;
+            string? devGuid = connection.Fw_station.ClientGUID;
 
             lock (Clients)
             {
                 if (!isRemove)
                 {
                     //添加或者更新链接端口
-                    ClientConnection clientInfo = new ClientConnection(DateTime.Now, cinetInfo.Fw_station);
+                    ClientConnection clientInfo = new ClientConnection(DateTime.Now, connection.Fw_station);
                     // A station whose guid is already present is not replaced, and its last-alive
                     // time is left as it was.
                     if (Clients.FirstOrDefault((e) => {
-                        return e.Fw_station.ClientGUID == devMAC;
+                        return e.Fw_station.ClientGUID == devGuid;
                     }) == null)
                     {
                         if (clientInfo.Fw_station != null)
                         {
                             // Unfinished bills are cleared only for stations of type 2, on both
                             // register and drop-off; a timeout removal clears them for every type.
-                            if (cinetInfo.Fw_station.ClientType == 2)
+                            if (connection.Fw_station.ClientType == 2)
                             {
                                 SiteManager.DeleteBills(clientInfo.Fw_station.ClientMAC);
                             }
@@ -169,14 +169,14 @@ public class ClientConnectionService
                 {
                     //删除已经过期的链接端口
                     ClientConnection? remove_clientConn = Clients.FirstOrDefault((e) => {
-                        return e.Fw_station.ClientGUID == devMAC;
+                        return e.Fw_station.ClientGUID == devGuid;
                     });
                     if (remove_clientConn != null){
                         if (remove_clientConn.Fw_station.ClientType == 2){
                             SiteManager.DeleteBills(remove_clientConn.Fw_station.ClientMAC);
                         }
                         Clients.Remove(remove_clientConn);
-                        LogHelper.WriteInfoLog(typeof(ApiService),"客户端：" + devMAC + "断开连接。");
+                        LogHelper.WriteInfoLog(typeof(ApiService),"客户端：" + devGuid + "断开连接。");
                     }
                 }
             }
@@ -187,7 +187,7 @@ public class ClientConnectionService
         }
     }
 
-    public static int KeepAliveClient(String sInfo)
+    public static int KeepAliveClient(String clientGuid)
     {
         int result = 0;
         // hasStartClientHeartThread is never set here, so a new thread is started on every call,
@@ -203,7 +203,7 @@ public class ClientConnectionService
         lock (Clients)
         {
             ClientConnection? cInfo = Clients.FirstOrDefault((e) => {
-                return e.Fw_station.ClientGUID == sInfo;
+                return e.Fw_station.ClientGUID == clientGuid;
             });
             // Returns 1 when the guid is a registered station and 0 when it is not, so the caller
             // can tell it needs to register.

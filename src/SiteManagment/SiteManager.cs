@@ -33,13 +33,13 @@ namespace NordaLio.SiteManagment
                 }
                 // If SiteBillMac is null this line throws. The catch below then makes the method
                 // return NoneBill.
-                var macArr = model.SiteBillMac.ToUpper();
+                var mac = model.SiteBillMac.ToUpper();
                 var orderNo = model.SiteBillNo;
                 //获取最近的订单操作
                 SiteBillStateModel curBill;
                 lock (m_SiteBillLists)
                 {
-                    curBill = m_SiteBillLists.OrderByDescending(o => o.SiteBillTime).Where(x => x.SiteBillNo == orderNo && x.SiteBillMac != macArr).FirstOrDefault();
+                    curBill = m_SiteBillLists.OrderByDescending(o => o.SiteBillTime).Where(x => x.SiteBillNo == orderNo && x.SiteBillMac != mac).FirstOrDefault();
                 }
                 // Only entries from other machines are searched, and the one with the latest
                 // SiteBillTime wins. A machine's own earlier entries never block it.
@@ -57,12 +57,12 @@ namespace NordaLio.SiteManagment
                                 tmp_state = EBillStatus.NoneBill;
                             }
                             //刷新本机结账数据,如果存在订单号时，则进行去除操作，防止计费不准确的情况
-                            var variable = TZXMCBussinessLibrary.Modules.StaticVariables.PublicVariables.CheckingOutOrderList;
-                            lock (variable)
+                            var checkingOutOrders = TZXMCBussinessLibrary.Modules.StaticVariables.PublicVariables.CheckingOutOrderList;
+                            lock (checkingOutOrders)
                             {
                                 // Membership is checked first so that the unlock message is only
                                 // sent for an order that was actually in the checkout list.
-                                var tmp_order = variable.FirstOrDefault(x => x == orderNo);
+                                var tmp_order = checkingOutOrders.FirstOrDefault(x => x == orderNo);
                                 if (!string.IsNullOrEmpty(tmp_order))
                                 {
                                     //移除订单
@@ -108,8 +108,8 @@ namespace NordaLio.SiteManagment
                     if (model.SiteBillStatus == EBillStatus.CheckoutBill)
                     {
                         //发送账单列表锁定结账状态消息(防止跨机器操作订单),0表示锁定账单列表
-                        var variable = TZXMCBussinessLibrary.Modules.StaticVariables.PublicVariables.CheckingOutOrderList;
-                        lock (variable)
+                        var checkingOutOrders = TZXMCBussinessLibrary.Modules.StaticVariables.PublicVariables.CheckingOutOrderList;
+                        lock (checkingOutOrders)
                         {
                             // The order is added and the lock message (0) is sent only when the
                             // order is not already in the checkout list. A repeated checkout
@@ -172,8 +172,8 @@ namespace NordaLio.SiteManagment
                 tmp_orders = tmp_orders.Trim(',');
                 // The count includes repeated entries, so A, A, B logs 3.
                 ZENRARENCommonFunction.Log.LogHelper.WriteInfoLog(typeof(SiteManager), $"删除对应mac:{tmp_mac}，删除数量:{orderLists.Count}，订单List:{tmp_orders},对应的订单号");
-                var variable = TZXMCBussinessLibrary.Modules.StaticVariables.PublicVariables.CheckingOutOrderList;
-                lock (variable)
+                var checkingOutOrders = TZXMCBussinessLibrary.Modules.StaticVariables.PublicVariables.CheckingOutOrderList;
+                lock (checkingOutOrders)
                 {
                     foreach (var siteBill in orderLists)
                     {

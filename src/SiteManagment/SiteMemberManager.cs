@@ -21,15 +21,15 @@ namespace NordaLio.SiteManagment
         /// <param name="siteMemberModel"></param>
         public static void LockMember(SiteMemberModel siteMemberModel)
         {
-            string nNo = siteMemberModel.MemberNo;
-            string cNo = siteMemberModel.MemberCardNo;
+            string memberNo = siteMemberModel.MemberNo;
+            string cardNo = siteMemberModel.MemberCardNo;
             // Every read and write of the register locks on the list itself, so callers never see
             // it half-updated.
             lock (m_SiteMemberLists)
             {
                 // Matches on member number or card number, so an entry found by either key has
                 // both keys overwritten with the new values.
-                SiteMemberModel tSite = m_SiteMemberLists.FirstOrDefault(t => t.MemberNo == nNo || t.MemberCardNo == cNo);
+                SiteMemberModel tSite = m_SiteMemberLists.FirstOrDefault(t => t.MemberNo == memberNo || t.MemberCardNo == cardNo);
                 if (tSite != null)
                 {
                     tSite.MemberCardNo = siteMemberModel.MemberCardNo;
@@ -96,8 +96,8 @@ namespace NordaLio.SiteManagment
                     string thisMsMac = item.SiteMemeberMac;
                     // An entry survives only if its terminal MAC appears in the heartbeat list; an
                     // empty list drops every binding.
-                    string timeoutMsid = list.FirstOrDefault(t => t == thisMsMac);
-                    if (string.IsNullOrWhiteSpace(timeoutMsid))
+                    string heartbeatMac = list.FirstOrDefault(t => t == thisMsMac);
+                    if (string.IsNullOrWhiteSpace(heartbeatMac))
                         timeoutList.Add(thisMsMac);
                 }
                 foreach (var item in timeoutList)

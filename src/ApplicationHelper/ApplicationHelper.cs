@@ -21,19 +21,19 @@ namespace NordaLio.ApplicationHelper
         /// Set on the first call so later calls return at once while the monitoring loop runs; it is
         /// reset when the loop leaves, so a later call can start it again.
         /// </summary>
-        private static bool m_bQuit = false;
+        private static bool m_bMonitorRunning = false;
 
         /// <summary>
         /// 监护本地服务
         /// </summary>
         public static async void CheckMonitorServerHost(string hostApp)
         {
-            if (m_bQuit)
+            if (m_bMonitorRunning)
             {
                 return;
             }
 
-            m_bQuit = true;
+            m_bMonitorRunning = true;
             //记录程序启动时间
             ZENRARENCommonFunction.Log.LogHelper.WriteDebugLog(typeof(ApplicationHelper), @"服务启动时间：" + ApplicationHelper.m_tRunServerTime.ToString("yyyy/MM/dd HH:mm:ss"));
             // Once set true it stays true for the rest of the loop, even if a later shop lookup
@@ -54,7 +54,7 @@ namespace NordaLio.ApplicationHelper
                     // an earlier pass already matched.
                     try
                     {
-                        sys_shop_reg_info shopInfo = (sys_shop_reg_info)SoftShopManagement.Instance.GetShopInfoModel();
+                        sys_shop_reg_info shopInfo = SoftShopManagement.Instance.GetShopInfoModel();
                         if (shopInfo != null)
                         {
                             shopId = shopInfo.v_shop_no;
@@ -75,7 +75,7 @@ namespace NordaLio.ApplicationHelper
                     // no restart is ever scheduled for it.
                     if (!isMonitorShop)
                     {
-                        m_bQuit = false;
+                        m_bMonitorRunning = false;
                         break;
                     }
 
@@ -108,14 +108,14 @@ namespace NordaLio.ApplicationHelper
         /// <summary>
         /// 启动文件监护程序
         /// </summary>
-        /// <param name="e"></param>
-        private static void RestartMonitorProcess(object e)
+        /// <param name="hostApp"></param>
+        private static void RestartMonitorProcess(object hostApp)
         {
             try
             {
                 // The argument must be a string path; any other type throws inside the try and is
                 // logged.
-                string filePath = (string)e;
+                string filePath = (string)hostApp;
                 ZENRARENCommonFunction.Log.LogHelper.WriteDebugLog(typeof(ApplicationHelper), @"第一次关闭监护服务" + filePath);
                 //如果文件存在，则启动
                 if (File.Exists(filePath))

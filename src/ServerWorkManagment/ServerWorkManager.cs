@@ -69,12 +69,12 @@ namespace NordaLio.ServerWorkManagment
         /// <param name="role"></param>
         /// <param name="emp_staff_info"></param>
         /// <returns></returns>
-        private static List<ServerStaffWorkModel> m_ConvertRoleStaff(object role, List<emp_staff_info> emp_staff_info)
+        private static List<ServerStaffWorkModel> ConvertRoleStaff(base_server_work_role role, List<emp_staff_info> emp_staff_info)
         {
             List<ServerStaffWorkModel> serverStaffWorkModelList = new List<ServerStaffWorkModel>();
             // The rule's own staff list is shuffled, so with no commission history the starting
             // order differs on each build.
-            List<base_server_work_user> serverRoleUserModelList = ShuffleList(RulesManager.Instance.GetRoleUserModelList(((base_server_work_role)role).pk));
+            List<base_server_work_user> serverRoleUserModelList = ShuffleList(RulesManager.Instance.GetRoleUserModelList(role.pk));
             int index = 1;
             foreach (base_server_work_user item in serverRoleUserModelList)
             {
@@ -92,7 +92,7 @@ namespace NordaLio.ServerWorkManagment
                     // ServerIndex is the fixed build order. ClockIndex is the live rotation
                     // position that later calls move.
                     serverStaffWorkModel.ClockIndex = index; //默认下钟顺位等于上钟顺位
-                    serverStaffWorkModel.IsVerificationClockIn = ((base_server_work_role)role).i_enable_clockin == 1;
+                    serverStaffWorkModel.IsVerificationClockIn = role.i_enable_clockin == 1;
                     serverStaffWorkModel.staff_gender = info.i_gender == 0 ? ETechnicianGender.BOY : ETechnicianGender.GIRL;
                     serverStaffWorkModelList.Add(serverStaffWorkModel);
                     index++;
@@ -157,7 +157,7 @@ namespace NordaLio.ServerWorkManagment
                     // Roster type 0, or no records at all, falls back to the shuffled role list.
                     if (recordList == null || recordList.Count == 0 || role.i_roster_type == 0)
                     {
-                        serverStaffWorkModelList = m_ConvertRoleStaff(role, emp_staff_info);
+                        serverStaffWorkModelList = ConvertRoleStaff(role, emp_staff_info);
                     }
                     else
                     {
@@ -285,7 +285,7 @@ namespace NordaLio.ServerWorkManagment
                 List<ServerStaffWorkModel> serverStaffWorkModelList = new List<ServerStaffWorkModel>();
                 if (item.i_roster_type == 0)
                 {
-                    serverStaffWorkModelList = m_ConvertRoleStaff(item, emp_staff_info);
+                    serverStaffWorkModelList = ConvertRoleStaff(item, emp_staff_info);
                 }
                 else
                 {
@@ -296,7 +296,7 @@ namespace NordaLio.ServerWorkManagment
                     // already handled type 0.
                     if (recordList == null || recordList.Count == 0 || item.i_roster_type == 0)
                     {
-                        serverStaffWorkModelList = m_ConvertRoleStaff(item, emp_staff_info);
+                        serverStaffWorkModelList = ConvertRoleStaff(item, emp_staff_info);
                     }
                     else
                     {
@@ -762,25 +762,25 @@ namespace NordaLio.ServerWorkManagment
         /// <returns></returns>
         public static ServerStaffWorkModel GetNextStaffEmp(int i_server_pk)
         {
-            ServerStaffWorkModel ServerStaffWorkModel = null;
+            ServerStaffWorkModel nextStaff = null;
 
             base_server_item_info serverItemInfoModel = GoodsManagement.Instance.GetServiceItemModel(i_server_pk);
             if (serverItemInfoModel == null || serverItemInfoModel.i_work_role == null)
             {
-                return ServerStaffWorkModel;
+                return nextStaff;
             }
 
             base_server_work_role role = RulesManager.Instance.GetReservationInfoModel(serverItemInfoModel.i_work_role.Value);
             if (role == null || role.i_roster_type == null)
             {
-                return ServerStaffWorkModel;
+                return nextStaff;
             }
 
             Dictionary<int, EmpStatus> empStatus = EmployeeManager.Instance.GetEmployeeModelStatus();
 
             if (NordaLio.StaticVariables.PublicVariables.CurrentServerWorkUserDic.ContainsKey(role.pk))
             {
-                System.Text.StringBuilder Special = new System.Text.StringBuilder();
+                System.Text.StringBuilder passedStaffPks = new System.Text.StringBuilder();
                 var changeIndex = 1;
                 // staffCount is the push-back distance. Adding the full list length puts a passed
                 // entry behind every index still in use.
@@ -804,7 +804,7 @@ namespace NordaLio.ServerWorkManagment
                             continue;
                         }
 
-                        Special.Append(item.staff_pk.ToString() + ";");
+                        passedStaffPks.Append(item.staff_pk.ToString() + ";");
                         item.ClockIndex = item.ClockIndex + staffCount;
 
                         EmpStatus status = empStatus[item.staff_pk];
@@ -814,13 +814,13 @@ namespace NordaLio.ServerWorkManagment
                         {
                             if (status == (EmpStatus)5)
                             {
-                                ServerStaffWorkModel = item;
+                                nextStaff = item;
                                 break;
                             }
                         }
                         else if (status == (EmpStatus)2 || status == (EmpStatus)4 || status == (EmpStatus)5)
                         {
-                            ServerStaffWorkModel = item;
+                            nextStaff = item;
                             break;
                         }
                         changeIndex++;
@@ -828,7 +828,7 @@ namespace NordaLio.ServerWorkManagment
 
                     // When nobody qualified, changeIndex is one past the number of entries walked,
                     // so it is reduced before the shift.
-                    if (ServerStaffWorkModel == null)
+                    if (nextStaff == null)
                     {
                         changeIndex--;
                     }
@@ -838,7 +838,7 @@ namespace NordaLio.ServerWorkManagment
                         item.ClockIndex -= changeIndex;
                     }
 
-                    if (ServerStaffWorkModel != null)
+                    if (nextStaff != null)
                     {
                         // The changed order is written back only when a staff member was actually
                         // picked.
@@ -846,7 +846,7 @@ namespace NordaLio.ServerWorkManagment
                     }
                 }
             }
-            return ServerStaffWorkModel;
+            return nextStaff;
         }
 
         /// <summary>

@@ -46,21 +46,21 @@ namespace NordaLio.BellDeviceManagement
             int roomResult = GetRoomRegionPk(prestoreModel, ref roomModel);
             if (roomResult == 0)
             {
-                error = (string)GetString(18696);
+                error = GetString(18696);
                 return;
             }
 
-            string localKey = (string)GetMacAddress();
-            string printerKey = (string)GetSiteNoByMac(GetClientSiteManager(), localKey);
+            string localKey = GetMacAddress();
+            string printerKey = GetSiteNoByMac(GetClientSiteManager(), localKey);
             // From here on localKey holds the derived printer key, not the raw local value.
             localKey = printerKey;
 
             // The printer row is looked up by room id and the local key, with 3 as the fixed last
             // argument.
-            base_hand_type_parameter printerModel = (base_hand_type_parameter)GetHandTypeParameterModel(GetHandManager(), roomResult, localKey, 3);
+            base_hand_type_parameter printerModel = GetHandTypeParameterModel(GetHandManager(), roomResult, localKey, 3);
             if (printerModel == null)
             {
-                error = (string)ConcatFour(GetString(17728), printerKey, GetString(17770), roomResult.ToString());
+                error = ConcatFour(GetString(17728), printerKey, GetString(17770), roomResult.ToString());
                 return;
             }
 
@@ -74,7 +74,7 @@ namespace NordaLio.BellDeviceManagement
             // A printer setting whose name is empty is rejected before any layout is chosen.
             if (IsNullOrEmptyString(GetPrinterName(printerModel)))
             {
-                error = (string)GetString(17824);
+                error = GetString(17824);
                 return;
             }
 
@@ -86,7 +86,7 @@ namespace NordaLio.BellDeviceManagement
 
             // The file name joins an order value with the current time stamp, so each print gets
             // its own name.
-            string fileName = (string)ConcatFour(GetString(17910), GetPrestoreRoomName(prestoreModel), GetString(17916), ZENRARENCommonFunction.Common.TimeStampHelper.CurrentTimeStamp(GetNow(), true).ToString());
+            string fileName = ConcatFour(GetString(17910), GetPrestoreRoomName(prestoreModel), GetString(17916), ZENRARENCommonFunction.Common.TimeStampHelper.CurrentTimeStamp(GetNow(), true).ToString());
             if (!printerModel.i_printer_amount.HasValue)
             {
                 error = "未设置打印份数";
@@ -95,7 +95,7 @@ namespace NordaLio.BellDeviceManagement
             InvokePrint(GetPrinterName(printerModel), printerModel.i_printer_amount.Value, type, empModel, prestoreModel, fileName);
             // On success error is not empty either; it carries a message naming the printer and
             // the file, so callers cannot treat a non-empty error as failure.
-            error = (string)ConcatFour(GetString(17922), GetPrinterName(printerModel), GetString(17954), fileName);
+            error = ConcatFour(GetString(17922), GetPrinterName(printerModel), GetString(17954), fileName);
         }
 
         /// <summary>
@@ -170,14 +170,14 @@ namespace NordaLio.BellDeviceManagement
             // flag value the matching section is hidden from the ticket.
             if (StringEquals(GetParameterValueByKey(GetFrontOfficeParameterSettingManager(), i_emp_print_billNo, ""), GetString(1230)))
             {
-                WrapPanel wrapBillno = fixedPage1.FindName((string)GetString(19114)) as WrapPanel;
+                WrapPanel wrapBillno = fixedPage1.FindName(GetString(19114)) as WrapPanel;
                 if (wrapBillno != null)
                 {
                     SetVisibility(wrapBillno, Visibility.Collapsed);
                 }
             }
 
-            TextBlock tbBillno = fixedPage1.FindName((string)GetString(19134)) as TextBlock;//账单号
+            TextBlock tbBillno = fixedPage1.FindName(GetString(19134)) as TextBlock;//账单号
             if (tbBillno != null)
             {
                 SetTextBlockText(tbBillno, GetPrestoreBillsNo(none2));
@@ -185,7 +185,7 @@ namespace NordaLio.BellDeviceManagement
 
             if (StringEquals(GetParameterValueByKey(GetFrontOfficeParameterSettingManager(), i_emp_print_roomNo, ""), GetString(1230)))
             {
-                WrapPanel wrapRoom = fixedPage1.FindName((string)GetString(19160)) as WrapPanel;
+                WrapPanel wrapRoom = fixedPage1.FindName(GetString(19160)) as WrapPanel;
                 if (wrapRoom != null)
                 {
                     SetVisibility(wrapRoom, Visibility.Collapsed);
@@ -218,7 +218,7 @@ namespace NordaLio.BellDeviceManagement
                 SetTextBlockText(tbWaiterName, ConcatFour("姓名：", GetStaffName(none), "\r\n编号：", GetStaffNo(none))); //服务员工
             }
 
-            TextBlock tbOrderTime = fixedPage1.FindName((string)GetString(18550)) as TextBlock;//下单时间
+            TextBlock tbOrderTime = fixedPage1.FindName(GetString(18550)) as TextBlock;//下单时间
             if (tbOrderTime != null)
             {
                 SetTextBlockText(tbOrderTime, model.t_place_order_time.ToString());
@@ -242,7 +242,7 @@ namespace NordaLio.BellDeviceManagement
                 SetTextBlockText(tbBillMoney, model.f_total_money.ToString());
             }
 
-            TextBlock tbServeState = fixedPage1.FindName((string)GetString(19278)) as TextBlock;//轮牌档位
+            TextBlock tbServeState = fixedPage1.FindName(GetString(19278)) as TextBlock;//轮牌档位
             if (tbServeState != null)
             {
                 // Only states 0 to 5 have a label; any other value leaves the tier text as the
@@ -307,7 +307,7 @@ namespace NordaLio.BellDeviceManagement
                 }
                 else
                 {
-                    TextBlock tbAddress = fixedPage1.FindName((string)GetString(19452)) as TextBlock;
+                    TextBlock tbAddress = fixedPage1.FindName(GetString(19452)) as TextBlock;
                     if (tbAddress != null)
                     {
                         SetTextBlockText(tbAddress, GetShopAddress(shopInfo));
@@ -319,7 +319,7 @@ namespace NordaLio.BellDeviceManagement
                 }
                 else
                 {
-                    TextBlock tbPhoneNumber = fixedPage1.FindName((string)GetString(19476)) as TextBlock;
+                    TextBlock tbPhoneNumber = fixedPage1.FindName(GetString(19476)) as TextBlock;
                     if (tbPhoneNumber != null)
                     {
                         SetTextBlockText(tbPhoneNumber, GetShopTelephone(shopInfo));

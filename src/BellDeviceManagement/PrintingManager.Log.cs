@@ -8,10 +8,10 @@ namespace NordaLio.BellDeviceManagement
         /// Marked non-inlined so this helper stays a separate stack frame.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void LogPrintEvent(object e)
+        private static void LogPrintEvent(object message)
         {
-            // Passes the event object with level zero to the shared logger.
-            TZXMCBussinessLibrary.Modules.LogManager.SystemLogger.InsertLoggerToSystem((string)GetString(17478), (string)e, 0);
+            // Passes the message with level zero to the shared logger.
+            TZXMCBussinessLibrary.Modules.LogManager.SystemLogger.InsertLoggerToSystem(GetString(17478), (string)message, 0);
         }
     }
 }

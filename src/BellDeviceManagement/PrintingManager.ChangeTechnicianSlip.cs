@@ -27,11 +27,11 @@ namespace NordaLio.BellDeviceManagement
             error = "";
 
             // A staff member without a serve state is stored as -1, which has no tier label.
-            int? countNum = empModel.i_serve_state;
+            int? serveState = empModel.i_serve_state;
             // The serve state is kept in a static field because FillReportPage reads it later to
             // pick the rotation tier text; a second print starting before this one is filled would
             // overwrite it.
-            printJobCount = countNum ?? -1;
+            printServeState = serveState ?? -1;
 
             //打印的类型
             EPrintType type = EPrintType.Report_58;
@@ -41,26 +41,24 @@ namespace NordaLio.BellDeviceManagement
                 return;
             }
 
-            // The room lookup may replace roomModel through ref; a result of 0 means no room was
+            // The room lookup may replace roomModel through ref; a result of 0 means no area was
             // resolved, and that id is then used to find the printer settings.
-            int roomResult = GetRoomRegionPk(prestoreModel, ref roomModel);
-            if (roomResult == 0)
+            int regionPk = GetRoomRegionPk(prestoreModel, ref roomModel);
+            if (regionPk == 0)
             {
                 error = GetString(18696);
                 return;
             }
 
-            string localKey = GetMacAddress();
-            string printerKey = GetSiteNoByMac(GetClientSiteManager(), localKey);
-            // From here on localKey holds the derived printer key, not the raw local value.
-            localKey = printerKey;
+            string macAddress = GetMacAddress();
+            string siteNo = GetSiteNoByMac(GetClientSiteManager(), macAddress);
 
-            // The printer row is looked up by room id and the local key, with 3 as the fixed last
-            // argument.
-            base_hand_type_parameter printerModel = GetHandTypeParameterModel(GetHandManager(), roomResult, localKey, 3);
+            // The printer row is looked up by area id and this terminal's site number, with 3 as
+            // the fixed last argument.
+            base_hand_type_parameter printerModel = GetHandTypeParameterModel(GetHandManager(), regionPk, siteNo, 3);
             if (printerModel == null)
             {
-                error = ConcatFour(GetString(17728), printerKey, GetString(17770), roomResult.ToString());
+                error = ConcatFour(GetString(17728), siteNo, GetString(17770), regionPk.ToString());
                 return;
             }
 
@@ -78,8 +76,8 @@ namespace NordaLio.BellDeviceManagement
                 return;
             }
 
-            // The layout stays 58 mm unless the page selection is 1, which switches it to 80 mm.
-            if (printerModel.i_printer_selsect_page == 1)
+            // The layout stays 58 mm unless the page selection is Report_80.
+            if (printerModel.i_printer_selsect_page == (int)EPrintType.Report_80)
             {
                 type = EPrintType.Report_80;
             }
@@ -103,12 +101,12 @@ namespace NordaLio.BellDeviceManagement
         /// a string printer name, an emp_staff_info, a bill_prestore_item and a string file name,
         /// or the casts throw.
         /// </summary>
-        private static void InvokePrint(object printerNo, int printCounts, EPrintType type, object none, object none2, object fileTemp)
+        private static void InvokePrint(object printerNameObj, int printCount, EPrintType type, object empObj, object prestoreObj, object fileNameObj)
         {
-            string printerName = (string)printerNo;
-            emp_staff_info empModel = (emp_staff_info)none;
-            bill_prestore_item prestoreModel = (bill_prestore_item)none2;
-            string fileName = (string)fileTemp;
+            string printerName = (string)printerNameObj;
+            emp_staff_info empModel = (emp_staff_info)empObj;
+            bill_prestore_item prestoreModel = (bill_prestore_item)prestoreObj;
+            string fileName = (string)fileNameObj;
             // WPF documents and pages must be built on the UI thread, so the print runs there
             // synchronously at background priority; this call blocks until it finishes.
             Application.Current.Dispatcher.Invoke(
@@ -118,7 +116,7 @@ namespace NordaLio.BellDeviceManagement
              FixedDocument doc = new FixedDocument();
              doc.DocumentPaginator.PageSize = new Size(type == EPrintType.Report_80 ? 302.3622047244095 : 219.21259842519686, 5000d);
              FillReportPage(printerName, ref doc, type, empModel, prestoreModel);
-             for (int i = 0; i < printCounts; i++)
+             for (int i = 0; i < printCount; i++)
              {
                  PrintDocumentByDevice(new PrintDialog(), doc.DocumentPaginator, printerName, fileName);
              }
@@ -129,63 +127,62 @@ namespace NordaLio.BellDeviceManagement
         /// <summary>
         /// 刷新表单上数据并加入文档
         /// </summary>
-        /// <param name="printerNo">打印机</param>
+        /// <param name="printerName">打印机</param>
         /// <param name="doc">文档</param>
         /// <param name="type">打印类型</param>
-        /// <param name="none">员工实体</param>
-        /// <param name="none2">订单实体</param>
-        private static void FillReportPage(object printerNo, ref FixedDocument doc, EPrintType type, object none, object none2)
+        /// <param name="emp">员工实体</param>
+        /// <param name="prestore">订单实体</param>
+        private static void FillReportPage(object printerName, ref FixedDocument doc, EPrintType type, object emp, object prestore)
         {
             #region 页面参数绑定
-            Uri pageUri = null;
-            pageUri = new Uri("Report/58mm/Report_58.xaml", UriKind.Relative);
+            Uri pageUri = new Uri("Report/58mm/Report_58.xaml", UriKind.Relative);
             if (type == EPrintType.Report_80)
             {
                 pageUri = new Uri("Report/80mm/Report_80.xaml", UriKind.Relative);
             }
             //单据
-            FixedPage fixedPage1 = Common.LoadXaml(pageUri) as FixedPage;
+            FixedPage fixedPage = Common.LoadXaml(pageUri) as FixedPage;
             // If the layout cannot be loaded, nothing is added to the document and no error is
             // reported.
-            if (fixedPage1 == null)
+            if (fixedPage == null)
             {
                 return;
             }
 
-            var model = (bill_prestore_item)none2;
+            var model = (bill_prestore_item)prestore;
 
             sys_shop_reg_info shopInfo = LocalDataManager.LocalDataService.ShopRegInfo.Get();
 
-            SetMargin(fixedPage1, GetThickness(printerNo));
+            SetMargin(fixedPage, GetThickness(printerName));
             #endregion
 
             #region 设置页面值
-            TextBlock tbRoomcard = fixedPage1.FindName("roomNum") as TextBlock;//房号
+            TextBlock tbRoomcard = fixedPage.FindName("roomNum") as TextBlock;//房号
             if (tbRoomcard != null)
             {
-                SetTextBlockText(tbRoomcard, GetPrestoreRoomName(none2));
+                SetTextBlockText(tbRoomcard, GetPrestoreRoomName(prestore));
             }
 
             // Each block like this reads a front-office print setting; when it matches the shared
             // flag value the matching section is hidden from the ticket.
             if (StringEquals(GetParameterValueByKey(GetFrontOfficeParameterSettingManager(), i_emp_print_billNo, ""), GetString(1230)))
             {
-                WrapPanel wrapBillno = fixedPage1.FindName(GetString(19114)) as WrapPanel;
+                WrapPanel wrapBillno = fixedPage.FindName(GetString(19114)) as WrapPanel;
                 if (wrapBillno != null)
                 {
                     SetVisibility(wrapBillno, Visibility.Collapsed);
                 }
             }
 
-            TextBlock tbBillno = fixedPage1.FindName(GetString(19134)) as TextBlock;//账单号
+            TextBlock tbBillno = fixedPage.FindName(GetString(19134)) as TextBlock;//账单号
             if (tbBillno != null)
             {
-                SetTextBlockText(tbBillno, GetPrestoreBillsNo(none2));
+                SetTextBlockText(tbBillno, GetPrestoreBillsNo(prestore));
             }
 
             if (StringEquals(GetParameterValueByKey(GetFrontOfficeParameterSettingManager(), i_emp_print_roomNo, ""), GetString(1230)))
             {
-                WrapPanel wrapRoom = fixedPage1.FindName(GetString(19160)) as WrapPanel;
+                WrapPanel wrapRoom = fixedPage.FindName(GetString(19160)) as WrapPanel;
                 if (wrapRoom != null)
                 {
                     SetVisibility(wrapRoom, Visibility.Collapsed);
@@ -194,16 +191,16 @@ namespace NordaLio.BellDeviceManagement
 
             // The hand card row is shown only when the order has a hand card or card number, and
             // the report switch can still hide it afterwards.
-            if (!IsNullOrEmptyString(GetPrestoreSpNo(none2)))
+            if (!IsNullOrEmptyString(GetPrestoreSpNo(prestore)))
             {
-                WrapPanel wrapNumber = fixedPage1.FindName("wrapNumber") as WrapPanel;//手牌或卡号
+                WrapPanel wrapNumber = fixedPage.FindName("wrapNumber") as WrapPanel;//手牌或卡号
                 if (wrapNumber != null)
                 {
                     SetVisibility(wrapNumber, Visibility.Visible);
-                    TextBlock tbHandcard = fixedPage1.FindName("handOrCardNum") as TextBlock;//手牌或卡号
+                    TextBlock tbHandcard = fixedPage.FindName("handOrCardNum") as TextBlock;//手牌或卡号
                     if (tbHandcard != null)
                     {
-                        SetTextBlockText(tbHandcard, GetPrestoreSpNo(none2));
+                        SetTextBlockText(tbHandcard, GetPrestoreSpNo(prestore));
                     }
                     if (StringEquals(GetParameterValueByKey(GetFrontOfficeParameterSettingManager(), i_emp_print_handNo, ""), GetString(1230)))
                     {
@@ -212,42 +209,42 @@ namespace NordaLio.BellDeviceManagement
                 }
             }
 
-            TextBlock tbWaiterName = fixedPage1.FindName("waiterName") as TextBlock;//服务员工
+            TextBlock tbWaiterName = fixedPage.FindName("waiterName") as TextBlock;//服务员工
             if (tbWaiterName != null)
             {
-                SetTextBlockText(tbWaiterName, ConcatFour("姓名：", GetStaffName(none), "\r\n编号：", GetStaffNo(none))); //服务员工
+                SetTextBlockText(tbWaiterName, ConcatFour("姓名：", GetStaffName(emp), "\r\n编号：", GetStaffNo(emp))); //服务员工
             }
 
-            TextBlock tbOrderTime = fixedPage1.FindName(GetString(18550)) as TextBlock;//下单时间
+            TextBlock tbOrderTime = fixedPage.FindName(GetString(18550)) as TextBlock;//下单时间
             if (tbOrderTime != null)
             {
                 SetTextBlockText(tbOrderTime, model.t_place_order_time.ToString());
             }
 
-            TextBlock tbCheckinTime = fixedPage1.FindName("checkTime") as TextBlock;//入钟时间
+            TextBlock tbCheckinTime = fixedPage.FindName("checkTime") as TextBlock;//入钟时间
             if (tbCheckinTime != null)
             {
-                SetTextBlockText(tbCheckinTime, GetPrestoreCheckinTime(none2)); //入钟时间
+                SetTextBlockText(tbCheckinTime, GetPrestoreCheckinTime(prestore)); //入钟时间
             }
 
-            TextBlock tbMemo = fixedPage1.FindName("memo") as TextBlock;
+            TextBlock tbMemo = fixedPage.FindName("memo") as TextBlock;
             if (tbMemo != null)
             {
                 SetTextBlockText(tbMemo, model.f_amount.ToString());
             }
 
-            TextBlock tbBillMoney = fixedPage1.FindName("billMoney") as TextBlock;//服务费
+            TextBlock tbBillMoney = fixedPage.FindName("billMoney") as TextBlock;//服务费
             if (tbBillMoney != null)
             {
                 SetTextBlockText(tbBillMoney, model.f_total_money.ToString());
             }
 
-            TextBlock tbServeState = fixedPage1.FindName(GetString(19278)) as TextBlock;//轮牌档位
+            TextBlock tbServeState = fixedPage.FindName(GetString(19278)) as TextBlock;//轮牌档位
             if (tbServeState != null)
             {
                 // Only states 0 to 5 have a label; any other value leaves the tier text as the
                 // template has it.
-                switch (printJobCount)
+                switch (printServeState)
                 {
                     case 0:
                         SetTextBlockText(tbServeState, GetString(19296));
@@ -281,20 +278,20 @@ namespace NordaLio.BellDeviceManagement
                 remainMinute = (int)ts1.TotalMinutes;
             }
 
-            TextBlock tbLastMinute = fixedPage1.FindName("remainMinute") as TextBlock;//离入钟时间
+            TextBlock tbLastMinute = fixedPage.FindName("remainMinute") as TextBlock;//离入钟时间
             if (tbLastMinute != null)
             {
                 SetTextBlockText(tbLastMinute, ConcatTwo(remainMinute.ToString(), "分钟")); //离组分钟数
             }
 
-            TextBlock tbTime = fixedPage1.FindName("currenttime") as TextBlock;//当前打印时间
+            TextBlock tbTime = fixedPage.FindName("currenttime") as TextBlock;//当前打印时间
             if (tbTime != null)
             {
                 SetTextBlockText(tbTime, GetNow().ToString());
             }
 
-            WrapPanel wrapPhoneNumber = fixedPage1.FindName("wrapPhoneNumber") as WrapPanel;//前台电话
-            WrapPanel wrapAddress = fixedPage1.FindName("wrapAddress") as WrapPanel;//营业地址
+            WrapPanel wrapPhoneNumber = fixedPage.FindName("wrapPhoneNumber") as WrapPanel;//前台电话
+            WrapPanel wrapAddress = fixedPage.FindName("wrapAddress") as WrapPanel;//营业地址
 
             // A missing shop record hides both the phone and address rows; an empty address or
             // phone hides only that row.
@@ -307,7 +304,7 @@ namespace NordaLio.BellDeviceManagement
                 }
                 else
                 {
-                    TextBlock tbAddress = fixedPage1.FindName(GetString(19452)) as TextBlock;
+                    TextBlock tbAddress = fixedPage.FindName(GetString(19452)) as TextBlock;
                     if (tbAddress != null)
                     {
                         SetTextBlockText(tbAddress, GetShopAddress(shopInfo));
@@ -319,7 +316,7 @@ namespace NordaLio.BellDeviceManagement
                 }
                 else
                 {
-                    TextBlock tbPhoneNumber = fixedPage1.FindName(GetString(19476)) as TextBlock;
+                    TextBlock tbPhoneNumber = fixedPage.FindName(GetString(19476)) as TextBlock;
                     if (tbPhoneNumber != null)
                     {
                         SetTextBlockText(tbPhoneNumber, GetShopTelephone(shopInfo));
@@ -353,7 +350,7 @@ namespace NordaLio.BellDeviceManagement
             // The page is wrapped in a PageContent and appended, so each call adds one more page
             // to the caller's document.
             PageContent pageContent = new PageContent();
-            AddChild(pageContent, fixedPage1);
+            AddChild(pageContent, fixedPage);
             AddPageContent(GetPages(doc), pageContent);
         }
     }

@@ -21,7 +21,7 @@ namespace NordaLio.BellDeviceManagement
         {
             error = "";
             //构建床区坐标。
-            int building = 0;
+            int regionPk = 0;
             // An empty list stops here, so the FirstOrDefault calls below always get a dish.
             if (PrestoreList == null || PrestoreList.Count == 0)
             {
@@ -30,23 +30,21 @@ namespace NordaLio.BellDeviceManagement
             }
             // The bed area is taken from the first dish only; roomModel is passed by ref, so the
             // call may replace the caller's room.
-            building = GetRoomRegionPk(PrestoreList.FirstOrDefault(), ref roomModel);
-            if (building == 0)
+            regionPk = GetRoomRegionPk(PrestoreList.FirstOrDefault(), ref roomModel);
+            if (regionPk == 0)
             {
                 error = "打印有误：床区未知，无法获取对应的打印设备进行打印！";
                 return;
             }
             string macAddress = ZENRARENCommonFunction.Common.GetSystemInfo.GetMacAddress();
+            // The client site number of this MAC address is the key for the printer lookup.
             string siteno = ClientSiteManager.Instance.getSiteNoByMac(macAddress);
-            // From here the variable holds the client site number, not the MAC, and that number is
-            // the key for the printer lookup.
-            macAddress = siteno;
             // 不同床区可能需要不同的打印机。需要 床区、当前点位、帐单类型作为参数判断对应打印机
             // 根据客户端识别码获取对应打印机参数表
-            base_hand_type_parameter bseHandTypeModel = HandManager.Instance.GetMACHandTypeParameterModel(building, macAddress, 4);
+            base_hand_type_parameter bseHandTypeModel = HandManager.Instance.GetMACHandTypeParameterModel(regionPk, siteno, 4);
             if (bseHandTypeModel == null)
             {
-                error = "打印有误：当前客户端MAC地址：" + siteno + " 床区位置：" + building.ToString();
+                error = "打印有误：当前客户端MAC地址：" + siteno + " 床区位置：" + regionPk.ToString();
                 return;
             }
             if (bseHandTypeModel.i_printer_type != 1)
@@ -69,8 +67,8 @@ namespace NordaLio.BellDeviceManagement
 
             //打印规格
             var printType = EPrintType.Report_58;
-            // Page selection 1 means 80 mm paper; any other value falls back to 58 mm.
-            if (bseHandTypeModel.i_printer_selsect_page == 1)
+            // Page selection Report_80 means 80 mm paper; any other value falls back to 58 mm.
+            if (bseHandTypeModel.i_printer_selsect_page == (int)EPrintType.Report_80)
             {
                 printType = EPrintType.Report_80;
             }

@@ -178,7 +178,7 @@ namespace NordaLio.BellDeviceManagement
             i_emp_work_shopTel = GetString(23024);
             i_emp_work_shopAddress = GetString(23064);
             // This runs after all label strings are set.
-            printJobCount = 1;
+            printServeState = 1;
         }
         #endregion
 
@@ -333,7 +333,7 @@ namespace NordaLio.BellDeviceManagement
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Thickness GetThickness(object printerName)
         {
-            return TakeTopSpacePrintex();
+            return GetBlankLineMargin();
         }
 
         /// <summary>

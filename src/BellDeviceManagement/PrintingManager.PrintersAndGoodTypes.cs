@@ -88,10 +88,10 @@ namespace NordaLio.BellDeviceManagement
         }
 
         /// <summary>
-        /// Despite the name, the configured BlankLine value becomes a left margin. An unparsable,
-        /// zero or negative value gives no margin; for example, "12" gives a margin of 12, 0, 0, 0.
+        /// The configured BlankLine value becomes a left margin. An unparsable, zero or negative
+        /// value gives no margin; for example, "12" gives a margin of 12, 0, 0, 0.
         /// </summary>
-        private static Thickness TakeTopSpacePrintex()
+        private static Thickness GetBlankLineMargin()
         {
             Thickness t = new Thickness(0, 0, 0, 0);
             string blankLine = System.Configuration.ConfigurationSettings.AppSettings["BlankLine"];

@@ -27,7 +27,7 @@ namespace NordaLio.BellDeviceManagement
             bool isAddBell = false)
         {
             error = "";
-            int roomId = 0;
+            int regionPk = 0;
             // A null or empty list stops here. This is what lets later code index
             // guestConsumeList[0] without a check.
             if (prestoreList == null || prestoreList.Count == 0)
@@ -36,24 +36,22 @@ namespace NordaLio.BellDeviceManagement
                 return;
             }
             // Room data comes from the first prestore item only, and roomModel may be replaced
-            // through ref; a result of 0 means no extension room could be resolved.
-            roomId = GetRoomRegionPk(prestoreList.FirstOrDefault(), ref roomModel);
-            if (roomId == 0)
+            // through ref; a result of 0 means no area could be resolved.
+            regionPk = GetRoomRegionPk(prestoreList.FirstOrDefault(), ref roomModel);
+            if (regionPk == 0)
             {
                 error = "缺少分机房间号，无法打印";
                 return;
             }
             string macAddress = GetSystemInfo.GetMacAddress();
             string siteNo = ClientSiteManager.Instance.getSiteNoByMac(macAddress);
-            // From here on the variable holds the site number, not the MAC, so the lookup below is
-            // keyed by this terminal's site number.
-            macAddress = siteNo;
-            base_hand_type_parameter typeParameter = HandManager.Instance.GetMACHandTypeParameterModel(roomId, macAddress, 1);
+            // The lookup below is keyed by this terminal's site number.
+            base_hand_type_parameter typeParameter = HandManager.Instance.GetMACHandTypeParameterModel(regionPk, siteNo, 1);
             if (typeParameter == null)
             {
-                // The message names the site number and the room id used in the lookup, so the
+                // The message names the site number and the area id used in the lookup, so the
                 // missing assignment can be found in settings.
-                error = "终端机号(" + siteNo + ")未分配相关打印任务，部门id:" + roomId.ToString();
+                error = "终端机号(" + siteNo + ")未分配相关打印任务，部门id:" + regionPk.ToString();
                 return;
             }
             // A null printer type counts as unsupported. Only type 1 (USB) gets past this point.
@@ -72,27 +70,27 @@ namespace NordaLio.BellDeviceManagement
                 error = "该打印机地址为空，无法指定打印机，请在打印机管理设置打印机纸张类型";
                 return;
             }
-            // The 58 mm layout is the default. Only i_printer_selsect_page == 1 selects 80 mm, and
-            // any other value, including null, stays at 58 mm.
+            // The 58 mm layout is the default. Only a page selection of Report_80 selects 80 mm, and
+            // any other value stays at 58 mm.
             EPrintType printType = EPrintType.Report_58;
-            if (typeParameter.i_printer_selsect_page == 1)
+            if (typeParameter.i_printer_selsect_page == (int)EPrintType.Report_80)
             {
                 printType = EPrintType.Report_80;
             }
             // The label joins three parts with backslashes: the text of DateTime.MinValue, the
             // first item's bill number, and the current timestamp. It is passed on as billType and
             // echoed in the result message.
-            string ab = DateTime.MinValue.ToString() + "\\" + prestoreList.FirstOrDefault().v_bills_no + "\\" + TimeStampHelper.CurrentTimeStamp(DateTime.Now, true).ToString();
+            string printTaskName = DateTime.MinValue.ToString() + "\\" + prestoreList.FirstOrDefault().v_bills_no + "\\" + TimeStampHelper.CurrentTimeStamp(DateTime.Now, true).ToString();
             if (!typeParameter.i_printer_amount.HasValue)
             {
                 error = "未设置打印份数";
                 return;
             }
             PrintInvoices(ddNo, prestoreList, roomModel, handModel,typeParameter.v_printer_name,typeParameter.i_printer_amount.Value, printType,
-               ab, isAddBell);
+               printTaskName, isAddBell);
             // The out parameter also carries this success text, so callers cannot treat a
             // non-empty error as failure.
-            error = "成功打印 打印机名" + typeParameter.v_printer_name + "模板名字：" + ab;
+            error = "成功打印 打印机名" + typeParameter.v_printer_name + "模板名字：" + printTaskName;
         }
 
         /// <summary>
@@ -166,19 +164,18 @@ namespace NordaLio.BellDeviceManagement
         private static void GenerateDocuments(object printerName, object ddNo, List<bill_prestore_item> guestConsumeList, object roomModel, object handModel,
             ref FixedDocument fixedDoc, EPrintType printType, bool isAddBell)
         {
-            Uri u = null;
             // The relative URI resolves against the application's own resources. The 58 mm
             // template is loaded unless 80 mm is requested.
-            u = new Uri("BellDeviceManagement/PrintingTemplate/PrintTradingUpClock58.xaml", UriKind.Relative);
+            Uri uri = new Uri("BellDeviceManagement/PrintingTemplate/PrintTradingUpClock58.xaml", UriKind.Relative);
 
             if (printType == EPrintType.Report_80)
             {
-                u = new Uri("BellDeviceManagement/PrintingTemplate/PrintTradingUpClock80.xaml", UriKind.Relative);
+                uri = new Uri("BellDeviceManagement/PrintingTemplate/PrintTradingUpClock80.xaml", UriKind.Relative);
             }
             
             // If the template root is not a FixedPage, the cast yields null and no page is added,
             // so fixedDoc stays empty.
-            var page = Application.LoadComponent(u) as FixedPage;
+            var page = Application.LoadComponent(uri) as FixedPage;
 
             if (page != null)
             {
@@ -594,12 +591,12 @@ namespace NordaLio.BellDeviceManagement
                 }
                 // FixedDocument.Pages only accepts PageContent, so the FixedPage is wrapped.
                 // IAddChild sets the wrapped page as its child.
-                PageContent pc = new PageContent();
+                PageContent pageContent = new PageContent();
 
-                ((System.Windows.Markup.IAddChild)pc).AddChild(page);
+                ((System.Windows.Markup.IAddChild)pageContent).AddChild(page);
 
                 // The page is appended to the document the caller passed by ref.
-                fixedDoc.Pages.Add(pc);
+                fixedDoc.Pages.Add(pageContent);
                 #endregion
             }
         }

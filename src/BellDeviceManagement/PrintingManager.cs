@@ -54,7 +54,7 @@ namespace NordaLio.BellDeviceManagement
         /// The serve state of the staff member on the last change-staff slip; FillReportPage
         /// reads it for the rotation tier text.
         /// </summary>
-        private static int printJobCount;
+        private static int printServeState;
 
         /// <summary>
         /// 报钟联模板（58mm / 80mm）
@@ -117,7 +117,7 @@ namespace NordaLio.BellDeviceManagement
         private static void Load_Report(object printName, int printCount, EPrintType printPage)
         {
             FixedDocument doc = new FixedDocument();
-            DocumentViewer docViver = new DocumentViewer();
+            DocumentViewer docViewer = new DocumentViewer();
             System.Windows.Controls.PrintDialog printDialog = new System.Windows.Controls.PrintDialog();
             if (printPage != EPrintType.Report_58)
             {
@@ -125,8 +125,8 @@ namespace NordaLio.BellDeviceManagement
                 // 302.36 units wide. The 5000-unit height gives a long roll page so the slip is
                 // not split across pages.
                 doc.DocumentPaginator.PageSize = new Size(302.3622047244095, 5000d);
-                docViver.Width = 302.3622047244095;
-                docViver.Height = 5000d;
+                docViewer.Width = 302.3622047244095;
+                docViewer.Height = 5000d;
                 // The default ticket of the dialog's print queue is set to the same media size as
                 // the document, so the printer gets a page that matches the layout.
                 printDialog.PrintQueue.DefaultPrintTicket.PageMediaSize = new PageMediaSize(302.3622047244095, 5000d);
@@ -136,12 +136,12 @@ namespace NordaLio.BellDeviceManagement
                 // 58 mm / 25.4 × 96 ≈ 219.21 units wide, with the same 5000-unit roll height as
                 // the 80 mm branch.
                 doc.DocumentPaginator.PageSize = new Size(219.21259842519686, 5000d);
-                docViver.Width = 219.21259842519686;
-                docViver.Height = 5000d;
+                docViewer.Width = 219.21259842519686;
+                docViewer.Height = 5000d;
                 printDialog.PrintQueue.DefaultPrintTicket.PageMediaSize = new PageMediaSize(219.21259842519686, 5000d);
             }
             SetContent2Report(printName, ref doc, printPage);//设置内容
-            docViver.Document = doc;
+            docViewer.Document = doc;
 
             // Each copy is queued as its own dispatcher call. All copies share one dialog and one
             // paginator built above, so the content is laid out once and printed printCount times.
@@ -150,7 +150,7 @@ namespace NordaLio.BellDeviceManagement
             {
                 System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background,
                     new PrintStart(PrintDocumentByDevice), printDialog,
-                    ((IDocumentPaginatorSource)docViver.Document).DocumentPaginator, printName, "BellReport");
+                    ((IDocumentPaginatorSource)docViewer.Document).DocumentPaginator, printName, "BellReport");
             }
         }
 
@@ -158,8 +158,7 @@ namespace NordaLio.BellDeviceManagement
         //设置报钟联内容
         private static void SetContent2Report(object printName, ref FixedDocument printDoc, EPrintType printEnumType)
         {
-            Uri uri = null;
-            uri = new Uri(pathBellReport58, UriKind.Relative);
+            Uri uri = new Uri(pathBellReport58, UriKind.Relative);
             if (printEnumType == EPrintType.Report_80)
             {
                 uri = new Uri(pathBellReport80, UriKind.Relative);
@@ -195,7 +194,7 @@ namespace NordaLio.BellDeviceManagement
         public static void SendClockTelegraphPrint(List<bill_prestore_item> prestoreItemModelList, string empStatus, base_room_Info roomModel, out string error)
         {
             error = "";
-            int hand_no = 0;
+            int regionPk = 0;
             // Both a null list and an empty list end here, with the error set and nothing printed.
             if (prestoreItemModelList == null || prestoreItemModelList.Count == 0)
             {
@@ -204,8 +203,8 @@ namespace NordaLio.BellDeviceManagement
             }
             // GetRoomRegionPk takes the room model by ref and may replace it. A result of 0 is
             // treated as an invalid wristband and stops printing.
-            hand_no = GetRoomRegionPk(prestoreItemModelList.FirstOrDefault(), ref roomModel);
-            if (hand_no == 0)
+            regionPk = GetRoomRegionPk(prestoreItemModelList.FirstOrDefault(), ref roomModel);
+            if (regionPk == 0)
             {
                 error = "手牌号无效";
                 return;
@@ -216,17 +215,14 @@ namespace NordaLio.BellDeviceManagement
             // 从本地门店配置库得到指定门店的打印机信息
             string macAddress = ZENRARENCommonFunction.Common.GetSystemInfo.GetMacAddress();
             string good_store_no = ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement.ClientSiteManager.Instance.getSiteNoByMac(macAddress);
-            // From here on the variable holds the store number returned for this machine's MAC
-            // address, not the MAC itself. That store number is what the hand-type lookup below
-            // receives.
-            macAddress = good_store_no;
-            // The printer is looked up by wristband number, store number and the Clock device use.
-            // A null result means no printer is set up for that wristband in this store.
-            base_hand_type_parameter printer_model = HandManager.Instance.GetMACHandTypeParameterModel(hand_no, macAddress, (int)EDeviceUse.Clock);
+            // The printer is looked up by area, the store number of this machine's MAC address and
+            // the Clock device use. A null result means no printer is set up for that area in this
+            // store.
+            base_hand_type_parameter printer_model = HandManager.Instance.GetMACHandTypeParameterModel(regionPk, good_store_no, (int)EDeviceUse.Clock);
 
             if (printer_model == null)
             {
-                error = "门店[" + good_store_no + "]未设置报钟打印机，手牌号：" + hand_no.ToString();
+                error = "门店[" + good_store_no + "]未设置报钟打印机，手牌号：" + regionPk.ToString();
                 return;
             }
             // 如果是打印机类型配置不是打印机 则结束
@@ -335,8 +331,7 @@ namespace NordaLio.BellDeviceManagement
         /// <param name="BillsnoModel"></param>
         private static void SetContent2Clock(object printName, ref FixedDocument printDoc, EPrintType printEnumType, List<bill_prestore_item> moreList, object BillsnoModel)
         {
-            Uri uri = null;
-            uri = new Uri(pathBellReport58, UriKind.Relative);
+            Uri uri = new Uri(pathBellReport58, UriKind.Relative);
             // The 80 mm template is used only for Report_80. Every other type falls back to the 58
             // mm template.
             if (printEnumType == EPrintType.Report_80)
@@ -390,10 +385,10 @@ namespace NordaLio.BellDeviceManagement
 
                 }
 
-                TextBlock textBlockOP2 = fixdPage.FindName("textBlock_HandNo") as TextBlock; // 手牌号
-                if (textBlockOP2 != null)
+                TextBlock textBlock_HandNo = fixdPage.FindName("textBlock_HandNo") as TextBlock; // 手牌号
+                if (textBlock_HandNo != null)
                 {
-                    textBlockOP2.Text = moreList[0].v_sp_no;
+                    textBlock_HandNo.Text = moreList[0].v_sp_no;
                 }
                 //是否显示手牌
                 if (ZenrarenDatabaseEntityFunction.BLL.FrontSettingManagement.FrontOfficeParameterSettingManager.Instance.GetParameterValueByKey(i_xf_print_handNo, "") == "1")
@@ -438,7 +433,7 @@ namespace NordaLio.BellDeviceManagement
                         // The slip works on a copy, so the prefixes below never reach the
                         // caller's item and repeated prints of it get one prefix each.
                         var item_Prestore = Newtonsoft.Json.JsonConvert.DeserializeObject<bill_prestore_item>(Newtonsoft.Json.JsonConvert.SerializeObject(sourceItem));
-                        BillsReceiptItemModel dataModel1 = new BillsReceiptItemModel();
+                        BillsReceiptItemModel dataModel = new BillsReceiptItemModel();
                         // 是钟类时要加一下对应的标识
                         if (item_Prestore.i_status == (int)ZenrarenDatabaseEntityFunction.BaseSettingDataOption.EBusinessItemType.ZENRARENZhongClassItemType)
                         {
@@ -448,10 +443,10 @@ namespace NordaLio.BellDeviceManagement
                         {
                             item_Prestore.v_item_name = "商品" + item_Prestore.v_item_name;
                         }
-                        dataModel1.PrestoreItem = item_Prestore;
-                        dataModel1.GuestNames = "";
+                        dataModel.PrestoreItem = item_Prestore;
+                        dataModel.GuestNames = "";
                         //员工服务状态需要解析
-                        dataModel1.EmpServiceStatusList = new List<EmpServiceStatus>();
+                        dataModel.EmpServiceStatusList = new List<EmpServiceStatus>();
                         EmpServiceStatus empStatusModel = null;
 
                         // Staff numbers and names are parallel comma-separated lists matched by
@@ -462,7 +457,6 @@ namespace NordaLio.BellDeviceManagement
                         {
                             string[] el_no = item_Prestore.v_no_specify_guest_no.Split(',');
                             string[] el_Name = item_Prestore.v_no_specify_guest_name.Split(',');
-                            var somthingForjy = item_Prestore.v_no_specify_guest_name.Split(',');
                             for (int i = 0; i < el_no.Length; i++)
                             {
                                 if (!string.IsNullOrEmpty(el_no[i]))
@@ -479,7 +473,7 @@ namespace NordaLio.BellDeviceManagement
                                     // Each staff status is given the slip's bill number string
                                     // that was passed in, not a status value.
                                     empStatusModel.EmpStatus = (string)BillsnoModel;
-                                    dataModel1.EmpServiceStatusList.Add(empStatusModel);
+                                    dataModel.EmpServiceStatusList.Add(empStatusModel);
                                 }
                             }
                         }
@@ -497,7 +491,7 @@ namespace NordaLio.BellDeviceManagement
                                     empStatusModel.EmpNo = ns_no[i];
                                     empStatusModel.EmpName = ns_Name[i];
                                     empStatusModel.EmpStatus = (string)BillsnoModel;
-                                    dataModel1.EmpServiceStatusList.Add(empStatusModel);
+                                    dataModel.EmpServiceStatusList.Add(empStatusModel);
                                 }
                             }
                         }
@@ -514,7 +508,7 @@ namespace NordaLio.BellDeviceManagement
                                     empStatusModel.EmpNo = os_no[i];
                                     empStatusModel.EmpName = os_Name[i];
                                     empStatusModel.EmpStatus = (string)BillsnoModel;
-                                    dataModel1.EmpServiceStatusList.Add(empStatusModel);
+                                    dataModel.EmpServiceStatusList.Add(empStatusModel);
                                 }
                             }
                         }
@@ -534,7 +528,7 @@ namespace NordaLio.BellDeviceManagement
                                     empStatusModel.EmpNo = cs_no[i];
                                     empStatusModel.EmpName = cs_Name[i];
                                     empStatusModel.EmpStatus = (string)BillsnoModel;
-                                    dataModel1.EmpServiceStatusList.Add(empStatusModel);
+                                    dataModel.EmpServiceStatusList.Add(empStatusModel);
                                 }
                             }
                         }
@@ -554,7 +548,7 @@ namespace NordaLio.BellDeviceManagement
                                     empStatusModel.EmpNo = ss_no[i];
                                     empStatusModel.EmpName = ss_Name[i];
                                     empStatusModel.EmpStatus = (string)BillsnoModel;
-                                    dataModel1.EmpServiceStatusList.Add(empStatusModel);
+                                    dataModel.EmpServiceStatusList.Add(empStatusModel);
                                 }
                             }
                         }
@@ -573,7 +567,7 @@ namespace NordaLio.BellDeviceManagement
                                     empStatusModel.EmpNo = ds_no[i];
                                     empStatusModel.EmpName = ds_Name[i];
                                     empStatusModel.EmpStatus = (string)BillsnoModel;
-                                    dataModel1.EmpServiceStatusList.Add(empStatusModel);
+                                    dataModel.EmpServiceStatusList.Add(empStatusModel);
                                 }
                             }
                         }
@@ -585,29 +579,29 @@ namespace NordaLio.BellDeviceManagement
                         // they are.
                         if (item_Prestore.v_no_specify_guest_name != null && item_Prestore.v_no_specify_guest_name.Length > 0)
                         {
-                            dataModel1.GuestNames += item_Prestore.v_no_specify_guest_name;
+                            dataModel.GuestNames += item_Prestore.v_no_specify_guest_name;
                         }
                         if (item_Prestore.v_specify_guest_name != null && item_Prestore.v_specify_guest_name.Length > 0)
                         {
-                            dataModel1.GuestNames += item_Prestore.v_specify_guest_name;
+                            dataModel.GuestNames += item_Prestore.v_specify_guest_name;
                         }
                         if (item_Prestore.v_overtime_name != null && item_Prestore.v_overtime_name.Length > 0)
                         {
-                            dataModel1.GuestNames += item_Prestore.v_overtime_name;
+                            dataModel.GuestNames += item_Prestore.v_overtime_name;
                         }
                         if (item_Prestore.v_call_clock_name != null && item_Prestore.v_call_clock_name.Length > 0)
                         {
-                            dataModel1.GuestNames += item_Prestore.v_call_clock_name;
+                            dataModel.GuestNames += item_Prestore.v_call_clock_name;
                         }
                         if (item_Prestore.v_select_clock_name != null && item_Prestore.v_select_clock_name.Length > 0)
                         {
-                            dataModel1.GuestNames += item_Prestore.v_select_clock_name;
+                            dataModel.GuestNames += item_Prestore.v_select_clock_name;
                         }
                         if (item_Prestore.v_addbell_clock_name != null && item_Prestore.v_addbell_clock_name.Length > 0)
                         {
-                            dataModel1.GuestNames += item_Prestore.v_addbell_clock_name;
+                            dataModel.GuestNames += item_Prestore.v_addbell_clock_name;
                         }
-                        moreModelList.Add(dataModel1);
+                        moreModelList.Add(dataModel);
                     }
                 }
                 TextBlock textBlock_EmpNO = fixdPage.FindName("textBlock_EmpNO") as TextBlock; //员工工号
@@ -619,12 +613,12 @@ namespace NordaLio.BellDeviceManagement
                 }
 
                 // 消费项目
-                ListBox listLeftData1 = fixdPage.FindName("listBox_XfItem") as ListBox;
-                if (listLeftData1 != null)
+                ListBox listBox_XfItem = fixdPage.FindName("listBox_XfItem") as ListBox;
+                if (listBox_XfItem != null)
                 {
                     // The list box binds to the built models. Item rows therefore show the
                     // prefixed names and the parsed staff entries.
-                    listLeftData1.ItemsSource = moreModelList;
+                    listBox_XfItem.ItemsSource = moreModelList;
                 }
 
 

@@ -166,16 +166,16 @@ namespace NordaLio.BellDeviceManagement
         /// 日志记录
         /// </summary>
         /// <param name="log"></param>
-        private static void ZxyC(string log)
+        private static void LogUi(string log)
         {
             // The id -1 is passed for every log entry written through this wrapper.
-            ZxyA("UI :" + log, -1);
+            WriteLog("UI :" + log, -1);
         }
 
         /// <summary>
         /// 日志记录
         /// </summary>
-        private static void ZxyA(string str,int id)
+        private static void WriteLog(string str,int id)
         {
         }
 

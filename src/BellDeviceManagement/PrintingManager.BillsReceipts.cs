@@ -30,7 +30,7 @@ namespace NordaLio.BellDeviceManagement
         {
             List<bill_prestore_item> items = null;
             {
-                bill_order_data billOrder = BillsManager.Instance.GetBillOrderDataModel(((String)(billNo)));
+                bill_order_data billOrder = BillsManager.Instance.GetBillOrderDataModel((string)billNo);
                 items = prestoreItems;
                 if (billOrder == null)
                 {

@@ -48,10 +48,9 @@ namespace NordaLio.BellDeviceManagement
             }), new object[0]);
         }
 
-        private static PrintQueue GetPrintQueueByName(string name)
+        private static PrintQueue GetPrintQueueByName(string printName)
         {
             PrintQueue queue = null;
-            string printName = name;//设置打印机名称
             LocalPrintServer server = null;
             try
             {

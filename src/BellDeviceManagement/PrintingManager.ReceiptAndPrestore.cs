@@ -66,7 +66,7 @@ namespace NordaLio.BellDeviceManagement
                         EPrintType receiptType = EPrintType.Report_58;
                         // The page width comes from i_printer_selsect_page here, while deposit
                         // vouchers choose it from i_printer_type.
-                        if (oPrinter.i_printer_selsect_page == 1)
+                        if (oPrinter.i_printer_selsect_page == (int)EPrintType.Report_80)
                             receiptType = EPrintType.Report_80;
                         PrintingManager.Printing(oPrinter.v_printer_name, oPrinter.i_printer_amount.Value, receiptType);
                     }
@@ -141,21 +141,21 @@ namespace NordaLio.BellDeviceManagement
                     ZenrarenDatabaseEntityFunction.base_hand_info oBill_HandInfo = ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement.HandManager.Instance.GetHandModel(oPrestore_Item.i_czqy_pk.Value);
                     // This lookup keys on the hand's area and v_zddm instead of the workstation
                     // MAC, again trying type 2 before type 1.
-                    ZenrarenDatabaseEntityFunction.base_hand_type_parameter remoodel = ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement.HandManager.Instance.GetMACHandTypeParameterModel(oBill_HandInfo.i_area_pk.Value, oBill_HandInfo.v_zddm, 2);
-                    if (remoodel == null)
+                    ZenrarenDatabaseEntityFunction.base_hand_type_parameter handTypeModel = ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement.HandManager.Instance.GetMACHandTypeParameterModel(oBill_HandInfo.i_area_pk.Value, oBill_HandInfo.v_zddm, 2);
+                    if (handTypeModel == null)
                     {
-                        remoodel = ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement.HandManager.Instance.GetMACHandTypeParameterModel(oBill_HandInfo.i_area_pk.Value, oBill_HandInfo.v_zddm, 1);
+                        handTypeModel = ZenrarenDatabaseEntityFunction.BLL.BaseDataManagement.HandManager.Instance.GetMACHandTypeParameterModel(oBill_HandInfo.i_area_pk.Value, oBill_HandInfo.v_zddm, 1);
                     }
-                    if (remoodel != null && remoodel.i_printer_amount > 0 && !string.IsNullOrEmpty(remoodel.v_printer_name))
+                    if (handTypeModel != null && handTypeModel.i_printer_amount > 0 && !string.IsNullOrEmpty(handTypeModel.v_printer_name))
                     {
-                        if (remoodel.i_printer_type.HasValue)
+                        if (handTypeModel.i_printer_type.HasValue)
                         {
-                            if (remoodel.i_printer_type == 1)
+                            if (handTypeModel.i_printer_type == 1)
                                 printType = EPrintType.Report_80;
                             else printType = EPrintType.Report_58;
                         }
-                        if (remoodel.i_printer_amount.HasValue)
-                            PrintingManager.Printing(remoodel.v_printer_name, remoodel.i_printer_amount.Value, printType, oPrestore_Item, oPrestoreStaff, string.Empty);
+                        if (handTypeModel.i_printer_amount.HasValue)
+                            PrintingManager.Printing(handTypeModel.v_printer_name, handTypeModel.i_printer_amount.Value, printType, oPrestore_Item, oPrestoreStaff, string.Empty);
                     }
                 }
             }
@@ -172,36 +172,36 @@ namespace NordaLio.BellDeviceManagement
             // application dispatcher thread.
             System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
             {
-                var document1 = new System.Windows.Documents.FixedDocument();
-                var document = new System.Windows.Controls.DocumentViewer();
-                System.Windows.Controls.PrintDialog PrintDialog1 = new PrintDialog();
+                var doc = new System.Windows.Documents.FixedDocument();
+                var docViewer = new System.Windows.Controls.DocumentViewer();
+                System.Windows.Controls.PrintDialog printDialog = new PrintDialog();
                 if (printType == EPrintType.Report_58)
                 {
                     // 219.2126 is 58 mm in WPF units of 1/96 inch: 58 / 25.4 × 96 ≈ 219.21. The
                     // paginator, the viewer and the print ticket must all carry the same size, so
                     // change all three together.
-                    document1.DocumentPaginator.PageSize = new System.Windows.Size(219.21259842519686, 5000);
-                    document.Width = 219.21259842519686;
-                    document.Height = 5000;
-                    PrintDialog1.PrintTicket.PageMediaSize = new System.Printing.PageMediaSize(219.21259842519686, 5000);
+                    doc.DocumentPaginator.PageSize = new System.Windows.Size(219.21259842519686, 5000);
+                    docViewer.Width = 219.21259842519686;
+                    docViewer.Height = 5000;
+                    printDialog.PrintTicket.PageMediaSize = new System.Printing.PageMediaSize(219.21259842519686, 5000);
                 }
                 else
                 {
                     // 302.3622 is 80 mm at 96 units per inch: 80 / 25.4 × 96 ≈ 302.36. Every print
                     // type other than Report_58 gets this width.
-                    document1.DocumentPaginator.PageSize = new System.Windows.Size(302.3622047244095, 5000);
-                    document.Width = 302.3622047244095;
-                    document.Height = 5000;
-                    PrintDialog1.PrintTicket.PageMediaSize = new System.Printing.PageMediaSize(302.3622047244095, 5000);
+                    doc.DocumentPaginator.PageSize = new System.Windows.Size(302.3622047244095, 5000);
+                    docViewer.Width = 302.3622047244095;
+                    docViewer.Height = 5000;
+                    printDialog.PrintTicket.PageMediaSize = new System.Printing.PageMediaSize(302.3622047244095, 5000);
                 }
 
-                PrintingManager.PrintingPrestoreList(strPayee, ref document1, printType, listPrestore, strRemark);
-                document.Document = document1;
+                PrintingManager.PrintingPrestoreList(strPayee, ref doc, printType, listPrestore, strRemark);
+                docViewer.Document = doc;
                 for (int i = 0; i < printerAmount; i++)
                 {
                     // Each copy is queued at Background priority, so printing starts only after
                     // this Invoke returns. All copies share one dialog and one paginator.
-                    System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new Delegate4(PrintingManager.Print), PrintDialog1, new object[] { document.Document.DocumentPaginator, strPayee, strPrinterName });
+                    System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new Delegate4(PrintingManager.Print), printDialog, new object[] { docViewer.Document.DocumentPaginator, strPayee, strPrinterName });
                 }
             }));
         }
@@ -212,29 +212,29 @@ namespace NordaLio.BellDeviceManagement
             // differs.
             System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
             {
-                var document1 = new System.Windows.Documents.FixedDocument();
-                var document = new System.Windows.Controls.DocumentViewer();
-                System.Windows.Controls.PrintDialog PrintDialog1 = new PrintDialog();
+                var doc = new System.Windows.Documents.FixedDocument();
+                var docViewer = new System.Windows.Controls.DocumentViewer();
+                System.Windows.Controls.PrintDialog printDialog = new PrintDialog();
                 if (printType == EPrintType.Report_58)
                 {
-                    document1.DocumentPaginator.PageSize = new System.Windows.Size(219.21259842519686, 5000);
-                    document.Width = 219.21259842519686;
-                    document.Height = 5000;
-                    PrintDialog1.PrintTicket.PageMediaSize = new System.Printing.PageMediaSize(219.21259842519686, 5000);
+                    doc.DocumentPaginator.PageSize = new System.Windows.Size(219.21259842519686, 5000);
+                    docViewer.Width = 219.21259842519686;
+                    docViewer.Height = 5000;
+                    printDialog.PrintTicket.PageMediaSize = new System.Printing.PageMediaSize(219.21259842519686, 5000);
                 }
                 else
                 {
-                    document1.DocumentPaginator.PageSize = new System.Windows.Size(302.3622047244095, 5000);
-                    document.Width = 302.3622047244095;
-                    document.Height = 5000;
-                    PrintDialog1.PrintTicket.PageMediaSize = new System.Printing.PageMediaSize(302.3622047244095, 5000);
+                    doc.DocumentPaginator.PageSize = new System.Windows.Size(302.3622047244095, 5000);
+                    docViewer.Width = 302.3622047244095;
+                    docViewer.Height = 5000;
+                    printDialog.PrintTicket.PageMediaSize = new System.Printing.PageMediaSize(302.3622047244095, 5000);
                 }
 
-                PrintingManager.PrintingPrestore(strPayee, ref document1, printType, oPrestoreStaff, oPrestore_Item);
-                document.Document = document1;
+                PrintingManager.PrintingPrestore(strPayee, ref doc, printType, oPrestoreStaff, oPrestore_Item);
+                docViewer.Document = doc;
                 for (int i = 0; i < printerAmount; i++)
                 {
-                    System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new Delegate4(PrintingManager.Print), PrintDialog1, new object[] { document.Document.DocumentPaginator, strPayee, strPrinterName });
+                    System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new Delegate4(PrintingManager.Print), printDialog, new object[] { docViewer.Document.DocumentPaginator, strPayee, strPrinterName });
                 }
             }));
         }

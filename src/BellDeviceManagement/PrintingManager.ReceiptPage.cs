@@ -24,11 +24,11 @@ namespace NordaLio.BellDeviceManagement
         /// <summary>
         /// 填充打印实体
         /// </summary>
-        /// <param name="sender"></param>
+        /// <param name="printerName"></param>
         /// <param name="printDoc"></param>
         /// <param name="vprint"></param>
         /// <param name="vbills_prestore_list"></param>
-        static void PopulatePagePrint(object sender, ref FixedDocument printDoc, EPrintType vprint,
+        static void PopulatePagePrint(object printerName, ref FixedDocument printDoc, EPrintType vprint,
             List<bill_prestore_item> vbills_prestore_list)
         {
             // Picks the XAML layout: GenericPageShift80 for Report_80, GenericPage26 for every
@@ -45,7 +45,7 @@ namespace NordaLio.BellDeviceManagement
                 // The margin is set before the empty-list check, so an empty or null prestore list
                 // returns after loading the page but before adding it; the caller gets no page and
                 // no error.
-                page.Margin = GetMargin(sender);
+                page.Margin = GetMargin(printerName);
                 if (vbills_prestore_list == null || vbills_prestore_list.Count() == 0)
                     return;
                 // The bill header is read from the first item's bill number only. The list is
@@ -526,9 +526,8 @@ namespace NordaLio.BellDeviceManagement
                         tbCommission.Text = bill_order_model.ProtocolModel.f_xy_money.ToString();
                 }
 
-                FixedPage newPage = page;
                 PageContent page_content = new PageContent();
-                ((IAddChild)page_content).AddChild(newPage);
+                ((IAddChild)page_content).AddChild(page);
                 printDoc.Pages.Add(page_content);
             }
         }

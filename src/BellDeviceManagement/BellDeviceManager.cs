@@ -93,11 +93,11 @@ namespace NordaLio.BellDeviceManagement
             // in, the default user is used. If no default user exists, CurrentUser stays null.
             if (MCPublicVariables.CurrentUser == null)
             {
-                var dul = LoginManager.Instance.GetDefultUserModel();
+                var defaultUser = LoginManager.Instance.GetDefultUserModel();
 
-                if (dul != null)
+                if (defaultUser != null)
                 {
-                    MCPublicVariables.CurrentUser = dul;
+                    MCPublicVariables.CurrentUser = defaultUser;
                 }
             }
 
@@ -170,7 +170,7 @@ namespace NordaLio.BellDeviceManagement
             //上送消息
             ZENRARENBellDeviceManager.SetBellMessageDelegate(SendMessageDelegate);
             //下载数据
-            ZENRARENBellDeviceManager.SetDownloadDataBellDelegate(downElevatorDelegate);
+            ZENRARENBellDeviceManager.SetDownloadDataBellDelegate(DownloadDataDelegate);
 
             // Gives the library a second to report its start through OnDeviceStartStatus.
             Task.Delay(1000).Wait();
@@ -211,25 +211,25 @@ namespace NordaLio.BellDeviceManagement
         /// Stores the start result the library reports. InitBellDevice reads it for Xiangshan
         /// parameter setup.
         /// </summary>
-        private static void OnDeviceStartStatus(bool e)
+        private static void OnDeviceStartStatus(bool started)
         {
-            MCPublicVariables.BzqStartSuccessed = e;
+            MCPublicVariables.BzqStartSuccessed = started;
         }
 
         /// <summary>
-        /// Opens a room from a bell. The text from StartOpenTable is handed back through o whether
-        /// the call succeeds or fails.
+        /// Opens a room from a bell. The text from StartOpenTable is handed back whether the call
+        /// succeeds or fails.
         /// </summary>
-        private static int OnBellDeviceOpenRoom(object e, out string o)
+        private static int OnBellDeviceOpenRoom(object e, out string text)
         {
             // The open-room, dispatching, clock and down-bell handlers all refresh this flag from
             // HasOpenBossData on each call, so a later change to HasOpenBossData takes effect on
             // the next bell action.
             MCPublicVariables.IsAllowUpdateBossData = LocalPublicVariables.HasOpenBossData;
-            o = "";
+            text = "";
 
             if (!ClockTelegraphOperation.Instance.StartOpenTable(((BellDeviceOpenRoomResult)e).bellDeviceInfo.strDeviceID, ((BellDeviceOpenRoomResult)e).bellDeviceInfo.strDeviceIPAddress, ((BellDeviceOpenRoomResult)e).strBzCardID,
-                                                                ((BellDeviceOpenRoomResult)e).strKeRenCardID, out o))
+                                                                ((BellDeviceOpenRoomResult)e).strKeRenCardID, out text))
             {
                 return BellOperationFailed;
             }
@@ -346,7 +346,7 @@ namespace NordaLio.BellDeviceManagement
         /// from the ClockTelegraphOperation call for the chosen branch. An unknown type leaves
         /// result false, so the bell gets the failure code.
         /// </summary>
-        private static int OnDispatchingTechnician(ZENRARENDispatchingTechnicianTypeEnum e, object o, out bool hasDown, out string error)
+        private static int OnDispatchingTechnician(ZENRARENDispatchingTechnicianTypeEnum dispatchType, object e, out bool hasDown, out string error)
         {
             MCPublicVariables.IsAllowUpdateBossData = LocalPublicVariables.HasOpenBossData;
 
@@ -354,9 +354,9 @@ namespace NordaLio.BellDeviceManagement
             hasDown = false;
             error = "";
 
-            DispatchingTechnicianResult eventArgs = o as DispatchingTechnicianResult;
+            DispatchingTechnicianResult eventArgs = e as DispatchingTechnicianResult;
             //排钟类型
-            switch (e)
+            switch (dispatchType)
             {
                 case ZENRARENDispatchingTechnicianTypeEnum.RandomTech:
                     // With row clock type "1050", random dispatch ignores any technician sent by
@@ -381,7 +381,7 @@ namespace NordaLio.BellDeviceManagement
                         }
 
                         //接下钟
-                        result = ClockTelegraphOperation.Instance.AddDISPTYPEXUANZHONG(eventArgs.bellDeviceInfo.strDeviceID, eventArgs.bellDeviceInfo.strDeviceIPAddress, eventArgs.strBzCardID, empModel.staff_no, eventArgs.strKeRenCardID, eventArgs.strModelNo, (int)e, out error, out hasDown);
+                        result = ClockTelegraphOperation.Instance.AddDISPTYPEXUANZHONG(eventArgs.bellDeviceInfo.strDeviceID, eventArgs.bellDeviceInfo.strDeviceIPAddress, eventArgs.strBzCardID, empModel.staff_no, eventArgs.strKeRenCardID, eventArgs.strModelNo, (int)dispatchType, out error, out hasDown);
                     }
                     else
                     {
@@ -397,7 +397,7 @@ namespace NordaLio.BellDeviceManagement
 
                         //排钟
                         result = ClockTelegraphOperation.Instance.AddDISPTYPEPAIZHONG(eventArgs.bellDeviceInfo.strDeviceID, eventArgs.bellDeviceInfo.strDeviceIPAddress, eventArgs.strBzCardID,
-                                    eventArgs.strTechnicianStaffCardID, eventArgs.strKeRenCardID, eventArgs.strModelNo, (int)e, arrangementModel, out hasDown, out error);
+                                    eventArgs.strTechnicianStaffCardID, eventArgs.strKeRenCardID, eventArgs.strModelNo, (int)dispatchType, arrangementModel, out hasDown, out error);
                     }
                     break;
                 // Appointed, reservation and next-technician dispatch all use the same XUANZHONG
@@ -407,7 +407,7 @@ namespace NordaLio.BellDeviceManagement
                 case ZENRARENDispatchingTechnicianTypeEnum.NextTech:
                     //选钟
                     result = ClockTelegraphOperation.Instance.AddDISPTYPEXUANZHONG(eventArgs.bellDeviceInfo.strDeviceID, eventArgs.bellDeviceInfo.strDeviceIPAddress, eventArgs.strBzCardID,
-                                eventArgs.strTechnicianStaffCardID, eventArgs.strKeRenCardID, eventArgs.strModelNo, (int)e, out error, out hasDown);
+                                eventArgs.strTechnicianStaffCardID, eventArgs.strKeRenCardID, eventArgs.strModelNo, (int)dispatchType, out error, out hasDown);
                     break;
                 case ZENRARENDispatchingTechnicianTypeEnum.CancelTech:
                     int sSortNumber = 0;
@@ -433,14 +433,14 @@ namespace NordaLio.BellDeviceManagement
             return 0;
         }
 
-        private static int OnGoodsBill(object e, out string o)
+        private static int OnGoodsBill(object e, out string text)
         {
             string strAccountID = "";
-            o = "";
+            text = "";
             List<bill_prestore_item> prestores = new List<bill_prestore_item>();
 
             if (!ClockTelegraphOperation.Instance.AddGoodsItem(((ZenrarenSmartBellDeviceLibrary.Model.GoodsOrderRes)e).bellDeviceInfo.strDeviceID, ((ZenrarenSmartBellDeviceLibrary.Model.GoodsOrderRes)e).bellDeviceInfo.strDeviceIPAddress, ((ZenrarenSmartBellDeviceLibrary.Model.GoodsOrderRes)e).strBzCardID,
-                                              ((ZenrarenSmartBellDeviceLibrary.Model.GoodsOrderRes)e).strKeRenCardID, ((ZenrarenSmartBellDeviceLibrary.Model.GoodsOrderRes)e).GoodsInfos, out strAccountID, out prestores, out o))
+                                              ((ZenrarenSmartBellDeviceLibrary.Model.GoodsOrderRes)e).strKeRenCardID, ((ZenrarenSmartBellDeviceLibrary.Model.GoodsOrderRes)e).GoodsInfos, out strAccountID, out prestores, out text))
             {
                 return BellOperationFailed;
             }
@@ -451,14 +451,14 @@ namespace NordaLio.BellDeviceManagement
         /// Clock operations from a bell. A type other than the three handled cases leaves result
         /// false, so the bell gets the failure code.
         /// </summary>
-        private static int OnOperationClock(ZENRARENClockTypeEnum e, object eventArgs, out string DeviceSession, out string errot)
+        private static int OnOperationClock(ZENRARENClockTypeEnum clockType, object eventArgs, out string DeviceSession, out string error)
         {
             bool result = false;
             MCPublicVariables.IsAllowUpdateBossData = LocalPublicVariables.HasOpenBossData;
-            errot = "";
+            error = "";
             DeviceSession = "";
 
-            switch (e)
+            switch (clockType)
             {
                 case ZENRARENClockTypeEnum.TimeAddTech:
                     result = ClockTelegraphOperation.Instance.AddClockServerItem(((BellOperationClockResult)eventArgs).bellDeviceInfo.strDeviceID, ((BellOperationClockResult)eventArgs).bellDeviceInfo.strDeviceIPAddress, ((BellOperationClockResult)eventArgs).strTechnicianStaffCardID,
@@ -482,9 +482,9 @@ namespace NordaLio.BellDeviceManagement
                 // The third output of xiaClock is discarded in this case. OnDownBell passes it
                 // back to the bell.
                 case ZENRARENClockTypeEnum.Xiaquan:
-                    string o = "";
+                    string text = "";
 
-                    result = ClockTelegraphOperation.Instance.xiaClock(((BellOperationClockResult)eventArgs).bellDeviceInfo.strDeviceID, ((BellOperationClockResult)eventArgs).bellDeviceInfo.strDeviceIPAddress, ((BellOperationClockResult)eventArgs).strTechnicianStaffCardID, out DeviceSession, out errot, out o);
+                    result = ClockTelegraphOperation.Instance.xiaClock(((BellOperationClockResult)eventArgs).bellDeviceInfo.strDeviceID, ((BellOperationClockResult)eventArgs).bellDeviceInfo.strDeviceIPAddress, ((BellOperationClockResult)eventArgs).strTechnicianStaffCardID, out DeviceSession, out error, out text);
                     break;
             }
 
@@ -497,14 +497,14 @@ namespace NordaLio.BellDeviceManagement
             return 0;
         }
 
-        private static int OnDownBell(ZENRARENClockTypeEnum e, object eventArgs, out string DeviceSession, out string errot, out string o)
+        private static int OnDownBell(ZENRARENClockTypeEnum clockType, object eventArgs, out string DeviceSession, out string error, out string text)
         {
             MCPublicVariables.IsAllowUpdateBossData = LocalPublicVariables.HasOpenBossData;
-            errot = "";
+            error = "";
             DeviceSession = "";
-            o = "";
+            text = "";
 
-            if (!ClockTelegraphOperation.Instance.xiaClock(((BellOperationClockResult)eventArgs).bellDeviceInfo.strDeviceID, ((BellOperationClockResult)eventArgs).bellDeviceInfo.strDeviceIPAddress, ((BellOperationClockResult)eventArgs).strTechnicianStaffCardID, out DeviceSession, out errot, out o))
+            if (!ClockTelegraphOperation.Instance.xiaClock(((BellOperationClockResult)eventArgs).bellDeviceInfo.strDeviceID, ((BellOperationClockResult)eventArgs).bellDeviceInfo.strDeviceIPAddress, ((BellOperationClockResult)eventArgs).strTechnicianStaffCardID, out DeviceSession, out error, out text))
             {
                 return BellOperationFailed;
             }
@@ -513,9 +513,9 @@ namespace NordaLio.BellDeviceManagement
         }
 
         /// <summary>
-        /// Always reports success and leaves o untouched.
+        /// Always reports success and leaves text untouched.
         /// </summary>
-        private static int OnPayBillNotification(object e, ref string o)
+        private static int OnPayBillNotification(object e, ref string text)
         {
             return 0;
         }
@@ -536,9 +536,9 @@ namespace NordaLio.BellDeviceManagement
             }
         }
 
-        private static int OnQueryConsumption(object e, ref string o)
+        private static int OnQueryConsumption(object e, ref string text)
         {
-            if (!ClockTelegraphOperation.Instance.ConsumerQueries(((QueryConsumptionInfo)e).bellDeviceInfo.strDeviceID, ((QueryConsumptionInfo)e).bellDeviceInfo.strDeviceIPAddress, ((QueryConsumptionInfo)e).strKeRenShouPaiID, out o))
+            if (!ClockTelegraphOperation.Instance.ConsumerQueries(((QueryConsumptionInfo)e).bellDeviceInfo.strDeviceID, ((QueryConsumptionInfo)e).bellDeviceInfo.strDeviceIPAddress, ((QueryConsumptionInfo)e).strKeRenShouPaiID, out text))
             {
                 return BellOperationFailed;
             }
@@ -548,10 +548,10 @@ namespace NordaLio.BellDeviceManagement
             }
         }
 
-        private static int OnQueryVIPInfo(object e, ref string o)
+        private static int OnQueryVIPInfo(object e, ref string text)
         {
-            o = "";
-            if (!ClockTelegraphOperation.Instance.QueryMemberVIPInfo(((QueryVIPInfo)e).bellDeviceInfo.strDeviceID, ((QueryVIPInfo)e).bellDeviceInfo.strDeviceIPAddress, ((QueryVIPInfo)e).strVIPCardID, ((QueryVIPInfo)e).strVIPCardPassword, out o))
+            text = "";
+            if (!ClockTelegraphOperation.Instance.QueryMemberVIPInfo(((QueryVIPInfo)e).bellDeviceInfo.strDeviceID, ((QueryVIPInfo)e).bellDeviceInfo.strDeviceIPAddress, ((QueryVIPInfo)e).strVIPCardID, ((QueryVIPInfo)e).strVIPCardPassword, out text))
             {
                 return BellOperationFailed;
             }
@@ -580,9 +580,9 @@ namespace NordaLio.BellDeviceManagement
         /// Always reports success. The bell receives whatever address GetDeviceIPAddress returns
         /// for the room, including an empty one.
         /// </summary>
-        private static int OnDeviceCallDevice(object e, ref string o)
+        private static int OnDeviceCallDevice(object e, ref string ipAddress)
         {
-            o = ClockTelegraphOperation.Instance.GetDeviceIPAddress(((DeviceCallDeviceInfo)e).strDstRoomNumber);
+            ipAddress = ClockTelegraphOperation.Instance.GetDeviceIPAddress(((DeviceCallDeviceInfo)e).strDstRoomNumber);
 
             return 0;
         }
@@ -602,10 +602,10 @@ namespace NordaLio.BellDeviceManagement
             }
         }
 
-        private static int OnBackRoom(object e, out string o)
+        private static int OnBackRoom(object e, out string text)
         {
             if (!ClockTelegraphOperation.Instance.ReturnRoom(((ReturnRoomResult)e).bellDeviceInfo.strDeviceID, ((ReturnRoomResult)e).bellDeviceInfo.strDeviceIPAddress, ((ReturnRoomResult)e).strBuZhangNumber,
-                                                    ((ReturnRoomResult)e).strKeRenCardID, out o))
+                                                    ((ReturnRoomResult)e).strKeRenCardID, out text))
             {
                 return BellOperationFailed;
             }
@@ -637,9 +637,9 @@ namespace NordaLio.BellDeviceManagement
             return 0;
         }
 
-        private static int OnQueryRoomStatus(out List<byte> e)
+        private static int OnQueryRoomStatus(out List<byte> roomsStatus)
         {
-            if (!ClockTelegraphOperation.Instance.QueryRoomsStatus(out e))
+            if (!ClockTelegraphOperation.Instance.QueryRoomsStatus(out roomsStatus))
             {
                 return BellOperationFailed;
             }
@@ -659,9 +659,9 @@ namespace NordaLio.BellDeviceManagement
         /// <summary>
         /// null is passed as the third argument of QueryGoodsInfoList.
         /// </summary>
-        private static int OnQueryGoods(object e, out List<ZenrarenSmartBellDeviceLibrary.Model.GoodsInfo> o)
+        private static int OnQueryGoods(object e, out List<ZenrarenSmartBellDeviceLibrary.Model.GoodsInfo> goods)
         {
-            if (!ClockTelegraphOperation.Instance.QueryGoodsInfoList(((ZenrarenSmartBellDeviceLibrary.DelegateModel.BellDeviceInfo)e).strDeviceID, ((ZenrarenSmartBellDeviceLibrary.DelegateModel.BellDeviceInfo)e).strDeviceIPAddress, null, out o))
+            if (!ClockTelegraphOperation.Instance.QueryGoodsInfoList(((ZenrarenSmartBellDeviceLibrary.DelegateModel.BellDeviceInfo)e).strDeviceID, ((ZenrarenSmartBellDeviceLibrary.DelegateModel.BellDeviceInfo)e).strDeviceIPAddress, null, out goods))
             {
                 return BellOperationFailed;
             }
@@ -669,12 +669,12 @@ namespace NordaLio.BellDeviceManagement
         }
 
         /// <summary>
-        /// Fills o before checking the result, so the bell can receive a partial list even when the
-        /// call returns the failure code.
+        /// Fills shouPais before checking the result, so the bell can receive a partial list even
+        /// when the call returns the failure code.
         /// </summary>
-        private static int OnQueryShoupaiGroup(object e, out List<ShouPaiInfo> o)
+        private static int OnQueryShoupaiGroup(object e, out List<ShouPaiInfo> shouPais)
         {
-            o = new List<ShouPaiInfo>();
+            shouPais = new List<ShouPaiInfo>();
             List<string> shouPaiNumbers = new List<string>();
             List<string> roomNumbers = new List<string>();
 
@@ -689,7 +689,7 @@ namespace NordaLio.BellDeviceManagement
                 // shouPaiNumbers[i]. The bed number is always sent empty.
                 shouPai.strRoomNumber = roomNumbers[index];
                 shouPai.strShouPaiNumber = shouPaiNumber;
-                o.Add(shouPai);
+                shouPais.Add(shouPai);
                 index++;
             }
 
@@ -701,10 +701,10 @@ namespace NordaLio.BellDeviceManagement
             return 0;
         }
 
-        private static int OnQueryComingSoonDownBell(object e, out string o)
+        private static int OnQueryComingSoonDownBell(object e, out string text)
         {
-            o = "";
-            if (!ClockTelegraphOperation.Instance.QueryComingSoonDownBell(((TechnicianStatusResult)e).bellDeviceInfo.strDeviceID, ((TechnicianStatusResult)e).bellDeviceInfo.strDeviceIPAddress, ((TechnicianStatusResult)e).strBuZhangNumber, out o))
+            text = "";
+            if (!ClockTelegraphOperation.Instance.QueryComingSoonDownBell(((TechnicianStatusResult)e).bellDeviceInfo.strDeviceID, ((TechnicianStatusResult)e).bellDeviceInfo.strDeviceIPAddress, ((TechnicianStatusResult)e).strBuZhangNumber, out text))
             {
                 return BellOperationFailed;
             }
@@ -817,11 +817,11 @@ namespace NordaLio.BellDeviceManagement
             System.Text.StringBuilder techBulder = new System.Text.StringBuilder();
 
             string bzNum = ((TechnicianStatusResult)e).strBuZhangNumber;
-            string aa = "";
-            // When no clock tag is found, the bell is shown the text getBzOperation wrote into aa.
-            if (ClockTelegraphOperation.Instance.getBzOperation(bzNum, out aa, true) == null)
+            string cardText = "";
+            // When no clock tag is found, the bell is shown the text getBzOperation wrote.
+            if (ClockTelegraphOperation.Instance.getBzOperation(bzNum, out cardText, true) == null)
             {
-                returnString = aa;
+                returnString = cardText;
                 Console.WriteLine("卡号：" + bzNum + "找不到钟牌");
                 return BellOperationFailed;
             }
@@ -861,11 +861,11 @@ namespace NordaLio.BellDeviceManagement
         private static int OnSortTech(object e, out string returnString)
         {
             string bzNum = ((TechnicianStatusResult)e).strBuZhangNumber;
-            string aa = "";
+            string cardText = "";
 
-            if (ClockTelegraphOperation.Instance.getBzOperation(bzNum, out aa, true) == null)
+            if (ClockTelegraphOperation.Instance.getBzOperation(bzNum, out cardText, true) == null)
             {
-                returnString = aa;
+                returnString = cardText;
                 Console.WriteLine("卡号：" + bzNum + "找不到钟牌");
                 return BellOperationFailed;
             }
@@ -963,9 +963,9 @@ namespace NordaLio.BellDeviceManagement
         /// Both arguments are cast to string and queued for the Xiangshan task. Success is always
         /// reported.
         /// </summary>
-        private static int SendMessageDelegate(object e, object s)
+        private static int SendMessageDelegate(object deviceNo, object message)
         {
-            ClockTelegraphOperation.Instance.InsertMessageToJXDTask((string)e, (string)s);
+            ClockTelegraphOperation.Instance.InsertMessageToJXDTask((string)deviceNo, (string)message);
             return 0;
         }
 
@@ -975,11 +975,11 @@ namespace NordaLio.BellDeviceManagement
 
         /// <summary>
         /// Queues a download request for the Xiangshan task. The order of arguments changes here:
-        /// e, then w, then r.
+        /// the data type goes last.
         /// </summary>
-        private static int downElevatorDelegate(object e, int r, object w)
+        private static int DownloadDataDelegate(object deviceNo, int dataType, object data)
         {
-            ClockTelegraphOperation.Instance.InsertDownloadDataToJXDTask((string)e, (string)w, r);
+            ClockTelegraphOperation.Instance.InsertDownloadDataToJXDTask((string)deviceNo, (string)data, dataType);
 
             return 0;
         }
@@ -1032,11 +1032,10 @@ namespace NordaLio.BellDeviceManagement
                         break;
                     case 4:
                         //商品打印
-                        string siteNo = ZENRARENCommonFunction.Common.Computer.MacAddress;
-                        string siteNoByMac = ClientSiteManager.Instance.getSiteNoByMac(siteNo);
-                        siteNo = siteNoByMac;
+                        string macAddress = ZENRARENCommonFunction.Common.Computer.MacAddress;
+                        string siteNoByMac = ClientSiteManager.Instance.getSiteNoByMac(macAddress);
                         source = "商品打印-> 站点:" + siteNoByMac;
-                        if (WorkParamenterSetting.GetSystemParameterSettingForKeyFromDB(WorkParamenterSetting.i_good_type_print, siteNo) != "1")
+                        if (WorkParamenterSetting.GetSystemParameterSettingForKeyFromDB(WorkParamenterSetting.i_good_type_print, siteNoByMac) != "1")
                         {
                             PrintingManager.GoodsPrintSetting(roomModel, prestoreItemList, out result);
                         }

@@ -48,10 +48,9 @@ namespace NordaLio.BellDeviceManagement
             }), new object[0]);
         }
 
-        private static PrintQueue GetPrintQueueByName(string name)
+        private static PrintQueue GetPrintQueueByName(string printName)
         {
             PrintQueue queue = null;
-            string printName = name;//设置打印机名称
             LocalPrintServer server = null;
             try
             {
@@ -88,10 +87,10 @@ namespace NordaLio.BellDeviceManagement
         }
 
         /// <summary>
-        /// Despite the name, the configured BlankLine value becomes a left margin. An unparsable,
-        /// zero or negative value gives no margin; for example, "12" gives a margin of 12, 0, 0, 0.
+        /// The configured BlankLine value becomes a left margin. An unparsable, zero or negative
+        /// value gives no margin; for example, "12" gives a margin of 12, 0, 0, 0.
         /// </summary>
-        private static Thickness TakeTopSpacePrintex()
+        private static Thickness GetBlankLineMargin()
         {
             Thickness t = new Thickness(0, 0, 0, 0);
             string blankLine = System.Configuration.ConfigurationSettings.AppSettings["BlankLine"];

@@ -82,7 +82,7 @@ namespace NordaLio.ShopManagement
                     {
                         NordaLio.StaticVariables.PublicVariables.EvenLibLog.WriteToLog(NordaLio.StaticVariables.PublicVariables.ConstVariables.DefaultLogName, "商铺绑定成功，商铺号：" + shopId);
                         string strResult = json["result"].ToString();
-                        shopInfoData = (ShopInfoData)NordaLio.Common.ShopInfoDataParse.GetShopInfoDataFromCsCache(shopId, strResult);
+                        shopInfoData = NordaLio.Common.ShopInfoDataParse.GetShopInfoDataFromCsCache(shopId, strResult);
                         if (NordaLio.StaticVariables.PublicVariables.HasOpenWebCloud)
                         {
                             NordaLio.WebCloud.OpenDataByWeb.OpenDataByWebHelper.RefreshOpenDataByWeb();

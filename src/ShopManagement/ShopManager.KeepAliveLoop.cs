@@ -14,8 +14,7 @@ namespace NordaLio.ShopManagement
         /// </summary>
         public static async void KeepServerHeartAsync()
         {
-            Task task = StartKeepAliveTask();
-            await task;
+            await StartKeepAliveTask();
         }
 
         //心跳线程是否已启动

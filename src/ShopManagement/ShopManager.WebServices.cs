@@ -49,7 +49,7 @@ namespace NordaLio.ShopManagement
             // obj must be the shop name as a string, because the cast throws for any other type.
             _PayParamJsonString = JsonHelper.ToJson(new Dictionary<string, string>() { { "s_shop_name", (string)obj } });
             TZXCommonFunction.Log.LogHelper.WriteInfoLog(typeof(ShopManager), "" + _PayParamJsonString);
-            _Method = NordaLio.ShopManagement.ShopManager.TZX_HTTP_API_PROTOCOL + NordaLio.ShopManagement.ShopManager.TZX_HTTP_API_ADDRESS + NordaLio.ShopManagement.ShopManager.TZX_HTTP_API_PATH + "GetShopRegInfoByName";
+            _Method = TZX_HTTP_API_PROTOCOL + TZX_HTTP_API_ADDRESS + TZX_HTTP_API_PATH + "GetShopRegInfoByName";
             TZXCommonFunction.Log.LogHelper.WriteInfoLog(typeof(ShopManager), "" + _Method);
             _ResultString = TZXCommonFunction.Core.HttpHelper.PostDataGetHtml(_Method, _PayParamJsonString, true, null, 100);
             TZXCommonFunction.Log.LogHelper.WriteInfoLog(typeof(ShopManager), "" + (_ResultString ?? "").Length);
@@ -77,7 +77,7 @@ namespace NordaLio.ShopManagement
                 return;
             }
             // ResultData is serialised back to text and parsed again into PayParamModel.
-            _PayParamModel = TZXCommonFunction.Common.JsonHelper.FromJson<NordaLio.DataContract.PayParamModel>(_ParamObjectDic["ResultData"].ToString());
+            _PayParamModel = TZXCommonFunction.Common.JsonHelper.FromJson<PayParamModel>(_ParamObjectDic["ResultData"].ToString());
             // Only local rows whose type matches the cloud pay type are loaded. An empty or null
             // list means nothing is written.
             _Model = ((TzxDatabaseEntityFunction.BLL.SystemManagement.TZXPaymentManager)GetPaymentManager()).getOtherModel(Convert.ToString(GetPayParamType(_PayParamModel)));

@@ -47,7 +47,7 @@ namespace DraneTix.Modules.DataBackupManager
         /// <summary>
         /// 脚本文件备份工作
         /// </summary>
-        private static void ScripFileBackupWork(object e)
+        private static void ScripFileBackupWork(string dbPath)
         {
             var shopInfoModel = SoftShopManagement.Instance.GetShopInfoModel();
             if (shopInfoModel == null)
@@ -62,7 +62,6 @@ namespace DraneTix.Modules.DataBackupManager
                 return;
             }
 
-            string dbPath = (string)e;
             string fileName = Path.GetFileName(dbPath);
             string shopPath = shopInfoModel.v_enterprise_id + @"/" + shopInfoModel.v_shop_no + @"/";
             string folderName = "db_Scrip";
@@ -161,7 +160,7 @@ namespace DraneTix.Modules.DataBackupManager
         /// <summary>
         /// 数据文件备份工作
         /// </summary>
-        private static void DataFileBackupWork(object e)
+        private static void DataFileBackupWork(string dataFile)
         {
             var shopInfoModel = SoftShopManagement.Instance.GetShopInfoModel();
             if (shopInfoModel == null)
@@ -173,7 +172,7 @@ namespace DraneTix.Modules.DataBackupManager
                 return;
             }
 
-            string fileName = Path.GetFileName((string)e);
+            string fileName = Path.GetFileName(dataFile);
             // Only the part after the last underscore is kept. For example, "a_b_c.db" becomes
             // "Data_c.db". With no underscore, LastIndexOf returns -1 and the whole name is kept.
             fileName = "Data_" + fileName.Substring(fileName.LastIndexOf("_") + 1);
@@ -181,7 +180,7 @@ namespace DraneTix.Modules.DataBackupManager
             // targets the same object name.
             string objectName = shopInfoModel.v_enterprise_id + @"/" + shopInfoModel.v_shop_no + @"/" + "db_LocalData" + @"/" + fileName;
 
-            bool result = OSSClientHelper.UploadFileToOSS((string)e, objectName);
+            bool result = OSSClientHelper.UploadFileToOSS(dataFile, objectName);
             // As with scripts, the report is sent only for a successful upload.
             if (result)
             {

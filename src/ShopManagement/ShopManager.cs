@@ -40,16 +40,16 @@ namespace NordaLio.ShopManagement
             ShopInfoData reShopData = null;
             #region 获取信息进行修改
             Dictionary<string, string> regParam = new Dictionary<string, string>();
-            regParam.Add(SQLITEPARAMETERS.ShopName, (shopData.ShopName));
-            regParam.Add(SQLITEPARAMETERS.ContactMobileNumber, (shopData.ShopContactMobileNumber));
-            regParam.Add(SQLITEPARAMETERS.ShopProvince, (shopData.ShopProvince));
-            regParam.Add(SQLITEPARAMETERS.ShopCity, (shopData.ShopCity));
-            regParam.Add(SQLITEPARAMETERS.ShopCounty, (shopData.ShopCounty));
-            regParam.Add(SQLITEPARAMETERS.ShopDetailsAddress, (shopData.ShopDetailsAddress));
+            regParam.Add(SQLITEPARAMETERS.ShopName, shopData.ShopName);
+            regParam.Add(SQLITEPARAMETERS.ContactMobileNumber, shopData.ShopContactMobileNumber);
+            regParam.Add(SQLITEPARAMETERS.ShopProvince, shopData.ShopProvince);
+            regParam.Add(SQLITEPARAMETERS.ShopCity, shopData.ShopCity);
+            regParam.Add(SQLITEPARAMETERS.ShopCounty, shopData.ShopCounty);
+            regParam.Add(SQLITEPARAMETERS.ShopDetailsAddress, shopData.ShopDetailsAddress);
             regParam.Add(SQLITEPARAMETERS.ShopRemark, "本地开通");
             regParam.Add(SQLITEPARAMETERS.ShopStatus, "1");
             regParam.Add(SQLITEPARAMETERS.IsMobileLogin, "0");
-            regParam.Add(SQLITEPARAMETERS.AgentTelphone, (shopData.AgentMobileNumber));
+            regParam.Add(SQLITEPARAMETERS.AgentTelphone, shopData.AgentMobileNumber);
             #endregion
             #region httpJson数据
             StringBuilder builder = new StringBuilder();
@@ -92,13 +92,11 @@ namespace NordaLio.ShopManagement
                         PublicVariables.ShopId = result.ShopId;
                         PublicVariables.ShopRegisterState = "1";
 
-                        string Telephone = shopData.AgentMobileNumber;
-
                         if (PublicVariables.CurrentAgentInfo == null)
                         {
                             PublicVariables.CurrentAgentInfo = new ZenrarenAgentInfo();
                         }
-                        PublicVariables.CurrentAgentInfo.AgentTelphone = Telephone;
+                        PublicVariables.CurrentAgentInfo.AgentTelphone = shopData.AgentMobileNumber;
                         shopData.ShopId = result.ShopId;
                         reShopData = shopData;
                     }

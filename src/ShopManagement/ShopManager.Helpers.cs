@@ -25,87 +25,87 @@ namespace NordaLio.ShopManagement
         /// wrong argument type throws InvalidCastException at the cast.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetShopFeastCode(object e)
+        internal static object GetShopFeastCode(object shopData)
         {
             // Reads the cached shop code from the local shop data object.
-            return ((ShopInfoData)e).ShopFeastCode;
+            return ((ShopInfoData)shopData).ShopFeastCode;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object AppendText(object e, object o)
+        internal static object AppendText(object builder, object text)
         {
             // Returns the same builder instance, so calls can be chained. Appending a null string
             // leaves the builder unchanged.
-            return ((System.Text.StringBuilder)e).Append((string)o);
+            return ((System.Text.StringBuilder)builder).Append((string)text);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool StringNotEquals(object e, object o)
+        internal static bool StringNotEquals(object left, object right)
         {
             // Both operands are typed string, so != compares contents, not references. Two nulls
             // count as equal, and null versus "" counts as different.
-            return (string)e != (string)o;
+            return (string)left != (string)right;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object ConcatStrings(object e)
+        internal static object ConcatStrings(object parts)
         {
             // string.Concat turns null elements into empty text, but a null array throws
             // ArgumentNullException.
-            return string.Concat((string[])e);
+            return string.Concat((string[])parts);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object FormatString(object e, object o)
+        internal static object FormatString(object format, object args)
         {
             // string.Format throws FormatException when the format names a placeholder index
             // beyond the array. For example, "{2}" with a two-element array fails. A null array
             // throws ArgumentNullException.
-            return string.Format((string)e, (object[])o);
+            return string.Format((string)format, (object[])args);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool IsNullOrEmptyText(object e)
+        internal static bool IsNullOrEmptyText(object text)
         {
             // Treats null and "" alike. A string of spaces counts as non-empty.
-            return string.IsNullOrEmpty((string)e);
+            return string.IsNullOrEmpty((string)text);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object DeserializeJson(object e)
+        internal static object DeserializeJson(object json)
         {
             // JsonConvert.DeserializeObject without a target type returns a JObject, JArray or
             // JValue depending on the text, and returns null for empty or "null" input.
-            return JsonConvert.DeserializeObject((string)e);
+            return JsonConvert.DeserializeObject((string)json);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetJsonValue(object e, object o)
+        internal static object GetJsonValue(object jsonObject, object key)
         {
             // The cast requires a JSON object at the top level, so an array reply from
             // DeserializeJson fails here. The indexer returns null for a missing key rather than
             // throwing, and lookups are case-sensitive.
-            return ((JObject)e)[(string)o];
+            return ((JObject)jsonObject)[(string)key];
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool StringEquals(object e, object o)
+        internal static bool StringEquals(object left, object right)
         {
             // This is a content comparison, like StringNotEquals. Null equals only null, never "".
-            return (string)e == (string)o;
+            return (string)left == (string)right;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetAddShopSs(object e)
+        internal static object GetAddShopSs(object reply)
         {
             // The ss value of the add-shop reply, which is read separately from scode.
-            return ((AddShopResModel)e).ss;
+            return ((AddShopResModel)reply).ss;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetAddShopScode(object e)
+        internal static object GetAddShopScode(object reply)
         {
-            return ((AddShopResModel)e).scode;
+            return ((AddShopResModel)reply).scode;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -124,19 +124,19 @@ namespace NordaLio.ShopManagement
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object ConcatTwo(object e, object o)
+        internal static object ConcatTwo(object first, object second)
         {
             // string.Concat treats a null argument as "", so this never returns null. For example,
             // ("a", null) gives "a".
-            return string.Concat((string)e, (string)o);
+            return string.Concat((string)first, (string)second);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetExceptionMessage(object e)
+        internal static object GetExceptionMessage(object exception)
         {
             // A null exception throws NullReferenceException here, so callers pass only caught
             // exceptions.
-            return ((Exception)e).Message;
+            return ((Exception)exception).Message;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -152,17 +152,17 @@ namespace NordaLio.ShopManagement
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object CreateShopDataInfo(object e, object o)
+        internal static object CreateShopDataInfo(object shopId, object result)
         {
             // Builds a shop data object from two strings, in the order the caller passes them.
-            return ConvertToShopDataInfo((string)e, (string)o);
+            return ConvertToShopDataInfo((string)shopId, (string)result);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object EncodeText(object e)
+        internal static object EncodeText(object text)
         {
             // Encodes text with the shared encoder. DecodeText applies the matching decode.
-            return ZENRARENCommonFunction.Common.CEncoder.Encode((string)e);
+            return ZENRARENCommonFunction.Common.CEncoder.Encode((string)text);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -174,34 +174,34 @@ namespace NordaLio.ShopManagement
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool UpdateShopRunMode(object e, int o, object s)
+        internal static bool UpdateShopRunMode(object shopManagement, int pk, object runMode)
         {
             // Updates the shop record identified by the integer with the given text and reports
             // success as a bool.
-            return ((SoftShopManagement)e).UpdateShopInfo(o, (string)s);
+            return ((SoftShopManagement)shopManagement).UpdateShopInfo(pk, (string)runMode);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object ToLowerText(object e)
+        internal static object ToLowerText(object text)
         {
             // ToLower uses the current thread culture, so the result can differ between machines
             // with different regional settings. A null string throws NullReferenceException.
-            return ((string)e).ToLower();
+            return ((string)text).ToLower();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool ContainsText(object e, object o)
+        internal static bool ContainsText(object text, object value)
         {
             // This is an ordinal, case-sensitive search. A null receiver throws
             // NullReferenceException, a null argument throws ArgumentNullException, and "" is
             // always contained.
-            return ((string)e).Contains((string)o);
+            return ((string)text).Contains((string)value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetResError(object e, object o)
+        internal static void SetResError(object shopData, object error)
         {
-            ((ShopInfoData)e).ResError = (string)o;
+            ((ShopInfoData)shopData).ResError = (string)error;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -211,54 +211,54 @@ namespace NordaLio.ShopManagement
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResError(object e)
+        internal static object GetResError(object shopData)
         {
-            return ((ShopInfoData)e).ResError;
+            return ((ShopInfoData)shopData).ResError;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetLocalShopInfoModel(object e)
+        internal static object GetLocalShopInfoModel(object shopManagement)
         {
             // Reads the locally stored shop model from the shop store.
-            return ((SoftShopManagement)e).GetShopInfoModel();
+            return ((SoftShopManagement)shopManagement).GetShopInfoModel();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRegShopNo(object e)
+        internal static object GetRegShopNo(object regInfo)
         {
-            return ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)e).v_shop_no;
+            return ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)regInfo).v_shop_no;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object ConcatThree(object e, object o, object s)
+        internal static object ConcatThree(object first, object second, object third)
         {
             // Null parts become "", the same rule as in ConcatTwo.
-            return string.Concat((string)e, (string)o, (string)s);
+            return string.Concat((string)first, (string)second, (string)third);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void CallObjectPairHandler(object e, object o)
+        internal static void CallObjectPairHandler(object first, object second)
         {
-            HandleObjectPair(e, o);
+            HandleObjectPair(first, second);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseShopCode(object e)
+        internal static object GetResponseShopCode(object reply)
         {
             // ccode of the shop-info reply, kept apart from the registration code stored locally.
-            return ((GetShopInfoResModel)e).ccode;
+            return ((GetShopInfoResModel)reply).ccode;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetEnterpriseId(object e, object o)
+        internal static void SetEnterpriseId(object shopData, object enterpriseId)
         {
-            ((ShopInfoData)e).EnterpriseId = (string)o;
+            ((ShopInfoData)shopData).EnterpriseId = (string)enterpriseId;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetShopId(object e, object o)
+        internal static void SetShopId(object shopData, object shopId)
         {
-            ((ShopInfoData)e).ShopId = (string)o;
+            ((ShopInfoData)shopData).ShopId = (string)shopId;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -268,99 +268,99 @@ namespace NordaLio.ShopManagement
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseStatus(object e)
+        internal static object GetResponseStatus(object reply)
         {
-            return ((GetShopInfoResModel)e).status;
+            return ((GetShopInfoResModel)reply).status;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseRegStatus(object e)
+        internal static object GetResponseRegStatus(object reply)
         {
-            return ((GetShopInfoResModel)e).regStatus;
+            return ((GetShopInfoResModel)reply).regStatus;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseDealerInfo(object e)
+        internal static object GetResponseDealerInfo(object reply)
         {
-            return ((GetShopInfoResModel)e).dealerInfo;
+            return ((GetShopInfoResModel)reply).dealerInfo;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetShopFeastCode(object e, object o)
+        internal static void SetShopFeastCode(object shopData, object feastCode)
         {
-            ((ShopInfoData)e).ShopFeastCode = (string)o;
+            ((ShopInfoData)shopData).ShopFeastCode = (string)feastCode;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDealerPhone(object e)
+        internal static object GetDealerPhone(object dealer)
         {
-            return ((DealerInfo)e).phone;
+            return ((DealerInfo)dealer).phone;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDealerCompany(object e)
+        internal static object GetDealerCompany(object dealer)
         {
-            return ((DealerInfo)e).company;
+            return ((DealerInfo)dealer).company;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDealerName(object e)
+        internal static object GetDealerName(object dealer)
         {
-            return ((DealerInfo)e).name;
+            return ((DealerInfo)dealer).name;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseLbStatus(object e)
+        internal static object GetResponseLbStatus(object reply)
         {
-            return ((GetShopInfoResModel)e).lbStatus;
+            return ((GetShopInfoResModel)reply).lbStatus;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void CallSecondObjectPairHandler(object e, object o)
+        internal static void CallSecondObjectPairHandler(object first, object second)
         {
-            HandleSecondObjectPair(e, o);
+            HandleSecondObjectPair(first, second);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseOpenBak(object e)
+        internal static object GetResponseOpenBak(object reply)
         {
-            return ((GetShopInfoResModel)e).openBak;
+            return ((GetShopInfoResModel)reply).openBak;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseRegDays(object e)
+        internal static object GetResponseRegDays(object reply)
         {
-            return ((GetShopInfoResModel)e).regDays;
+            return ((GetShopInfoResModel)reply).regDays;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseBindStatus(object e)
+        internal static object GetResponseBindStatus(object reply)
         {
-            return ((GetShopInfoResModel)e).bindStatus;
+            return ((GetShopInfoResModel)reply).bindStatus;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseDeviceInfo(object e)
+        internal static object GetResponseDeviceInfo(object reply)
         {
-            return ((GetShopInfoResModel)e).deviceInfo;
+            return ((GetShopInfoResModel)reply).deviceInfo;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDeviceMac(object e)
+        internal static object GetDeviceMac(object device)
         {
-            return ((DeviceInfo)e).mac;
+            return ((DeviceInfo)device).mac;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDeviceYpCode(object e)
+        internal static object GetDeviceYpCode(object device)
         {
-            return ((DeviceInfo)e).ypCode;
+            return ((DeviceInfo)device).ypCode;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDeviceCpuCode(object e)
+        internal static object GetDeviceCpuCode(object device)
         {
-            return ((DeviceInfo)e).cpuCode;
+            return ((DeviceInfo)device).cpuCode;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -372,87 +372,87 @@ namespace NordaLio.ShopManagement
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseAddress(object e)
+        internal static object GetResponseAddress(object reply)
         {
-            return ((GetShopInfoResModel)e).address;
+            return ((GetShopInfoResModel)reply).address;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetShopAddress(object e, object o)
+        internal static void SetShopAddress(object shopData, object address)
         {
-            ((ShopInfoData)e).ShopAddress = (string)o;
+            ((ShopInfoData)shopData).ShopAddress = (string)address;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseProvince(object e)
+        internal static object GetResponseProvince(object reply)
         {
-            return ((GetShopInfoResModel)e).province;
+            return ((GetShopInfoResModel)reply).province;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetShopProvince(object e, object o)
+        internal static void SetShopProvince(object shopData, object province)
         {
-            ((ShopInfoData)e).ShopProvince = (string)o;
+            ((ShopInfoData)shopData).ShopProvince = (string)province;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponsePhone(object e)
+        internal static object GetResponsePhone(object reply)
         {
-            return ((GetShopInfoResModel)e).phone;
+            return ((GetShopInfoResModel)reply).phone;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetShopTelphone(object e, object o)
+        internal static void SetShopTelphone(object shopData, object telphone)
         {
-            ((ShopInfoData)e).ShopTelphone = (string)o;
+            ((ShopInfoData)shopData).ShopTelphone = (string)telphone;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseCity(object e)
+        internal static object GetResponseCity(object reply)
         {
-            return ((GetShopInfoResModel)e).city;
+            return ((GetShopInfoResModel)reply).city;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetShopCity(object e, object o)
+        internal static void SetShopCity(object shopData, object city)
         {
-            ((ShopInfoData)e).ShopCity = (string)o;
+            ((ShopInfoData)shopData).ShopCity = (string)city;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetBindingStatus(object e, int o)
+        internal static void SetBindingStatus(object shopData, int status)
         {
-            ((ShopInfoData)e).BindingStatus = o;
+            ((ShopInfoData)shopData).BindingStatus = status;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseArea(object e)
+        internal static object GetResponseArea(object reply)
         {
-            return ((GetShopInfoResModel)e).area;
+            return ((GetShopInfoResModel)reply).area;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetShopCounty(object e, object o)
+        internal static void SetShopCounty(object shopData, object county)
         {
-            ((ShopInfoData)e).ShopCounty = (string)o;
+            ((ShopInfoData)shopData).ShopCounty = (string)county;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetAccountCode(object e, object o)
+        internal static void SetAccountCode(object shopData, object accountCode)
         {
-            ((ShopInfoData)e).AccountCode = (string)o;
+            ((ShopInfoData)shopData).AccountCode = (string)accountCode;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseName(object e)
+        internal static object GetResponseName(object reply)
         {
-            return ((GetShopInfoResModel)e).name;
+            return ((GetShopInfoResModel)reply).name;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetShopName(object e, object o)
+        internal static void SetShopName(object shopData, object name)
         {
-            ((ShopInfoData)e).ShopName = (string)o;
+            ((ShopInfoData)shopData).ShopName = (string)name;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -462,74 +462,74 @@ namespace NordaLio.ShopManagement
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseType(object e)
+        internal static object GetResponseType(object reply)
         {
-            return ((GetShopInfoResModel)e).type;
+            return ((GetShopInfoResModel)reply).type;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetShopMode(object e, int o)
+        internal static void SetShopMode(object shopData, int mode)
         {
-            ((ShopInfoData)e).ShopMode = o;
+            ((ShopInfoData)shopData).ShopMode = mode;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseWebStatus(object e)
+        internal static object GetResponseWebStatus(object reply)
         {
-            return ((GetShopInfoResModel)e).webStatus;
+            return ((GetShopInfoResModel)reply).webStatus;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void CallIndexedHandler(object e, int o, object s)
+        internal static void CallIndexedHandler(object target, int index, object value)
         {
-            HandleIndexed(e, o, s);
+            HandleIndexed(target, index, value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetTextLength(object e)
+        internal static int GetTextLength(object text)
         {
             // A null string throws NullReferenceException instead of returning zero.
-            return ((string)e).Length;
+            return ((string)text).Length;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseFwAddress(object e)
+        internal static object GetResponseFwAddress(object reply)
         {
-            return ((GetShopInfoResModel)e).fwAddress;
+            return ((GetShopInfoResModel)reply).fwAddress;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetFwAddressBs(object e)
+        internal static object GetFwAddressBs(object fwAddress)
         {
             // The bs field of the service-address block. UpdateWebUrlAddress takes this value.
-            return ((FwAddress)e).bs;
+            return ((FwAddress)fwAddress).bs;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void UpdateWebUrlAddress(object e)
+        internal static void UpdateWebUrlAddress(object address)
         {
             // Replaces the web service address used by later requests.
-            BaseWebManager.UpdateWebURLAddress((string)e);
+            BaseWebManager.UpdateWebURLAddress((string)address);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetFwAddressRbq(object e)
+        internal static object GetFwAddressRbq(object fwAddress)
         {
             // The rbq field of the service-address block. UpdateMqUrlAddress takes this value.
-            return ((FwAddress)e).rbq;
+            return ((FwAddress)fwAddress).rbq;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void UpdateMqUrlAddress(object e)
+        internal static void UpdateMqUrlAddress(object address)
         {
             // Replaces the message-queue address used by later requests.
-            BaseWebManager.UpdateMQURLAddress((string)e);
+            BaseWebManager.UpdateMQURLAddress((string)address);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseSs(object e)
+        internal static object GetResponseSs(object reply)
         {
-            return ((GetShopInfoResModel)e).ss;
+            return ((GetShopInfoResModel)reply).ss;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -539,17 +539,17 @@ namespace NordaLio.ShopManagement
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void CallSingleObjectHandler(object e)
+        internal static void CallSingleObjectHandler(object value)
         {
-            HandleSingleObject(e);
+            HandleSingleObject(value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void WriteErrorLog(Type e, object o, object s)
+        internal static void WriteErrorLog(Type type, object message, object exception)
         {
             // The message and the exception go to the error log together. The Type argument
             // identifies the source class in the log.
-            LogHelper.WriteErrorLog(e, (string)o, (Exception)s);
+            LogHelper.WriteErrorLog(type, (string)message, (Exception)exception);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -561,19 +561,19 @@ namespace NordaLio.ShopManagement
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static TimeSpan SubtractTimes(DateTime e, DateTime o)
+        internal static TimeSpan SubtractTimes(DateTime end, DateTime start)
         {
-            // The result is negative when e is earlier than o. For example, 10:05 minus 10:00
+            // The result is negative when end is earlier than start. For example, 10:05 minus 10:00
             // gives 00:05:00.
-            return e - o;
+            return end - start;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void WriteConsoleLine(object e)
+        internal static void WriteConsoleLine(object text)
         {
             // Writes to standard output, which has no visible target in a Windows Forms process
             // unless a console is attached.
-            Console.WriteLine((string)e);
+            Console.WriteLine((string)text);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -585,9 +585,9 @@ namespace NordaLio.ShopManagement
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ReportLocalWebServiceStatus(object e, object o)
+        internal static void ReportLocalWebServiceStatus(object webServiceManager, object status)
         {
-            ((WebServiceManager)e).zenrarenLocalWebServiceStatus((string)o);
+            ((WebServiceManager)webServiceManager).zenrarenLocalWebServiceStatus((string)status);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -598,23 +598,23 @@ namespace NordaLio.ShopManagement
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object ConcatFour(object e, object o, object s, object t)
+        internal static object ConcatFour(object first, object second, object third, object fourth)
         {
             // Null parts become "". For example, ("a", null, "b", "c") gives "abc".
-            return string.Concat((string)e, (string)o, (string)s, (string)t);
+            return string.Concat((string)first, (string)second, (string)third, (string)fourth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool DeleteShopInfoByKey(object e, int o)
+        internal static bool DeleteShopInfoByKey(object shopManagement, int pk)
         {
             // Deletes the shop record with this key and reports success as a bool.
-            return ((SoftShopManagement)e).DeleteShopInfo(o);
+            return ((SoftShopManagement)shopManagement).DeleteShopInfo(pk);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void UpdateCacheScode(object e)
+        internal static void UpdateCacheScode(object webServiceManager)
         {
-            ((WebServiceManager)e).updateCacheScode();
+            ((WebServiceManager)webServiceManager).updateCacheScode();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -633,134 +633,134 @@ namespace NordaLio.ShopManagement
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetAliveRegStatus(object e)
+        internal static object GetAliveRegStatus(object reply)
         {
-            return ((KeepShopAliveResModel)e).regStatus;
+            return ((KeepShopAliveResModel)reply).regStatus;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetAliveBindStatus(object e)
+        internal static object GetAliveBindStatus(object reply)
         {
-            return ((KeepShopAliveResModel)e).bindStatus;
+            return ((KeepShopAliveResModel)reply).bindStatus;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetAliveStatus(object e)
+        internal static object GetAliveStatus(object reply)
         {
-            return ((KeepShopAliveResModel)e).status;
+            return ((KeepShopAliveResModel)reply).status;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetRegPk(object e)
+        internal static int GetRegPk(object regInfo)
         {
             // The integer primary key of the registration record, as used by DeleteShopInfoByKey.
-            return ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)e).pk;
+            return ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)regInfo).pk;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRegCode(object e)
+        internal static object GetRegCode(object regInfo)
         {
-            return ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)e).v_reg_code;
+            return ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)regInfo).v_reg_code;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object DecodeText(object e)
+        internal static object DecodeText(object text)
         {
             // Reverses EncodeText, so stored encoded values are decoded here before use.
-            return ZENRARENCommonFunction.Common.CEncoder.Decode((string)e);
+            return ZENRARENCommonFunction.Common.CEncoder.Decode((string)text);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRegTelphone(object e)
+        internal static object GetRegTelphone(object regInfo)
         {
-            return ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)e).v_shop_telphone;
+            return ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)regInfo).v_shop_telphone;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRegShopName(object e)
+        internal static object GetRegShopName(object regInfo)
         {
-            return ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)e).v_shop_name;
+            return ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)regInfo).v_shop_name;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRegAddress(object e)
+        internal static object GetRegAddress(object regInfo)
         {
-            return ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)e).v_shop_address;
+            return ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)regInfo).v_shop_address;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRegAccount(object e)
+        internal static object GetRegAccount(object regInfo)
         {
-            return ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)e).v_shop_account;
+            return ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)regInfo).v_shop_account;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetAccountCode(object e)
+        internal static object GetAccountCode(object shopData)
         {
-            return ((ShopInfoData)e).AccountCode;
+            return ((ShopInfoData)shopData).AccountCode;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetShopMode(object e)
+        internal static int GetShopMode(object shopData)
         {
-            return ((ShopInfoData)e).ShopMode;
+            return ((ShopInfoData)shopData).ShopMode;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetRegTelphone(object e, object o)
+        internal static void SetRegTelphone(object regInfo, object telphone)
         {
-            ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)e).v_shop_telphone = (string)o;
+            ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)regInfo).v_shop_telphone = (string)telphone;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetRegShopName(object e, object o)
+        internal static void SetRegShopName(object regInfo, object shopName)
         {
-            ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)e).v_shop_name = (string)o;
+            ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)regInfo).v_shop_name = (string)shopName;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetRegAddress(object e, object o)
+        internal static void SetRegAddress(object regInfo, object address)
         {
-            ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)e).v_shop_address = (string)o;
+            ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)regInfo).v_shop_address = (string)address;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetRegAccount(object e, object o)
+        internal static void SetRegAccount(object regInfo, object account)
         {
-            ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)e).v_shop_account = (string)o;
+            ((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)regInfo).v_shop_account = (string)account;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool UpdateRegShopInfo(object e, object o)
+        internal static bool UpdateRegShopInfo(object shopManagement, object regInfo)
         {
             // Writes the whole registration entity back through the shop store and reports
             // success.
-            return ((SoftShopManagement)e).UpdateShopInfo((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)o);
+            return ((SoftShopManagement)shopManagement).UpdateShopInfo((ZenrarenDatabaseEntityFunction.sys_shop_reg_info)regInfo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseOpenZf(object e)
+        internal static object GetResponseOpenZf(object reply)
         {
-            return ((GetShopInfoResModel)e).openZf;
+            return ((GetShopInfoResModel)reply).openZf;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseZfPlatform(object e)
+        internal static object GetResponseZfPlatform(object reply)
         {
-            return ((GetShopInfoResModel)e).zfPlatform;
+            return ((GetShopInfoResModel)reply).zfPlatform;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int ConvertToInt(object e)
+        internal static int ConvertToInt(object value)
         {
             // Delegates the object-to-int conversion to the shared data extension.
-            return ZenrarenDatabaseEntityFunction.Common.DataExtensions.ConvertObjectToInt(e);
+            return ZenrarenDatabaseEntityFunction.Common.DataExtensions.ConvertObjectToInt(value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponseMerchantNo(object e)
+        internal static object GetResponseMerchantNo(object reply)
         {
-            return ((GetShopInfoResModel)e).merchantNo;
+            return ((GetShopInfoResModel)reply).merchantNo;
         }
     }
 }

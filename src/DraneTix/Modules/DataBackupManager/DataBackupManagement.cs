@@ -135,9 +135,9 @@ namespace DraneTix.Modules.DataBackupManager
                 string path = Path.Combine(GetDbBackupPath(), "VersionInfo.txt");
                 // Passing false overwrites the file, so it only ever holds the latest version
                 // record.
-                StreamWriter m_streamWriter = new StreamWriter(path, false, Encoding.Default);
-                m_streamWriter.WriteLine(txtContent);
-                m_streamWriter.Close();
+                StreamWriter streamWriter = new StreamWriter(path, false, Encoding.Default);
+                streamWriter.WriteLine(txtContent);
+                streamWriter.Close();
                 string versionObjectName = shopPath + folderName + "/VersionInfo.txt";
                 OSSClientHelper.UploadFileToOSS(path, versionObjectName);
             }

@@ -29,8 +29,8 @@ namespace NordaLio.DataDownloadHelper
         {
             equList = new List<Equ>();
             logBuilder = new StringBuilder();
-            downloadRecords = new Dictionary<string, string>();
-            imageDownloadRecords = new Dictionary<string, string>();
+            alarmClockRecords = new Dictionary<string, string>();
+            renewalAlarmClockRecords = new Dictionary<string, string>();
         }
 
         /// <summary>
@@ -282,18 +282,18 @@ namespace NordaLio.DataDownloadHelper
                     }
                     // Each staff number found is removed from both dictionaries, and a missing key
                     // is simply skipped.
-                    lock (downloadRecords)
+                    lock (alarmClockRecords)
                     {
-                        if (downloadRecords.ContainsKey(modelstaff.dec_staff_no))
+                        if (alarmClockRecords.ContainsKey(modelstaff.dec_staff_no))
                         {
-                            downloadRecords.Remove(modelstaff.dec_staff_no);
+                            alarmClockRecords.Remove(modelstaff.dec_staff_no);
                         }
                     }
-                    lock (imageDownloadRecords)
+                    lock (renewalAlarmClockRecords)
                     {
-                        if (imageDownloadRecords.ContainsKey(modelstaff.dec_staff_no))
+                        if (renewalAlarmClockRecords.ContainsKey(modelstaff.dec_staff_no))
                         {
-                            imageDownloadRecords.Remove(modelstaff.dec_staff_no);
+                            renewalAlarmClockRecords.Remove(modelstaff.dec_staff_no);
                         }
                     }
                 }
@@ -334,21 +334,21 @@ namespace NordaLio.DataDownloadHelper
                 {
                     return;
                 }
-                lock (downloadRecords)
+                lock (alarmClockRecords)
                 {
-                    if (downloadRecords != null || downloadRecords.Count > 0)
+                    if (alarmClockRecords != null || alarmClockRecords.Count > 0)
                     {
                         // Keys are copied to an array first, because entries are removed from the
                         // dictionary inside the loop.
-                        string[] keys = downloadRecords.Keys.ToArray();
+                        string[] keys = alarmClockRecords.Keys.ToArray();
 
                         foreach (string key in keys)
                         {
-                            if (downloadRecords.ContainsKey(key) == false)
+                            if (alarmClockRecords.ContainsKey(key) == false)
                             {
                                 continue;
                             }
-                            string timeString = downloadRecords[key];
+                            string timeString = alarmClockRecords[key];
 
                             // A successful check keeps the entry for the next pass.
                             if (AlarmClockManager.AlarmClockCheck((MsgTemplateType)BellConstantsManage.MessageCodes["床头铃铛普通闹铃"], key, timeString, resetSwitch, gzDescriptionData, singleDevicesList))
@@ -363,23 +363,23 @@ namespace NordaLio.DataDownloadHelper
                                 continue;
                             }
 
-                            downloadRecords.Remove(key);
+                            alarmClockRecords.Remove(key);
                         }
                     }
                 }
 
-                lock (imageDownloadRecords)
+                lock (renewalAlarmClockRecords)
                 {
-                    if (imageDownloadRecords != null || imageDownloadRecords.Count > 0)
+                    if (renewalAlarmClockRecords != null || renewalAlarmClockRecords.Count > 0)
                     {
-                        string[] keys = imageDownloadRecords.Keys.ToArray();
+                        string[] keys = renewalAlarmClockRecords.Keys.ToArray();
                         foreach (string key in keys)
                         {
-                            if (imageDownloadRecords.ContainsKey(key) == false)
+                            if (renewalAlarmClockRecords.ContainsKey(key) == false)
                             {
                                 continue;
                             }
-                            string timeString = imageDownloadRecords[key];
+                            string timeString = renewalAlarmClockRecords[key];
                             if (AlarmClockManager.AlarmClockCheck((MsgTemplateType)BellConstantsManage.MessageCodes["床头铃铛续费提醒"], key, timeString, resetSwitch, gzDescriptionData, singleDevicesList))
                             {
                                 ZENRARENJsonLogger.Debug($"合计闹钟数量：");
@@ -387,7 +387,7 @@ namespace NordaLio.DataDownloadHelper
                             }
                             // Renewal reminders get no retry; a failed check removes the entry at
                             // once.
-                            imageDownloadRecords.Remove(key);
+                            renewalAlarmClockRecords.Remove(key);
                         }
                     }
                 }
@@ -422,9 +422,9 @@ namespace NordaLio.DataDownloadHelper
             // "123-…".
             string prefix = empNo + "-";
             // ToList takes a snapshot, so removing entries while looping over it is allowed.
-            lock (downloadRecords)
+            lock (alarmClockRecords)
             {
-                IEnumerable<KeyValuePair<string, string>> list = downloadRecords.Where(m => m.Key.StartsWith(prefix)).ToList();
+                IEnumerable<KeyValuePair<string, string>> list = alarmClockRecords.Where(m => m.Key.StartsWith(prefix)).ToList();
                 if (list != null)
                 {
                     foreach (KeyValuePair<string, string> pair in list)
@@ -433,13 +433,13 @@ namespace NordaLio.DataDownloadHelper
                         {
                             continue;
                         }
-                        downloadRecords.Remove(pair.Key);
+                        alarmClockRecords.Remove(pair.Key);
                     }
                 }
             }
-            lock (imageDownloadRecords)
+            lock (renewalAlarmClockRecords)
             {
-                IEnumerable<KeyValuePair<string, string>> list2 = imageDownloadRecords.Where(m => m.Key.StartsWith(prefix)).ToList();
+                IEnumerable<KeyValuePair<string, string>> list2 = renewalAlarmClockRecords.Where(m => m.Key.StartsWith(prefix)).ToList();
                 if (list2 != null)
                 {
                     foreach (KeyValuePair<string, string> pair in list2)
@@ -448,7 +448,7 @@ namespace NordaLio.DataDownloadHelper
                         {
                             continue;
                         }
-                        imageDownloadRecords.Remove(pair.Key);
+                        renewalAlarmClockRecords.Remove(pair.Key);
                     }
                 }
             }

@@ -28,9 +28,9 @@ namespace NordaLio.DataDownloadHelper
         
         public static int TaskCount;
         
-        private static Dictionary<string, string> downloadRecords;
+        private static Dictionary<string, string> alarmClockRecords;
         
-        private static Dictionary<string, string> imageDownloadRecords;//新的门口机下发图片的记录
+        private static Dictionary<string, string> renewalAlarmClockRecords;//床头铃铛续费提醒的闹钟记录
 
         private static BellResetMsgDelegate bellResetMsgHandler;
         #endregion

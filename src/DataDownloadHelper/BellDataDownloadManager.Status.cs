@@ -19,8 +19,8 @@ namespace NordaLio.DataDownloadHelper
         {
             BellDrviceDataRetrunModel returnModel = null;
             var isReturn = false;
-            int totalquipment = 0;
-            int finishquipment = 0;
+            int totalEquipment = 0;
+            int finishedEquipment = 0;
             decimal tempProcess1 = 0m;
             returnModel = new BellDrviceDataRetrunModel();
             try
@@ -32,22 +32,22 @@ namespace NordaLio.DataDownloadHelper
                         var manufacturetype = ZenrarenSmartBellDeviceLibrary.StaticVariables.PublicVariables.ZENRARENBellDeviceManufacturer;
                         if (manufacturetype == ZENRARENBellDeviceManufacturerEnum.ZENRAREN)
                         {
-                            totalquipment = Cequs.sum_nrDev();
-                            finishquipment = Cequs.ok_nrDev();
+                            totalEquipment = Cequs.sum_nrDev();
+                            finishedEquipment = Cequs.ok_nrDev();
                         }
                         else if (manufacturetype == ZENRARENBellDeviceManufacturerEnum.JXD)
                         {
-                            totalquipment = JXDBellBusinessManager.TaskTotalCount;
-                            finishquipment = JXDBellBusinessManager.taskcount;
+                            totalEquipment = JXDBellBusinessManager.TaskTotalCount;
+                            finishedEquipment = JXDBellBusinessManager.taskcount;
                         }
                         returnModel.DownloadContent = logBuilder.ToString();
-                        if (totalquipment == 0)
+                        if (totalEquipment == 0)
                         {
                             tempProcess1 = 0;
                         }
                         else
                         {
-                            tempProcess1 = Math.Round((Convert.ToDecimal(finishquipment) / Convert.ToDecimal(totalquipment)) * 100, 2);
+                            tempProcess1 = Math.Round((Convert.ToDecimal(finishedEquipment) / Convert.ToDecimal(totalEquipment)) * 100, 2);
                         }
                         // More finished tasks than the total are reported as 100.
                         if (tempProcess1 >= 100)
@@ -104,11 +104,11 @@ namespace NordaLio.DataDownloadHelper
             // model with whatever progress was already written.
             if (isReturn)
             {
-                var alogmessaGE = "";
+                var logMessage = "";
                 decimal tempProcess2 = 0m;
                 if (ZenrarenSmartBellDeviceLibrary.StaticVariables.PublicVariables.DownloadDataDBMode)
                 {
-                    tempProcess2 = Count10001(out alogmessaGE);
+                    tempProcess2 = Count10001(out logMessage);
                     // The sum stays within 0 to 100 because Count10001 returns at most 50.
                     // Example: 50 + 25 = 75, still incomplete.
                     decimal process = tempProcess1 + tempProcess2;
@@ -118,7 +118,7 @@ namespace NordaLio.DataDownloadHelper
                         returnModel.DownloadCompleted = true;
                         // The timestamp uses the general date format of the current culture, so
                         // the text varies with machine settings.
-                        returnModel.DownloadContent = returnModel.DownloadContent + "," + String.Format("{0:G}", DateTime.Now) + alogmessaGE;
+                        returnModel.DownloadContent = returnModel.DownloadContent + "," + String.Format("{0:G}", DateTime.Now) + logMessage;
                     }
                     else
                     {
@@ -129,7 +129,7 @@ namespace NordaLio.DataDownloadHelper
                 {
                     returnModel.DownloadProcess = 100;
                     returnModel.DownloadCompleted = true;
-                    returnModel.DownloadContent = returnModel.DownloadContent + "," + String.Format("{0:G}", DateTime.Now) + alogmessaGE;
+                    returnModel.DownloadContent = returnModel.DownloadContent + "," + String.Format("{0:G}", DateTime.Now) + logMessage;
                 }
             }
             return returnModel;
@@ -139,18 +139,18 @@ namespace NordaLio.DataDownloadHelper
         /// Returns the database half of progress, 0 to 50, as the share of queued send records
         /// whose msg_type is 10001. Example: 6 of 8 records gives 6 / 8 * 100 / 2 = 37.5.
         /// </summary>
-        private static decimal Count10001(out string alogmessaGE)
+        private static decimal Count10001(out string logMessage)
         {
-            decimal proress = 0M;
+            decimal progress = 0M;
             var countall = 0;
             var countok = 0;
             List<bzq_send_data> objlist = null;
-            alogmessaGE = "";
+            logMessage = "";
             objlist = BellDeviceMsgManagement.GetDownloadDataList();
             if (objlist == null)
             {
                 // No list yet means no database progress rather than an error.
-                return proress;
+                return progress;
             }
             countall = objlist.Count;
             var filterlist = objlist.Where(p => p.msg_type == 10001).ToList();
@@ -162,29 +162,29 @@ namespace NordaLio.DataDownloadHelper
             // else branch is therefore never reached with a zero count.
             if (countok == countall)
             {
-                proress = 50;
+                progress = 50;
                 var filterlistok = objlist.Where(p => p.msg_type == 10001).ToList();
                 // Within this branch the filtered count equals countall, so this message appears
                 // only when the list is empty.
                 if (filterlistok == null || filterlistok.Count == 0)
                 {
-                    alogmessaGE = "数据查询方面存在问题";
+                    logMessage = "数据查询方面存在问题";
                 }
                 else if (filterlistok.Count != countall)
                 {
                     var filterlistwait = objlist.Where(p => p.msg_type == 0).ToList();
-                    alogmessaGE = "";
+                    logMessage = "";
                     foreach (var item in filterlistwait)
                     {
-                        alogmessaGE = alogmessaGE + ":::" + item.sbno.ToString() + "号设备受{" + item.content + "}事件排队等待";
+                        logMessage = logMessage + ":::" + item.sbno.ToString() + "号设备受{" + item.content + "}事件排队等待";
                     }
                 }
             }
             else
             {
-                proress = ((Convert.ToDecimal(countok) / Convert.ToDecimal(countall)) * 100) / 2;
+                progress = ((Convert.ToDecimal(countok) / Convert.ToDecimal(countall)) * 100) / 2;
             }
-            return proress;
+            return progress;
         }
 
         /// <summary>
@@ -208,19 +208,19 @@ namespace NordaLio.DataDownloadHelper
             string tempstr = "";
             // The direct cast throws for a non-null state of another type; only a null state
             // reaches the early return.
-            var o = (return_state)state;
-            if (o == null)
+            var reply = (return_state)state;
+            if (reply == null)
             {
                 return;
             }
-            tempstr = "[" + o.Reply_Code.ToString() + "]" + o.Reply_Info;
+            tempstr = "[" + reply.Reply_Code.ToString() + "]" + reply.Reply_Info;
             // Skips appending only when the whole buffer already equals this reply, so repeated
             // replies after other text are still appended.
             if (tempstr != logBuilder.ToString())
             {
                 logBuilder.Append(tempstr);
             }
-            if (o.Reply_Code == return_Type.SUCCESS)
+            if (reply.Reply_Code == return_Type.SUCCESS)
             {
                 // A success reply ends the download flag and turns device logging off; any other
                 // reply code turns it on.
@@ -236,12 +236,12 @@ namespace NordaLio.DataDownloadHelper
         private static bool IsParameterEnabled(Object code)
         {
             var isExist = false;
-            var Config = (base_bzq_parameter_setting)DataBaseHelper("base_bzq_parameter_setting", code, "code");
-            if (Config != null)
+            var setting = (base_bzq_parameter_setting)DataBaseHelper("base_bzq_parameter_setting", code, "code");
+            if (setting != null)
             {
                 // Only the exact lowercase text "true" enables a setting; a missing record counts
                 // as disabled.
-                if (Config.value == "true")
+                if (setting.value == "true")
                 {
                     isExist = true;
                 }
@@ -252,12 +252,12 @@ namespace NordaLio.DataDownloadHelper
         private static string GetParameterValue(Object code)
         {
             var retstr = "";
-            var Config = (base_bzq_parameter_setting)DataBaseHelper("base_bzq_parameter_setting", code, "code");
-            if (Config != null)
+            var setting = (base_bzq_parameter_setting)DataBaseHelper("base_bzq_parameter_setting", code, "code");
+            if (setting != null)
             {
                 // A stored null value is returned as null, while a missing record yields an empty
                 // string.
-                retstr = Config.value;
+                retstr = setting.value;
             }
             else
             {
@@ -286,10 +286,9 @@ namespace NordaLio.DataDownloadHelper
         public static bool UpdateBellDeviceDateTime(string ipAddress, int deviceId)
         {
             bool isOk = false;
-            var equiplist = equList;
             // Locks the shared device list so the lookup does not run while another thread holding
             // the same lock changes it.
-            lock (equiplist)
+            lock (equList)
             {
                 // Matches on both address text and id; the first match wins if duplicates exist,
                 // and false is returned when none match.

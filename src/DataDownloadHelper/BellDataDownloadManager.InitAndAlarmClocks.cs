@@ -115,14 +115,14 @@ namespace NordaLio.DataDownloadHelper
 
         public static void InitBellVersion(ZENRARENBellDeviceManufacturerEnum bellType)
         {
-            int vsrsion = 0;
+            int version = 0;
             string value = ConfigKeyValueManager.GetValue("串口打开指令");
-            vsrsion = 0;
+            version = 0;
             // If the setting is empty or not an integer, TryParse leaves 0, so the version falls
             // back to 0.
-            int.TryParse(value, out vsrsion);
-            BellPublicVariables.BellVsrsion = vsrsion;
-            BellDeviceMsgManagement.BellVersion = vsrsion;
+            int.TryParse(value, out version);
+            BellPublicVariables.BellVsrsion = version;
+            BellDeviceMsgManagement.BellVersion = version;
             BellPublicVariables.ZENRARENBellDeviceManufacturer = bellType;
             BellPublicVariables.HasGuestHandCard = ConfigKeyValueManager.GetValue("铃铛布划分宾客卡类型") == "1";
             BellPublicVariables.SelectBellType = ConfigKeyValueManager.GetValue("铃铛启用方式") == "1";
@@ -439,10 +439,10 @@ namespace NordaLio.DataDownloadHelper
             }
             lock (renewalAlarmClockRecords)
             {
-                IEnumerable<KeyValuePair<string, string>> list2 = renewalAlarmClockRecords.Where(m => m.Key.StartsWith(prefix)).ToList();
-                if (list2 != null)
+                IEnumerable<KeyValuePair<string, string>> renewalList = renewalAlarmClockRecords.Where(m => m.Key.StartsWith(prefix)).ToList();
+                if (renewalList != null)
                 {
-                    foreach (KeyValuePair<string, string> pair in list2)
+                    foreach (KeyValuePair<string, string> pair in renewalList)
                     {
                         if (pair.Key.StartsWith(prefix) == false)
                         {

@@ -455,35 +455,35 @@ namespace NordaLio.DataDownloadHelper
                         }
                         // A blank stored flag falls back to false here. In DownLoadBellData these
                         // flags are set to true again after this method returns.
-                        var property = false;
+                        var fallback = false;
                         switch (bzqservice.keys["Configs"][i])
                         {
                             case "AppHardInterval":
-                                myCONFIG.Krsp = VerifyPropertyAndSet(value, property);
+                                myCONFIG.Krsp = VerifyPropertyAndSet(value, fallback);
                                 break;
                             case "AppRePastInterval":
-                                myCONFIG.Fwkz = VerifyPropertyAndSet(value, property);
+                                myCONFIG.Fwkz = VerifyPropertyAndSet(value, fallback);
                                 break;
                             case "AppServiceInterval":
-                                myCONFIG.Spkz = VerifyPropertyAndSet(value, property);
+                                myCONFIG.Spkz = VerifyPropertyAndSet(value, fallback);
                                 break;
                             case "AppKeyBoardState":
-                                myCONFIG.Szfs = VerifyPropertyAndSet(value, property);
+                                myCONFIG.Szfs = VerifyPropertyAndSet(value, fallback);
                                 break;
                             case "AppShortKeyBoard":
-                                myCONFIG.SFJY = VerifyPropertyAndSet(value, property);
+                                myCONFIG.SFJY = VerifyPropertyAndSet(value, fallback);
                                 break;
                             case "AppMaxPayLimit":
-                                myCONFIG.HYCXXYMM = VerifyPropertyAndSet(value, property);
+                                myCONFIG.HYCXXYMM = VerifyPropertyAndSet(value, fallback);
                                 break;
                             case "AppMinPayLimit":
-                                myCONFIG.HYMDXYMM = VerifyPropertyAndSet(value, property);
+                                myCONFIG.HYMDXYMM = VerifyPropertyAndSet(value, fallback);
                                 break;
                             case "ConsumeWay":
-                                myCONFIG.QXPGXYBZK = VerifyPropertyAndSet(value, property);
+                                myCONFIG.QXPGXYBZK = VerifyPropertyAndSet(value, fallback);
                                 break;
                             case "FingerConfig":
-                                myCONFIG.MRJM = VerifyPropertyAndSet(value, property);
+                                myCONFIG.MRJM = VerifyPropertyAndSet(value, fallback);
                                 break;
                         }
                     }
@@ -883,11 +883,11 @@ namespace NordaLio.DataDownloadHelper
                             // group_1 holds the key of the first-level service menu to show. Blank
                             // means the key "010" is used.
                             case "group_1":
-                                var servll = ClockTelegraphManager.Instance;
+                                var clockManager = ClockTelegraphManager.Instance;
                                 // A non-string value is taken as its text.
                                 ret = Convert.ToString(value);
                                 if (string.IsNullOrEmpty(ret)) ret = "010";
-                                groups = servll.GetFirbzqInfo(ret);
+                                groups = clockManager.GetFirbzqInfo(ret);
                                 
                                 if (groups != null)
                                 {
@@ -935,7 +935,7 @@ namespace NordaLio.DataDownloadHelper
                                 // Second-level items are loaded in full and are not filtered by
                                 // the chosen group. An empty or null result keeps the previous
                                 // array.
-                                subMainMenus = servll.GetSecondBzqAllInfo();
+                                subMainMenus = clockManager.GetSecondBzqAllInfo();
                                 if (subMainMenus != null)
                                 {
                                     if (subMainMenus.Count > 0)
@@ -1027,35 +1027,35 @@ namespace NordaLio.DataDownloadHelper
 
                         // A blank stored flag becomes false. The caller overwrites these flags
                         // with true afterwards.
-                        var ltmp = false;
+                        var fallback = false;
                         switch (bzqService.keys["Configs"][i])
                         {
                             case "AppHardInterval":
-                                pConfig.Krsp = VerifyPropertyAndSet(value, ltmp);
+                                pConfig.Krsp = VerifyPropertyAndSet(value, fallback);
                                 break;
                             case "AppRePastInterval":
-                                pConfig.Fwkz = VerifyPropertyAndSet(value, ltmp);
+                                pConfig.Fwkz = VerifyPropertyAndSet(value, fallback);
                                 break;
                             case "AppServiceInterval":
-                                pConfig.Spkz = VerifyPropertyAndSet(value, ltmp);
+                                pConfig.Spkz = VerifyPropertyAndSet(value, fallback);
                                 break;
                             case "AppKeyBoardState":
-                                pConfig.Szfs = VerifyPropertyAndSet(value, ltmp);
+                                pConfig.Szfs = VerifyPropertyAndSet(value, fallback);
                                 break;
                             case "AppShortKeyBoard":
-                                pConfig.SFJY = VerifyPropertyAndSet(value, ltmp);
+                                pConfig.SFJY = VerifyPropertyAndSet(value, fallback);
                                 break;
                             case "AppMaxPayLimit":
-                                pConfig.HYCXXYMM = VerifyPropertyAndSet(value, ltmp);
+                                pConfig.HYCXXYMM = VerifyPropertyAndSet(value, fallback);
                                 break;
                             case "AppMinPayLimit":
-                                pConfig.HYMDXYMM = VerifyPropertyAndSet(value, ltmp);
+                                pConfig.HYMDXYMM = VerifyPropertyAndSet(value, fallback);
                                 break;
                             case "ConsumeWay":
-                                pConfig.QXPGXYBZK = VerifyPropertyAndSet(value, ltmp);
+                                pConfig.QXPGXYBZK = VerifyPropertyAndSet(value, fallback);
                                 break;
                             case "FingerConfig":
-                                pConfig.MRJM = VerifyPropertyAndSet(value, ltmp);
+                                pConfig.MRJM = VerifyPropertyAndSet(value, fallback);
                                 break;
                         }
                     }
@@ -1161,12 +1161,12 @@ namespace NordaLio.DataDownloadHelper
                         switch (bzqService.keys["FirbzqItem"][i])
                         {
                             case "group_1":
-                                var servll = ClockTelegraphManager.Instance;
+                                var clockManager = ClockTelegraphManager.Instance;
                                 // A non-string group_1 is taken as its text.
                                 ret = Convert.ToString(value);
                                 // Same default menu key as the other reader.
                                 if (string.IsNullOrEmpty(ret)) ret = "010";
-                                groups = servll.GetFirbzqInfo(ret);
+                                groups = clockManager.GetFirbzqInfo(ret);
                                 if (groups != null)
                                 {
                                     if (groups.Count > 0)
@@ -1207,7 +1207,7 @@ namespace NordaLio.DataDownloadHelper
 
                                 // All second-level items are loaded, regardless of which group was
                                 // chosen.
-                                subMainMenus =servll.GetSecondBzqAllInfo();
+                                subMainMenus =clockManager.GetSecondBzqAllInfo();
                                 if (subMainMenus != null)
                                 {
                                     if (subMainMenus.Count > 0)
@@ -1264,13 +1264,13 @@ namespace NordaLio.DataDownloadHelper
         /// also returns the fallback, so only that key is skipped. For example, "abc" for an int,
         /// or "1" for a bool, because Convert.ToBoolean only accepts "True" or "False".
         /// </summary>
-        private T VerifyPropertyAndSet<T>(object value, T ltmp)
+        private T VerifyPropertyAndSet<T>(object value, T fallback)
         {
             // The ToString check catches empty strings. It also treats any object whose ToString
             // is empty as unset.
             if (value == null || string.IsNullOrEmpty(value.ToString()))
             {
-                return ltmp;
+                return fallback;
             }
 
             // For a bool fallback, a numeric value converts by zero versus non-zero: 1 becomes
@@ -1281,7 +1281,7 @@ namespace NordaLio.DataDownloadHelper
             }
             catch (Exception)
             {
-                return ltmp;
+                return fallback;
             }
         }
 

@@ -71,13 +71,13 @@ namespace NordaLio.DataDownloadHelper {
         /// 传递进度信息
         /// </summary>
         /// <param name="strMessage"></param>
-        private static void INote0(string strMessage)
+        private static void ReportProgress(string strMessage)
         {
             // Messages are dropped silently until the main window registers
             // MessageSendHelper.message_callback.
             if (MessageSendHelper.message_callback != null)
             {
-                MessageSendHelper.message_callback(strMessage.ToString());
+                MessageSendHelper.message_callback(strMessage);
             }
         }
         #endregion
@@ -91,7 +91,7 @@ namespace NordaLio.DataDownloadHelper {
         {
             try
             {
-                INote0("铃铛同步房态");
+                ReportProgress("铃铛同步房态");
 
                 // Returns quietly when syncing is disabled; DownloadFangtaiInfo runs its own
                 // CanDownloadRoomState check too.
@@ -117,30 +117,30 @@ namespace NordaLio.DataDownloadHelper {
 
             try
             {
-                INote0("正在同步客房状态信息");
+                ReportProgress("正在同步客房状态信息");
 
                 if (!CanDownloadRoomState()) {
                     return;
                 }
 
-                List<ZenrarenDatabaseEntityFunction.base_room_Info> lic = new List<ZenrarenDatabaseEntityFunction.base_room_Info>();
+                List<ZenrarenDatabaseEntityFunction.base_room_Info> rooms = new List<ZenrarenDatabaseEntityFunction.base_room_Info>();
                 RoomInfoManager manager = new RoomInfoManager();
 
                 try
                 {
                     // A null result from the database keeps the empty list, so the loop below runs
                     // zero times; an exception also leaves the list empty and only logs.
-                    lic = manager.GetAllRoomInfoFromDatabase() ?? lic;
+                    rooms = manager.GetAllRoomInfoFromDatabase() ?? rooms;
                 }
                 catch (Exception ex) {
-                    INote0("获取客房信息失败");
+                    ReportProgress("获取客房信息失败");
                     LogHelper.WriteInfoLog(GetLogType(), ex.ToString());
                 }
 
                 // Rooms with a blank bell number or blank room number are skipped; the room number
                 // must parse as an int, otherwise FormatException is caught below and only that
                 // room is logged.
-                foreach (ZenrarenDatabaseEntityFunction.base_room_Info item in lic) {
+                foreach (ZenrarenDatabaseEntityFunction.base_room_Info item in rooms) {
                     RoomInfoModel rim = new RoomInfoModel();
                     rim.nRoomState = item.i_status;
                     bool isDownload = false;
@@ -273,7 +273,7 @@ namespace NordaLio.DataDownloadHelper {
         {
             try
             {
-                INote0("下载员工工作信息");
+                ReportProgress("下载员工工作信息");
 
                 int iSuccessNum = 0;
 
@@ -281,7 +281,7 @@ namespace NordaLio.DataDownloadHelper {
                 List<emp_staff_info> esiList = new EmployeeManager().GetEmployeeListFromDatabase();
                 if (esiList == null || esiList.Count() == 0)
                 {
-                    INote0("没有要下载员工信息");
+                    ReportProgress("没有要下载员工信息");
 
                     return iSuccessNum;
                 }
@@ -318,8 +318,8 @@ namespace NordaLio.DataDownloadHelper {
                     {
                         // A non-numeric v_room_no on the service item, or a send that throws, ends
                         // only this staff member: it is logged and the next one is tried.
-                        ZenrarenDatabaseEntityFunction.base_room_Info rri = new RoomInfoManager().GetRoomInfoModel(Convert.ToInt32(bpiItem.v_room_no));
-                        if (rri == null)
+                        ZenrarenDatabaseEntityFunction.base_room_Info bellRoom = new RoomInfoManager().GetRoomInfoModel(Convert.ToInt32(bpiItem.v_room_no));
+                        if (bellRoom == null)
                         {
                             continue;
                         }
@@ -327,18 +327,18 @@ namespace NordaLio.DataDownloadHelper {
                         ZENRARENBellDeviceManager.EmpInfo ei = new ZENRARENBellDeviceManager.EmpInfo();
 
                         ei.TextToEmpInfo(empItem, bpiItem);
-                        ZENRARENBellDeviceManager.SendSoundMsg(rri.v_dd_no, Convert.ToInt32(bpiItem.v_room_no), ei.strSound, 1000);
+                        ZENRARENBellDeviceManager.SendSoundMsg(bellRoom.v_dd_no, Convert.ToInt32(bpiItem.v_room_no), ei.strSound, 1000);
 
                         bool bSent;
                         try
                         {
-                            bSent = ZENRARENBellDeviceManager.SendTextMsg(rri.v_dd_no, Convert.ToInt32(bpiItem.v_room_no), ei.strComment + " " + ei.strVoice, 1000);
+                            bSent = ZENRARENBellDeviceManager.SendTextMsg(bellRoom.v_dd_no, Convert.ToInt32(bpiItem.v_room_no), ei.strComment + " " + ei.strVoice, 1000);
                         }
                         catch (Exception)
                         {
                             // If the combined comment and voice text fails, the comment alone is
                             // retried.
-                            bSent = ZENRARENBellDeviceManager.SendTextMsg(rri.v_dd_no, Convert.ToInt32(bpiItem.v_room_no), ei.strComment, 1000);
+                            bSent = ZENRARENBellDeviceManager.SendTextMsg(bellRoom.v_dd_no, Convert.ToInt32(bpiItem.v_room_no), ei.strComment, 1000);
                         }
 
                         // Service items for staff with picture or video permission are collected
@@ -456,10 +456,10 @@ namespace NordaLio.DataDownloadHelper {
                 DbManager.AppendToFile("StaffMessageDownload.txt", "下载员工籍贯等信息到对应服务项目一级铃铛【" + bpiParent.v_room_no + "】结果：" + (bDownLoad1 & bDownLoad2 & bDownLoad3));
 
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
                 DbManager.AppendToFile("StaffMessageDownload.txt", "下载员工籍贯等信息到对应服务项目一级铃铛【" + bpiParent.v_room_no + "】时发生错误");
-                DbManager.AppendToFile("StaffMessageDownload.txt", ex2);
+                DbManager.AppendToFile("StaffMessageDownload.txt", ex);
             }
         }
         #endregion

@@ -63,19 +63,19 @@ namespace NordaLio.DataDownloadHelper
             Cequs.Data.SetGroups(groupList);
 
             //定义一个类型列表信息
-            List<ZenrarenDatabaseEntityFunction.base_room_type> typeList2 = new RoomInfoManager().GetRoomTypeModelList();
+            List<ZenrarenDatabaseEntityFunction.base_room_type> roomTypeList = new RoomInfoManager().GetRoomTypeModelList();
             Group[] typeGroupList = null;
 
             //判断类型信息查看是否查询到类型信息
-            if (typeList2 != null)
+            if (roomTypeList != null)
             {
                 // When no room types are returned, the array stays null and null is handed to
                 // SetRoomTypes.
-                typeGroupList = new Group[typeList2.Count];
+                typeGroupList = new Group[roomTypeList.Count];
                 group = null;
                 num = 0;
 
-                foreach (var item in typeList2)
+                foreach (var item in roomTypeList)
                 {
                     group = new Group();
                     group.ID = item.ID;

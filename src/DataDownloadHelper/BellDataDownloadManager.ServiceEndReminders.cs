@@ -132,11 +132,11 @@ namespace NordaLio.DataDownloadHelper
                                             // Minutes left, one minute taken off and elapsed time
                                             // truncated. Example: service time 60, started 54.7
                                             // minutes ago gives 60 - 54 - 1 = 5.
-                                            int oldMinute = empModel.i_service_time.Value - (int)(DateTime.Now - empModel.t_alone_time.Value).TotalMinutes - 1;
+                                            int minutesLeft = empModel.i_service_time.Value - (int)(DateTime.Now - empModel.t_alone_time.Value).TotalMinutes - 1;
                                             // Still too early: reminder state for this staff
                                             // member is cleared so the stages can fire again for a
                                             // later service.
-                                            if (oldMinute > beforeXMinute)
+                                            if (minutesLeft > beforeXMinute)
                                             {
                                                 try
                                                 {
@@ -151,7 +151,7 @@ namespace NordaLio.DataDownloadHelper
                                             StringBuilder sendEmpTimeRemindVoiceDirect = new StringBuilder();
                                             // Zero or less means the service time is reached; the
                                             // end-of-service reminder is queued once per key.
-                                            if (oldMinute <= 0)
+                                            if (minutesLeft <= 0)
                                             {
                                                 if (dicAlarmClock.ContainsKey(keyAlarmClock))
                                                 {
@@ -196,7 +196,7 @@ namespace NordaLio.DataDownloadHelper
                                                 }
                                                 else
                                                 {
-                                                    sendEmpTimeRemindVoiceDirect.Append("请" + oldMinute.ToString() + "分钟后");
+                                                    sendEmpTimeRemindVoiceDirect.Append("请" + minutesLeft.ToString() + "分钟后");
                                                 }
                                                 sendEmpTimeRemindVoiceDirect.Append(empModel.v_no);
                                                 
@@ -208,7 +208,7 @@ namespace NordaLio.DataDownloadHelper
                                                 catch
                                                 {
                                                 }
-                                                string tmpSendDesc = string.Format("({0})({1}),临下钟,距离{2},({3})", roomModel.v_no, empModel.v_no, oldMinute, sendEmpTimeRemindVoice);
+                                                string tmpSendDesc = string.Format("({0})({1}),临下钟,距离{2},({3})", roomModel.v_no, empModel.v_no, minutesLeft, sendEmpTimeRemindVoice);
                                                 TZXMCBussinessLibrary.Modules.LogManager.SystemLogger.InsertLoggerToSystem(ModuleNames.ALARM_CLOCK, tmpSendDesc, 0);
                                                 // Clearing the end-of-service entry lets that
                                                 // reminder fire again once time runs out.

@@ -72,11 +72,10 @@ namespace NordaLio.DataDownloadHelper
             logBuilder.Clear();
             Config conf = new Config();
 
-            var m_paramSetting = ClockTelegraphManager.Instance.GetParameterSetting("uniondoorid", "BOARDCAST");
-            if (m_paramSetting != null && !string.IsNullOrEmpty(m_paramSetting.v_value))
+            var paramSetting = ClockTelegraphManager.Instance.GetParameterSetting("uniondoorid", "BOARDCAST");
+            if (paramSetting != null && !string.IsNullOrEmpty(paramSetting.v_value))
             {
-                string m_uniondoorid = m_paramSetting.v_value;
-                conf.BoardCast_uniondoorid = m_uniondoorid;
+                conf.BoardCast_uniondoorid = paramSetting.v_value;
             }
             else
                 conf.BoardCast_uniondoorid = "";
@@ -105,11 +104,10 @@ namespace NordaLio.DataDownloadHelper
             logBuilder.Clear();
             Config conf = new Config();
 
-            var m_paramSetting = ClockTelegraphManager.Instance.GetParameterSetting("uniondoorid", "BOARDCAST");
-            if (m_paramSetting != null && !string.IsNullOrEmpty(m_paramSetting.v_value))
+            var paramSetting = ClockTelegraphManager.Instance.GetParameterSetting("uniondoorid", "BOARDCAST");
+            if (paramSetting != null && !string.IsNullOrEmpty(paramSetting.v_value))
             {
-                string m_uniondoorid = m_paramSetting.v_value;
-                conf.CartooonBoardCast_uniondoorid = m_uniondoorid;
+                conf.CartooonBoardCast_uniondoorid = paramSetting.v_value;
             }
             Cequs.SetConfig(conf);
 
